@@ -1,0 +1,33 @@
+using System;
+using WelmeTix.Interfaces;
+
+namespace WelmeTix.EventArgs
+{
+    /// <summary>
+    /// Reply to a room join request; Error carries the failure text and RoomName the room involved.
+    /// </summary>
+    internal class RegisterPlayerReplyArgs : IRoomReplyMessages
+    {
+        #region Private Fields
+        private string error;
+        #endregion
+        #region Private Fields
+        private string roomName;
+        #endregion
+
+        #region Public Properties
+
+        public string Error
+        {
+            get { return error; }
+            set { error = value; }
+        }
+
+        public string RoomName
+        {
+            get { return roomName; }
+            set { roomName = value; }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,28 @@
+using WelmeTix.Interfaces;
+
+namespace WelmeTix
+{
+    /// <summary>
+    /// Plain holder for one server list entry; every field stays at its default until set, so Ip
+    /// and Text start null.
+    /// </summary>
+    class RealmItem : IRealmItem
+    {
+        string id;
+        int port;
+        string text;
+        bool isUp;
+
+        /// <summary>
+        /// The Ip property is backed by the field named id.
+        /// </summary>
+        public string Ip { get { return id; } set { id = value; } }
+        public string Text { get { return text; } set { text = value; } }
+        public int Port { get { return port; } set { port = value; } }
+        public bool IsUp { get { return isUp; } set { isUp = value; } }
+
+        public RealmItem()
+        {
+        }
+    }
+}

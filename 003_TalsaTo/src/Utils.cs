@@ -1,0 +1,151 @@
+namespace TalsaTo
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Globalization;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using System.Text;
+
+    public class Utils
+    {
+        /// <summary>
+        /// Cached on first read. It holds the current directory at that moment, not the
+        /// executable's folder, so later directory changes do not move it.
+        /// </summary>
+        private static string exePath = null;
+        private static string webServiceUrl = null;
+
+        [DllImport("kernel32", CharSet=CharSet.Ansi)]
+        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+        [DllImport("kernel32", CharSet=CharSet.Ansi)]
+        public static extern bool TerminateProcess(long hProcess, long exitCode);
+        [DllImport("kernel32", CharSet=CharSet.Ansi)]
+        public static extern long GetCurrentProcess();
+        [DllImport("kernel32", CharSet=CharSet.Ansi)]
+        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        [DllImport("winmm.dll")]
+        public static extern int waveOutSetVolume(IntPtr hwo, uint dwVolume);
+
+        public static string LUNA_WEB_SERVICE_URL
+        {
+            get
+            {
+                // Read once, then cached, so later edits to WebService.ini take effect only in a
+                // new process.
+                if (webServiceUrl == null)
+                {
+                    webServiceUrl = GetWSURL();
+                }
+                return webServiceUrl;
+            }
+        }
+
+        public static IFormatProvider US_NUMBER_STYLE
+        {
+            get
+            {
+                // en-US keeps "." as the decimal separator whatever the user's locale is.
+                return new CultureInfo("en-US");
+            }
+        }
+
+        public static string ExePath
+        {
+            get
+            {
+                if (exePath == null)
+                {
+                    exePath = Directory.GetCurrentDirectory();
+                }
+                return exePath;
+            }
+        }
+
+        public static void IniWriteValue(string Section, string Key, string Value, string iniPath)
+        {
+            WritePrivateProfileString(Section, Key, Value, iniPath);
+        }
+
+        public static string IniReadValue(string Section, string Key, string IniPath)
+        {
+            // The buffer holds 255 characters, so longer values come back cut short. A missing key
+            // or file gives "".
+            StringBuilder temp = new StringBuilder(0xff);
+            GetPrivateProfileString(Section, Key, "", temp, 0xff, IniPath);
+            return temp.ToString();
+        }
+
+        public static bool IniReadBoolean(string Section, string Key, string IniPath)
+        {
+            StringBuilder temp = new StringBuilder(0xff);
+            GetPrivateProfileString(Section, Key, "", temp, 0xff, IniPath);
+            // A missing or empty value and exactly "0" give false. Any other text, even "false",
+            // gives true.
+            if (temp.ToString() != "")
+            {
+                if (temp.ToString() == "0")
+                {
+                    return Convert.ToBoolean(0);
+                }
+                return Convert.ToBoolean(1);
+            }
+            return false;
+        }
+
+        public static string GetIniPath()
+        {
+            // Data sits beside the ExePath folder, e.g. C:\Game\Bin gives C:\Game\Data\. The
+            // trailing backslash lets callers append a file name directly.
+            DirectoryInfo info = Directory.GetParent(ExePath);
+            return (info + @"\Data\");
+        }
+
+        private static string GetWSIniPath()
+        {
+            DirectoryInfo parent = Directory.GetParent(ExePath);
+            return (parent.FullName + @"\Data\WebService.ini");
+        }
+
+        private static string GetWSURL()
+        {
+            string defaultUrl = "http://203.0.113.10/GameWebService.asmx";
+            string path = IniReadValue("WEBSERVICE", "URL", GetWSIniPath());
+            // An empty result means the key or file is absent, so the built-in address is used.
+            if (path.Length == 0)
+            {
+                return defaultUrl;
+            }
+            return path;
+        }
+
+        public static string GetImageFilePath(string libName, string name)
+        {
+            string imageDir = string.Format(@"{0}\Images\{1}", ExePath, libName);
+            string imagePath = string.Format(@"{0}\{1}", imageDir, name);
+            return imagePath;
+        }
+
+        public static Image GetImage(string libName, string name)
+        {
+            // The cache is keyed by file name only, so the same name in two libraries returns
+            // whichever was loaded first. Callers share the cached instance.
+            if (imageBank.ContainsKey(name))
+            {
+                return imageBank[name];
+            }
+            string imageDir = string.Format(@"{0}\Images\{1}", ExePath, libName);
+            string imagePath = string.Format(@"{0}\{1}", imageDir, name);
+            if (File.Exists(imagePath))
+            {
+                Image image = Image.FromFile(imagePath);
+                imageBank.Add(name, image);
+                return image;
+            }
+            return Image.FromFile(string.Format(@"{0}\{1}", imageDir, null));
+        }
+
+        private static readonly Dictionary<string, Image> imageBank = new Dictionary<string, Image>();
+    }
+}
