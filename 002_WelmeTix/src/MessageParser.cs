@@ -3,14 +3,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using SliderPartySharedUtils;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using WelmeTix.Forms;
 using ChatBridge;
 using WelmeTix.Interfaces;
-using WelmeTix.EventArgs;
-using WelmeTix.Player;
+using WelmeTix.EventArguments;
 
 
 #endregion

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using ChatBridge;
 using WelmeTix;
-using WelmeTix.Classes;
 
 #endregion
 

@@ -9,7 +9,7 @@ using ChatBridge;
 using WelmeTix.Controls;
 using System.Windows.Forms;
 using System.Drawing;
-using WelmeTix.EventArgs;
+using WelmeTix.EventArguments;
 
 namespace WelmeTix
 {
@@ -423,25 +423,25 @@ namespace WelmeTix
 
             switch (sound)
             {
-                case TalsaTo.SharedConst.SOUNDS.INPUT_CLICK:
+                case TalsaTo.SharedConst.SOUNDS.BTN_CLICK:
                     soundFile = "screens_button_click";
                     break;
-                case TalsaTo.SharedConst.SOUNDS.INPUT_TOGGLE:
+                case TalsaTo.SharedConst.SOUNDS.GAME_MODE_CHANGE:
                     soundFile = "screens_toggle";
                     break;
-                case TalsaTo.SharedConst.SOUNDS.ALERT_SOUND_1:
+                case TalsaTo.SharedConst.SOUNDS.ALERT_TYPE1:
                     soundFile = "screens_alert1";
                     break;
-                case TalsaTo.SharedConst.SOUNDS.ALERT_SOUND_2:
+                case TalsaTo.SharedConst.SOUNDS.ALERT_TYPE2:
                     soundFile = "screens_alert2";
                     break;
-                case TalsaTo.SharedConst.SOUNDS.ALERT_SOUND_3:
+                case TalsaTo.SharedConst.SOUNDS.ALERT_TYPE3:
                     soundFile = "screens_alert3";
                     break;
-                case TalsaTo.SharedConst.SOUNDS.SESSION_START:
+                case TalsaTo.SharedConst.SOUNDS.GAME_START:
                     soundFile = "screens_session_started";
                     break;
-                case TalsaTo.SharedConst.SOUNDS.BACKGROUND_MALE:
+                case TalsaTo.SharedConst.SOUNDS.BACKGROUND_SOUND:
                     soundFile = "WelmeTix_screens_1";
                     break;
             }

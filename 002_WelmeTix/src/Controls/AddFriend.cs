@@ -90,7 +90,7 @@ namespace WelmeTix.Controls
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
 
-            Utils.PlaySound(SharedConst.SOUNDS.CLICK);
+            Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
 
             RaiseCloseDialog();
         }
@@ -125,7 +125,7 @@ namespace WelmeTix.Controls
 
         private void btnAdd_Click(object sender, System.EventArgs e)
         {
-            Utils.PlaySound(SharedConst.SOUNDS.CLICK);
+            Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
 
             RaiseAddFriendClicked();
         }

@@ -50,7 +50,7 @@ namespace WelmeTix.Controls {
         /// changes here.
         /// </summary>
         private void btn_Click(object sender, EventArgs e) {
-            Utils.PlaySound(TalsaTo.SharedConst.SOUNDS.BUTTON_CLICK);
+            Utils.PlaySound(TalsaTo.SharedConst.SOUNDS.BTN_CLICK);
         }
 
     /// <summary>

@@ -319,7 +319,7 @@ namespace WelmeTix.Controls
 
         private void btnAddFriend_Click(object sender, EventArgs e)
         {
-            Utils.PlaySound(SharedConst.SOUNDS.BTN_VIEWPLAYS);
+            Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
         }
         #endregion
 
@@ -616,7 +616,7 @@ namespace WelmeTix.Controls
             ArrayList friendsList = new ArrayList(friendsflowLayoutPanel.Controls.Count);
             foreach (BuddyControl friendControl in friendsflowLayoutPanel.Controls)
             {
-                if (friendControl.FriendStatus == Const.FRIENDS_STATUS.STATUS_INLOBBY)
+                if (friendControl.FriendStatus == Const.FRIENDS_STATUS.STATUS_ONLINE)
                     friendsList.Add(friendControl.Name);
             }
             return friendsList;
@@ -650,7 +650,7 @@ namespace WelmeTix.Controls
                     SetPrevNextArrowsStatus();
                 }
             }
-            else if (status == Const.FRIENDS_STATUS.STATUS_INLOBBY)
+            else if (status == Const.FRIENDS_STATUS.STATUS_ONLINE)
             {
                 AllPlayersFayoutPanel.Controls.Add(SetPlayerNameLabel(name));
                 SetPrevNextArrowsStatus();

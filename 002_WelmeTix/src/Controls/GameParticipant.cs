@@ -331,7 +331,7 @@ namespace WelmeTix.Controls
 
         private void btnKick_Click(object sender, EventArgs e)
         {
-            Utils.PlaySound(TalsaTo.SharedConst.SOUNDS.LINK_CLICK);
+            Utils.PlaySound(TalsaTo.SharedConst.SOUNDS.BTN_CLICK);
             RaiseParticipantKick();
             // Disabled after raising the event so the same tile cannot send a second kick.
             btnKick.Enabled = false;

@@ -11,7 +11,7 @@ namespace WelmeTix.Controls
         #region #Enums
 
         #region (GameViewMode Enum)
-        private Const.GAME_TYPES currentGamesDisply;
+        private Const.GAME_TYPES currentGamesDisply = Const.GAME_TYPES.ALL;
         #endregion
 
         #endregion
@@ -317,7 +317,7 @@ namespace WelmeTix.Controls
             // Join is allowed only when the room is open and its active count differs from its
             // maximum. For example, 4 of 4 disables join and 3 of 4 in an open room enables it.
             // This runs on every update, so a room that frees a seat becomes joinable again.
-            if (activePlayers == maxPlayers || roomStatus != Const.ROOM_STATUS.ROOM_OPEN)
+            if (activePlayers == maxPlayers || roomStatus != Const.ROOM_STATUS.ROOM_STATUS_FREE)
             {
                 roomControl.EnableJoin = false;
             }
@@ -552,6 +552,7 @@ namespace WelmeTix.Controls
             navBar.btnExit.Click += new EventHandler(btnExit_Click);
             navBar.btnSettings.Click += new EventHandler(btnSettings_Click);
             navBar.btnCharacter.Click += new EventHandler(btnCharPage_Click);
+            navBar.btnStore.Click += new EventHandler(btnStore_Click);
         }
         #endregion
 
@@ -579,9 +580,8 @@ namespace WelmeTix.Controls
         #region (RaiseShowGameRooms Method)
         /// <summary>
         /// Only raises the request when the type differs from the one shown. The field starts at
-        /// the zero value of Const.GAME_TYPES, so a click on the button mapped to that value,
-        /// before any other filter is picked, raises nothing. The current type is updated even when
-        /// no one subscribes, so that type is also not raised again later.
+        /// ALL, the view the hub first shows. The current type is updated even when no one
+        /// subscribes, so that type is also not raised again later.
         /// </summary>
         private void RaiseShowGameRooms(Const.GAME_TYPES requestedViewMode)
         {
@@ -596,13 +596,14 @@ namespace WelmeTix.Controls
 
         #region (SetNavBarButtonsLayout Method)
         /// <summary>
-        /// Adds the same three buttons whose clicks are wired in RegisterToNavBarEvents.
+        /// Adds the same four buttons whose clicks are wired in RegisterToNavBarEvents.
         /// </summary>
         private void SetNavBarButtonsLayout()
         {
             navBar.AddButton(Const.NAVBAR_BUTTONS.EXIT);
             navBar.AddButton(Const.NAVBAR_BUTTONS.SETTINGS);
             navBar.AddButton(Const.NAVBAR_BUTTONS.CHARACTER);
+            navBar.AddButton(Const.NAVBAR_BUTTONS.STORE);
         }
         #endregion
 

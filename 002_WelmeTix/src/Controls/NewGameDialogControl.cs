@@ -221,7 +221,7 @@ namespace WelmeTix.Controls
                 // Every other value is mapped to index value minus 2, so it must be 3 or 4. For
                 // example, 3 selects index 1, "Team Clash". Anything else lands outside the three
                 // items.
-                if (value == Const.GAME_TYPES.Clash)
+                if (value == Const.GAME_TYPES.CLASH)
                     this.listGameMode.SelectedIndex = 0;
                 else
                     //select the item at the enum value minus 2.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TalsaTo;
-using WelmeTix.Enums;
 
 namespace WelmeTix.Controls
 {
@@ -359,7 +358,7 @@ namespace WelmeTix.Controls
         private void btnAllGames_Click(object sender, System.EventArgs e)
         {
             // Play tab click sound then mark ALL tab as active
-            Utils.PlaySound(SharedConst.SOUNDS.TAB_CLICK);
+            Utils.PlaySound(SharedConst.SOUNDS.GAME_MODE_CHANGE);
             this.activeButton = 0;
         }
 
@@ -386,7 +385,7 @@ namespace WelmeTix.Controls
         private void btnClash_Click(object sender, System.EventArgs e)
         {
             // Play tab click sound then mark Clash tab as active
-            Utils.PlaySound(SharedConst.SOUNDS.TAB_CLICK);
+            Utils.PlaySound(SharedConst.SOUNDS.GAME_MODE_CHANGE);
             this.activeButton = 1;
         }
 
@@ -414,7 +413,7 @@ namespace WelmeTix.Controls
         private void btnTeamClash_Click(object sender, System.EventArgs e)
         {
             // Play tab click sound then mark Team Clash tab as active
-            Utils.PlaySound(SharedConst.SOUNDS.TAB_CLICK);
+            Utils.PlaySound(SharedConst.SOUNDS.GAME_MODE_CHANGE);
             this.activeButton = 2;
         }
 
@@ -441,7 +440,7 @@ namespace WelmeTix.Controls
         private void btnFlagRun_Click(object sender, System.EventArgs e)
         {
             // Play tab click sound then mark Flag run tab as active
-            Utils.PlaySound(SharedConst.SOUNDS.TAB_CLICK);
+            Utils.PlaySound(SharedConst.SOUNDS.GAME_MODE_CHANGE);
             this.activeButton = 3;
         }
 

@@ -65,7 +65,7 @@ namespace WelmeTix.Controls
             {
                 // A null score shows as "0".
                 var s = (value != null) ? value : "0";
-                lblRedTeamScore.Text = s;
+                lblBlueTeamScore.Text = s;
             }
         }
 
@@ -74,7 +74,7 @@ namespace WelmeTix.Controls
             set
             {
                 var s = (value != null) ? value : "0";
-                lblBlueTeamScore.Text = s;
+                lblRedTeamScore.Text = s;
             }
         }
         #endregion
@@ -105,7 +105,7 @@ namespace WelmeTix.Controls
 
         private void btnShowGameRoom_Click(object sender, EventArgs e)
         {
-            Utils.PlaySound(SharedConst.SOUNDS.UI_BUTTON);
+            Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
         }
         #endregion
         #region private methods

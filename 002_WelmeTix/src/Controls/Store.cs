@@ -4,7 +4,6 @@ using System.Drawing;
 using Microsoft.Win32;
 using System.Windows.Forms;
 using Microsoft.Win32.SafeHandles;
-using WelmeTix.Library;
 using TalsaTo;
 
 namespace WelmeTix.Controls

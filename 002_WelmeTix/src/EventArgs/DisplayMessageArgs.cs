@@ -1,7 +1,7 @@
 using System;
 using WelmeTix.Interfaces;
 
-namespace WelmeTix.EventArgs
+namespace WelmeTix.EventArguments
 {
     /// <summary>
     /// Summary description for DisplayMessageArgs

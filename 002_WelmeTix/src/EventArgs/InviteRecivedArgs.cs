@@ -1,7 +1,7 @@
 using System;
 using WelmeTix.Interfaces;
 
-namespace WelmeTix.EventArgs
+namespace WelmeTix.EventArguments
 {
     /// <summary>
     /// Details of one received room invitation; MaxPlayers and NumPlayers are stored as given, with

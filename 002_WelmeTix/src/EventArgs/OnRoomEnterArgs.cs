@@ -2,7 +2,7 @@ using ChatBridge;
 using WelmeTix.Interfaces;
 using System.Collections.Generic;
 
-namespace WelmeTix.EventArgs {
+namespace WelmeTix.EventArguments {
     /// <summary>
     /// Data passed when a player enters a room. There is no constructor, so every property stays
     /// null until a caller sets it.

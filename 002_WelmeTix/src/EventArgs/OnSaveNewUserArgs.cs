@@ -1,9 +1,8 @@
 using System;
-using WelmeTix.Library;
 using WelmeTix.Interfaces;
 using TalsaTo;
 
-namespace WelmeTix.EventArgs
+namespace WelmeTix.EventArguments
 {
     /// <summary>
     /// Plain carrier of sign-up fields. Nothing is validated, so empty or null strings and any

@@ -1,7 +1,7 @@
 using System;
 using WelmeTix.Interfaces;
 
-namespace WelmeTix.EventArgs
+namespace WelmeTix.EventArguments
 {
     /// <summary>
     /// Reply to a room join request; Error carries the failure text and RoomName the room involved.
