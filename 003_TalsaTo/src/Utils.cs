@@ -139,7 +139,7 @@ namespace TalsaTo
             string imagePath = string.Format(@"{0}\{1}", imageDir, name);
             if (File.Exists(imagePath))
             {
-                Image image = Image.FromFile(imagePath);
+                Image image = Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar));
                 imageBank.Add(name, image);
                 return image;
             }

@@ -1,0 +1,242 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using TalsaTo;
+using WelmeTix.Controls;
+using WelmeTix.WelmeTixWS;
+
+namespace WelmeTix.Forms
+{
+    /// <summary>
+    /// The client's main window. It signs the player in, shows one screen control at a time and
+    /// joins every screen to RealmClient, MessageParser and the web service. Dialogs are child
+    /// controls placed in the middle of the window.
+    /// </summary>
+    internal partial class ClientMain : Form
+    {
+        #region Fields
+
+        private static ClientMain instance;
+
+        private readonly string userName;
+        private readonly string password;
+        private readonly GameWebService webService = new GameWebService();
+        private readonly Timer updateTimer = new Timer();
+
+        private string token = "";
+        private string characterName;
+        private int crystals;
+        private Control currentScreen;
+        private bool render3D;
+        private bool exiting;
+
+        #endregion
+
+        #region C'tor
+
+        /// <summary>
+        /// args are the user name and password typed into the launcher.
+        /// </summary>
+        public ClientMain(string[] args)
+        {
+            instance = this;
+            userName = args[0];
+            password = args.Length > 1 ? args[1] : "";
+
+            this.Text = "WelmeTix";
+            this.ClientSize = new Size(1024, 768);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.BackColor = Color.Black;
+            this.FormClosing += new FormClosingEventHandler(ClientMain_FormClosing);
+
+            // The realm's replies and pushes are raised from DoUpdate, on this thread.
+            updateTimer.Interval = 30;
+            updateTimer.Tick += new EventHandler(updateTimer_Tick);
+        }
+
+        #endregion
+
+        #region Start
+
+        /// <summary>
+        /// Version check and sign-in, then the screen the user's state asks for; runs the window.
+        /// </summary>
+        internal void Start()
+        {
+            UserExperienceLogger.SetStartTime(DateTime.Now);
+            updateTimer.Start();
+
+            if (!webService.VersionAuthentication(Application.ProductVersion))
+            {
+                ShowFatalMessage("This version of the game is no longer supported. Please run the launcher to update it.", "Version");
+            }
+            else
+            {
+                int state = webService.ValidateUser(userName, password);
+
+                if (state == -1)
+                {
+                    ShowFatalMessage("Wrong user name or password.", "Sign in");
+                }
+                else if (state == (int)SharedConst.USER_STATE.NEW_USER)
+                {
+                    ShowRegistration();
+                }
+                else
+                {
+                    token = webService.Login(userName, password);
+                    SendLeftUserExperience();
+                    ReportHardware();
+
+                    if (state == (int)SharedConst.USER_STATE.NEW_CHARACTER)
+                        ShowCharacterCreation();
+                    else
+                        EnterRealm();
+                }
+            }
+
+            Application.Run(this);
+        }
+
+        /// <summary>
+        /// A usage log left by a session that crashed is sent now.
+        /// </summary>
+        private void SendLeftUserExperience()
+        {
+            if (UserExperienceLogger.CrashRecover)
+            {
+                webService.UpdateUserExperience(token, UserExperienceLogger.GetUserExpData());
+            }
+        }
+
+        private void ReportHardware()
+        {
+            string adapter = D3DCaps.Caps.GetAdapterName();
+            webService.ReportHardware(token, adapter);
+            RealmClient.SetComputerInfo(adapter);
+        }
+
+        #endregion
+
+        #region Screens and dialogs
+
+        /// <summary>
+        /// Replaces the current screen; with3D keeps DoRender running for the screen's 3D views.
+        /// </summary>
+        internal void ShowScreen(Control screen, bool with3D)
+        {
+            this.SuspendLayout();
+            if (currentScreen != null)
+            {
+                this.Controls.Remove(currentScreen);
+                currentScreen.Dispose();
+            }
+            currentScreen = screen;
+            render3D = with3D;
+            screen.Location = new Point(0, 0);
+            this.Controls.Add(screen);
+            this.ResumeLayout();
+        }
+
+        /// <summary>
+        /// Adds a dialog in the middle of the window, above the screen.
+        /// </summary>
+        internal void ShowDialog(Control dialog)
+        {
+            dialog.Location = Utils.GetDialogsCenterLocation(this.ClientSize.Width, this.ClientSize.Height, dialog.Width, dialog.Height);
+            this.Controls.Add(dialog);
+            dialog.BringToFront();
+        }
+
+        internal void CloseDialog(Control dialog)
+        {
+            this.Controls.Remove(dialog);
+            dialog.Dispose();
+        }
+
+        internal MessageDisplayControl1Button ShowMessage(string message, string caption)
+        {
+            MessageDisplayControl1Button dialog = Utils.DisplayMessageDialog(message, caption);
+            ShowDialog(dialog);
+            return dialog;
+        }
+
+        internal MessageDisplayControl2Buttons AskQuestion(string message, string caption, bool useTimer, int timerInterval)
+        {
+            MessageDisplayControl2Buttons dialog = Utils.DisplayMessageDialog(message, caption, useTimer, timerInterval);
+            ShowDialog(dialog);
+            return dialog;
+        }
+
+        /// <summary>
+        /// A message whose OK ends the program.
+        /// </summary>
+        private void ShowFatalMessage(string message, string caption)
+        {
+            ShowMessage(message, caption).onOkClick += delegate { CloseApplication(); };
+        }
+
+        #endregion
+
+        #region Exit
+
+        /// <summary>
+        /// Ends the program after a fatal error of the engine, showing where its dump was written.
+        /// </summary>
+        internal static void ExitApplication(bool fatalError, string dumpFile)
+        {
+            if (fatalError)
+            {
+                MessageBox.Show("The game stopped because of an error.\nDetails were saved to: " + dumpFile, "WelmeTix");
+            }
+            if (instance != null)
+            {
+                instance.CloseApplication();
+            }
+            Environment.Exit(fatalError ? 1 : 0);
+        }
+
+        /// <summary>
+        /// Leaves the realm, reports the status and the usage log, and closes the window.
+        /// </summary>
+        internal void CloseApplication()
+        {
+            if (exiting)
+                return;
+            exiting = true;
+            updateTimer.Stop();
+            RealmClient.Terminate();
+            Utils.StopBackgroundSound();
+            if (token != "")
+            {
+                webService.UpdateOnlineStatus(token, false);
+                UserExperienceLogger.SetEndTime(DateTime.Now);
+                webService.UpdateUserExperience(token, UserExperienceLogger.GetUserExpData());
+            }
+            this.Close();
+        }
+
+        private void ClientMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!exiting)
+            {
+                e.Cancel = true;
+                CloseApplication();
+            }
+        }
+
+        #endregion
+
+        private void updateTimer_Tick(object sender, System.EventArgs e)
+        {
+            RealmClient.DoUpdate();
+            if (render3D)
+            {
+                RealmClient.DoRender();
+            }
+        }
+    }
+}
