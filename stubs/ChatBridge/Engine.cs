@@ -12,16 +12,11 @@ namespace ChatBridge
 {
     public partial class ChatClient
     {
-        private const int WM_KEYDOWN = 0x100;
-        private const int VK_ESCAPE = 0x1B;
-
         private static int graphicsLevel;
         private static int nextSoundHandle;
 
         private readonly Dictionary<int, Dictionary<string, string>> views = new Dictionary<int, Dictionary<string, string>>();
         private int nextViewId = 1;
-        private readonly List<string> gamePlayers = new List<string>();
-        private bool gameRunning;
 
         public static void SetGraphicsLevel(int level) { graphicsLevel = level; }
         public static int GetGraphicsLevel() { return graphicsLevel; }
