@@ -89,7 +89,7 @@ namespace WelmeTix.Controls
 
         private void btnInvite_Click(object sender, EventArgs e)
         {
-            Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
+            WelmeTix.Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
             if (this.inviteHandler != null)
             {
                 // Invite is enabled only after a player row is selected, so SelectedNode here is a

@@ -105,7 +105,7 @@ namespace WelmeTix.Controls
 
         private void btnShowGameRoom_Click(object sender, EventArgs e)
         {
-            Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
+            WelmeTix.Utils.PlaySound(SharedConst.SOUNDS.BTN_CLICK);
         }
         #endregion
         #region private methods
