@@ -69,7 +69,7 @@ namespace WelmeTix.Forms
             UserExperienceLogger.SetStartTime(DateTime.Now);
             updateTimer.Start();
 
-            if (!webService.VersionAuthentication(Application.ProductVersion))
+            if (!webService.VersionAuthentication(typeof(ClientMain).Assembly.GetName().Version.ToString()))
             {
                 ShowFatalMessage("This version of the game is no longer supported. Please run the launcher to update it.", "Version");
             }
