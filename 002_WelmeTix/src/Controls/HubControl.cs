@@ -355,7 +355,7 @@ namespace WelmeTix.Controls
             {
                 if (args.Status == Const.FRIENDS_STATUS.STATUS_IN_ROOM)
                 {
-                    friend.RoomType = Utils.TranslateRoomType((int)args.RoomType);
+                    friend.RoomType = Utils.TranslateRoomType(Utils.ConvertToRealmGameType((int)args.RoomType));
                     friend.PasswordNeeded = args.RoomPasswordProtected;
                     friend.RoomName = args.RoomName;
                 }
