@@ -26,11 +26,11 @@ namespace WelmeTix.Forms
         /// </summary>
         internal const int ALL_ROOM_TYPES = 0;
 
-        private HubControl hubControl;
+        internal HubControl hubControl;
         private bool realmEventsRegistered;
-        private Label playerCountLabel;
+        internal Label playerCountLabel;
         private string playerCountText = "";
-        private Const.GAME_TYPES roomsTab = Const.GAME_TYPES.ALL;
+        internal Const.GAME_TYPES roomsTab = Const.GAME_TYPES.ALL;
         internal int roomsPageStart;
         internal int roomsPageSize;
         internal bool roomsHasNextPage;
@@ -139,7 +139,7 @@ namespace WelmeTix.Forms
             RegisterToGameEvents();
         }
 
-        private void OnPlayerRegistered(IRoomReplyMessages reply)
+        internal void OnPlayerRegistered(IRoomReplyMessages reply)
         {
             if (reply.Error != REPLY_OK)
             {
@@ -155,7 +155,7 @@ namespace WelmeTix.Forms
         /// <summary>
         /// A lost realm connection ends the program; closing it ourselves raises nothing here.
         /// </summary>
-        private void OnRealmDisconnect(bool isServerDisconnect)
+        internal void OnRealmDisconnect(bool isServerDisconnect)
         {
             if (!exiting)
             {
@@ -178,19 +178,19 @@ namespace WelmeTix.Forms
         /// </summary>
         internal void ShowHub()
         {
-            hubControl = new HubControl();
-            hubControl.SetPlayerNameDisplay(characterName);
+            HubControl hub = new HubControl();
+            hub.SetPlayerNameDisplay(characterName);
             string face = Utils.GetCharacterImage();
             if (face != "")
             {
-                hubControl.CharImage = ImageFromBytes(Convert.FromBase64String(face));
+                hub.CharImage = ImageFromBytes(Convert.FromBase64String(face));
             }
-            hubControl.CrystalCountValue = crystals.ToString();
+            hub.CrystalCountValue = crystals.ToString();
 
             foreach (KeyValuePair<string, string> friend in Utils.GetCharFriendsNode())
             {
                 BuddyControl buddy = new BuddyControl(friend.Key, friend.Value == "" ? null : ImageFromBytes(Convert.FromBase64String(friend.Value)));
-                hubControl.friendsContainer.AddFriendControl(buddy);
+                hub.friendsContainer.AddFriendControl(buddy);
                 RegisterToBuddyEvents(buddy);
                 RealmClient.AddToFriendsStatusNotification(friend.Key);
             }
@@ -198,56 +198,72 @@ namespace WelmeTix.Forms
             byte[] news = webService.GetNews();
             if (news != null && news.Length > 0)
             {
-                hubControl.SetNewsImage = ImageFromBytes(news);
+                hub.SetNewsImage = ImageFromBytes(news);
             }
 
+            AttachHub(hub);
+            ShowScreen(hub, false);
+            roomsTab = Const.GAME_TYPES.ALL;
+            ShowRoomsPage(0);
+        }
+
+        /// <summary>
+        /// Makes the hub the one the lobby's handlers fill: the counts label, its requests and
+        /// the hooks of the other flows; the rooms page size is taken from its first hub.
+        /// </summary>
+        internal void AttachHub(HubControl hub)
+        {
+            hubControl = hub;
             playerCountLabel = new Label();
             playerCountLabel.BackColor = Color.Transparent;
-            playerCountLabel.ForeColor = Color.White;
+            playerCountLabel.ForeColor = Color.FromArgb(19, 124, 255);
             playerCountLabel.Font = new Font("Arial", 9.75F, FontStyle.Bold);
             playerCountLabel.Location = new Point(12, 88);
             playerCountLabel.Size = new Size(400, 18);
             playerCountLabel.Text = playerCountText;
-            hubControl.Controls.Add(playerCountLabel);
+            hub.Controls.Add(playerCountLabel);
 
-            hubControl.onAllPlayersRequest += delegate { RealmClient.LobbyPlayersQuery(0, MAX_LISTED_PLAYERS, false); };
-            hubControl.onViewGameRoomsRequest += OnViewGameRoomsRequest;
-            hubControl.onNextGameBatchRequest += delegate { ShowRoomsPage(roomsPageStart + roomsPageSize); };
-            hubControl.onPrevGameBatchRequest += delegate { ShowRoomsPage(Math.Max(0, roomsPageStart - roomsPageSize)); };
-            hubControl.onExitGameRequest += CloseApplication;
-            hubControl.onOpenSettingDialogRequest += ShowSettingsDialog;
-            RegisterToHubRoomEvents(hubControl);
-            RegisterToHubFriendEvents(hubControl);
-            RegisterToHubStoreEvents(hubControl);
-            RegisterToHubCharacterPageEvents(hubControl);
-            RegisterToChatControlEvents(hubControl.chatControl);
+            hub.onAllPlayersRequest += delegate { RealmClient.LobbyPlayersQuery(0, MAX_LISTED_PLAYERS, false); };
+            hub.onViewGameRoomsRequest += OnViewGameRoomsRequest;
+            hub.onNextGameBatchRequest += delegate { ShowRoomsPage(roomsPageStart + roomsPageSize); };
+            hub.onPrevGameBatchRequest += delegate { ShowRoomsPage(Math.Max(0, roomsPageStart - roomsPageSize)); };
+            hub.onExitGameRequest += CloseApplication;
+            hub.onOpenSettingDialogRequest += ShowSettingsDialog;
+            RegisterToHubRoomEvents(hub);
+            RegisterToHubFriendEvents(hub);
+            RegisterToHubStoreEvents(hub);
+            RegisterToHubCharacterPageEvents(hub);
+            RegisterToChatControlEvents(hub.chatControl);
 
             if (roomsPageSize == 0)
             {
                 using (RoomDisplayControl row = new RoomDisplayControl())
                 {
-                    roomsPageSize = RoomsPerPage(hubControl.GetDisplayedGames().Owner.ClientSize.Height, row.Height + row.Margin.Vertical);
+                    roomsPageSize = RoomsPerPage(hub.GetDisplayedGames().Owner.ClientSize.Height, row.Height + row.Margin.Vertical);
                 }
             }
-
-            ShowScreen(hubControl, false);
-            roomsTab = Const.GAME_TYPES.ALL;
-            ShowRoomsPage(0);
         }
 
+        /// <summary>
+        /// A copy that owns its pixels: the stream can close, and Mono draws a decoded 24-bit BMP
+        /// only through such a copy.
+        /// </summary>
         private static Image ImageFromBytes(byte[] data)
         {
-            // The stream stays open for the image's lifetime, as GDI+ reads from it later.
-            return Image.FromStream(new MemoryStream(data));
+            using (MemoryStream stream = new MemoryStream(data))
+            using (Image image = Image.FromStream(stream))
+            {
+                return new Bitmap(image);
+            }
         }
 
-        private void OnPlayersQuery(IPlayerQueryArgs args)
+        internal void OnPlayersQuery(IPlayerQueryArgs args)
         {
             if (HubShown)
                 hubControl.PopulateAllUsersList(args);
         }
 
-        private void OnPlayersListChange(string playerName, Const.FRIENDS_STATUS status)
+        internal void OnPlayersListChange(string playerName, Const.FRIENDS_STATUS status)
         {
             if (HubShown)
                 hubControl.UpdateAllPlayersList(playerName, status);
@@ -256,7 +272,7 @@ namespace WelmeTix.Forms
         /// <summary>
         /// Kept for the next hub too, as the realm sends the counts only when they change.
         /// </summary>
-        private void OnPlayerCount(short playerCount, short playerCountInLobby)
+        internal void OnPlayerCount(short playerCount, short playerCountInLobby)
         {
             playerCountText = string.Format("Players online: {0}    In the lobby: {1}", playerCount, playerCountInLobby);
             if (HubShown)
@@ -294,7 +310,7 @@ namespace WelmeTix.Forms
             return tab == Const.GAME_TYPES.ALL || Utils.ConvertToRealmGameType((int)tab) == realmRoomType;
         }
 
-        private void OnViewGameRoomsRequest(Const.GAME_TYPES tab)
+        internal void OnViewGameRoomsRequest(Const.GAME_TYPES tab)
         {
             roomsTab = tab;
             ShowRoomsPage(0);
