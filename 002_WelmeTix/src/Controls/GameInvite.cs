@@ -120,6 +120,7 @@ namespace WelmeTix.Controls
 
         protected override void Dispose(bool disposing)
         {
+            MessageParser.OnPlayersQuery -= new MessageParser.OnPlayerQuery(this.MessageParser_onPlayerQuery);
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
