@@ -139,13 +139,12 @@ namespace WelmeTix.Controls
             participants.lowerTeamContainer.Top = 296;
             participants.btnSwitchTeam.Top = 582;
             participants.btnGameStart.Top = 582;
-            participants.btnGameStart.ForeColor = Color.White;
             participants.btnSwitchTeam.Text = "Switch Team";
             // Written after the container's own paint, which may draw an animation frame over it.
             participants.btnGameStart.Paint += delegate(object sender, PaintEventArgs e)
             {
                 TextRenderer.DrawText(e.Graphics, participants.btnGameStart.Text, participants.btnGameStart.Font,
-                    participants.btnGameStart.ClientRectangle, participants.btnGameStart.Enabled ? Color.White : Color.Silver);
+                    participants.btnGameStart.ClientRectangle, participants.btnGameStart.Enabled ? Color.Black : Color.Gray);
             };
 
             navBar.btnLobby.Click += delegate { Raise(onLobbyRequest); };
@@ -187,7 +186,7 @@ namespace WelmeTix.Controls
         }
 
         /// <summary>
-        /// Replaces the tiles of both boxes. Player tiles get a status caption and raise kick,
+        /// Replaces the tiles of both boxes, each with a status caption. Player tiles raise kick,
         /// menu and (for the master of a team game) swap selection through this screen.
         /// </summary>
         internal void ShowParticipants(List<GameParticipant> upper, List<GameParticipant> lower)
@@ -204,18 +203,18 @@ namespace WelmeTix.Controls
                 box.Controls[0].Dispose();
             foreach (GameParticipant tile in tiles)
             {
+                Label status = new Label();
+                status.AutoSize = false;
+                status.BackColor = Color.FromArgb(20, 40, 80);
+                status.ForeColor = Color.White;
+                status.Font = new Font("Arial", 8.25F, FontStyle.Bold);
+                status.TextAlign = ContentAlignment.MiddleCenter;
+                status.SetBounds(8, 190, 132, 16);
+                status.Text = tile.PlayerName == "" ? "Free seat" : tile.Status;
+                tile.Controls.Add(status);
+                status.BringToFront();
                 if (tile.PlayerName != "")
                 {
-                    Label status = new Label();
-                    status.AutoSize = false;
-                    status.BackColor = Color.FromArgb(20, 40, 80);
-                    status.ForeColor = Color.White;
-                    status.Font = new Font("Arial", 8.25F, FontStyle.Bold);
-                    status.TextAlign = ContentAlignment.MiddleCenter;
-                    status.SetBounds(8, 190, 132, 16);
-                    status.Text = tile.Status;
-                    tile.Controls.Add(status);
-                    status.BringToFront();
                     tile.participantKick += delegate(string name) { if (onKickRequest != null) onKickRequest(name); };
                     tile.onContextMenuNeeded += delegate(object sender, Point location, string name)
                     {
@@ -325,7 +324,7 @@ namespace WelmeTix.Controls
             Label label = new Label();
             label.AutoSize = false;
             label.BackColor = Color.Transparent;
-            label.ForeColor = Color.White;
+            label.ForeColor = Color.FromArgb(20, 40, 80);
             label.Font = new Font("Arial", fontSize, FontStyle.Bold);
             label.SetBounds(x, y, width, (int)(fontSize * 2));
             return label;

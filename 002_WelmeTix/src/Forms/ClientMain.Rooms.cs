@@ -41,7 +41,6 @@ namespace WelmeTix.Forms
         private bool creatingRoom;
         private bool roomOptionsRequested;
         private List<KeyValuePair<string, string>> arenas;
-        private readonly Dictionary<string, Const.FRIENDS_STATUS> friendStatuses = new Dictionary<string, Const.FRIENDS_STATUS>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, PlayerCustumizationData> playerLooks = new Dictionary<string, PlayerCustumizationData>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Image> playerFaces = new Dictionary<string, Image>(StringComparer.OrdinalIgnoreCase);
 
@@ -65,7 +64,6 @@ namespace WelmeTix.Forms
             MessageParser.onInviteRecived += OnInviteReceived;
             MessageParser.onReplyToMyInvitation += OnReplyToMyInvitation;
             MessageParser.onServerInvitationAcknowledgement += OnInvitationRefused;
-            MessageParser.onFriendStatusChange += delegate(IFriendStatusArgs args) { friendStatuses[args.Name] = args.Status; };
         }
 
         partial void RegisterToHubRoomEvents(HubControl hub)
@@ -154,13 +152,13 @@ namespace WelmeTix.Forms
         }
 
         /// <summary>Friends whose last known status is online in the lobby.</summary>
-        internal static ArrayList FriendsInLobby(IEnumerable<string> friends, Dictionary<string, Const.FRIENDS_STATUS> statuses)
+        internal static ArrayList FriendsInLobby(IEnumerable<string> friendNames, Dictionary<string, IFriendStatusArgs> statuses)
         {
             ArrayList names = new ArrayList();
-            Const.FRIENDS_STATUS status;
-            foreach (string name in friends)
+            IFriendStatusArgs status;
+            foreach (string name in friendNames)
             {
-                if (statuses.TryGetValue(name, out status) && status == Const.FRIENDS_STATUS.STATUS_ONLINE)
+                if (statuses.TryGetValue(name, out status) && status.Status == Const.FRIENDS_STATUS.STATUS_ONLINE)
                     names.Add(name);
             }
             return names;
@@ -357,11 +355,7 @@ namespace WelmeTix.Forms
                 RealmClient.QueryRoomInfoRequest(currentRoomName);
             };
             gameRoomControl.onArenaChangeRequest += delegate(int index) { RealmClient.ChangeMap(index, ""); };
-            gameRoomControl.onParticipantMenuRequest += delegate(Control sender, Point location, string name)
-            {
-                if (!string.Equals(name, characterName, StringComparison.OrdinalIgnoreCase))
-                    ShowPlayerMenu(sender, location, name);
-            };
+            gameRoomControl.onParticipantMenuRequest += ShowPlayerMenu;
             RegisterToChatControlEvents(gameRoomControl.chatControl);
             ShowScreen(gameRoomControl, false);
             RefreshRoom();
@@ -562,13 +556,13 @@ namespace WelmeTix.Forms
         #region Invitations
 
         /// <summary>
-        /// GameInvite with the friends in the lobby; it asks the realm for the lobby's players
-        /// itself.
+        /// GameInvite with the friends in the lobby (the friends flow keeps their statuses while
+        /// the hub is not shown); it asks the realm for the lobby's players itself.
         /// </summary>
         private void ShowInviteDialog()
         {
             GameInvite dialog = new GameInvite();
-            dialog.Friends = FriendsInLobby(Utils.GetCharFriendsNode().Keys, friendStatuses);
+            dialog.Friends = FriendsInLobby(friends.Keys, friendStatuses);
             dialog.onInvite += delegate(string playerName, bool executeInvite)
             {
                 CloseDialog(dialog);
