@@ -90,6 +90,7 @@ namespace WelmeTix.Forms
             {
                 RegisterToRealmEvents();
                 RealmClient.Regsiter(characterName, token);
+                RealmClient.SetComputerInfo(D3DCaps.Caps.GetAdapterName());
             }
         }
 

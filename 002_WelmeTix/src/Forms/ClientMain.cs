@@ -112,11 +112,12 @@ namespace WelmeTix.Forms
             }
         }
 
+        /// <summary>
+        /// The adapter's name goes to the web service here, and to the realm once connected.
+        /// </summary>
         private void ReportHardware()
         {
-            string adapter = D3DCaps.Caps.GetAdapterName();
-            webService.ReportHardware(token, adapter);
-            RealmClient.SetComputerInfo(adapter);
+            webService.ReportHardware(token, D3DCaps.Caps.GetAdapterName());
         }
 
         #endregion
