@@ -32,10 +32,10 @@ namespace WelmeTix.Forms
         /// The friends by name with their face image (base64, "" for none): the user data's Friends
         /// at sign-in, kept in step here since Utils has no writer for them; a new hub shows these.
         /// </summary>
-        private Dictionary<string, string> friends = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        internal Dictionary<string, string> friends = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>The realm's last status of each friend, applied again to a new hub.</summary>
-        private readonly Dictionary<string, IFriendStatusArgs> friendStatuses = new Dictionary<string, IFriendStatusArgs>(StringComparer.OrdinalIgnoreCase);
+        internal readonly Dictionary<string, IFriendStatusArgs> friendStatuses = new Dictionary<string, IFriendStatusArgs>(StringComparer.OrdinalIgnoreCase);
 
         private readonly HashSet<string> ignoredPlayers = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 

@@ -188,7 +188,7 @@ namespace WelmeTix.Forms
             }
             hub.CrystalCountValue = crystals.ToString();
 
-            foreach (KeyValuePair<string, string> friend in Utils.GetCharFriendsNode())
+            foreach (KeyValuePair<string, string> friend in friends)
             {
                 BuddyControl buddy = new BuddyControl(friend.Key, friend.Value == "" ? null : ImageFromBytes(Convert.FromBase64String(friend.Value)));
                 hub.friendsContainer.AddFriendControl(buddy);
