@@ -55,6 +55,25 @@ namespace WelmeTix.Forms
             // The realm's replies and pushes are raised from DoUpdate, on this thread.
             updateTimer.Interval = 30;
             updateTimer.Tick += new EventHandler(updateTimer_Tick);
+
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                TileBackgrounds(this);
+            }
+        }
+
+        /// <summary>
+        /// Mono draws neither a background image laid out as None nor the transparent labels
+        /// above it; laid out as Tile from the same corner, art as large as its control looks the
+        /// same. Follows every control added below, now and later.
+        /// </summary>
+        private static void TileBackgrounds(Control control)
+        {
+            if (control.BackgroundImageLayout == ImageLayout.None)
+                control.BackgroundImageLayout = ImageLayout.Tile;
+            control.ControlAdded += delegate(object sender, ControlEventArgs e) { TileBackgrounds(e.Control); };
+            foreach (Control child in control.Controls)
+                TileBackgrounds(child);
         }
 
         #endregion
