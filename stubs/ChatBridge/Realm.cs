@@ -96,7 +96,7 @@ namespace ChatBridge
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
-                    Action action = Parse(SplitLine(line));
+                    Action action = Parse(LineProtocol.Split(line));
                     if (action != null)
                         Enqueue(action);
                 }
@@ -120,7 +120,7 @@ namespace ChatBridge
         {
             StringBuilder line = new StringBuilder(method);
             foreach (object arg in args)
-                line.Append('\t').Append(Escape(arg is bool ? ((bool)arg ? "1" : "0") : Convert.ToString(arg, CultureInfo.InvariantCulture)));
+                line.Append('\t').Append(LineProtocol.Field(arg));
             line.Append('\n');
             lock (connectionLock)
             {
@@ -274,35 +274,6 @@ namespace ChatBridge
                     list.Add(Str());
                 return list;
             }
-        }
-
-        private static string Escape(string text)
-        {
-            return (text ?? "").Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\r", "\\r").Replace("\n", "\\n");
-        }
-
-        private static string[] SplitLine(string line)
-        {
-            List<string> fields = new List<string>();
-            StringBuilder field = new StringBuilder();
-            for (int i = 0; i < line.Length; i++)
-            {
-                char c = line[i];
-                if (c == '\t')
-                {
-                    fields.Add(field.ToString());
-                    field.Length = 0;
-                }
-                else if (c == '\\' && i + 1 < line.Length)
-                {
-                    char e = line[++i];
-                    field.Append(e == 't' ? '\t' : e == 'r' ? '\r' : e == 'n' ? '\n' : e);
-                }
-                else
-                    field.Append(c);
-            }
-            fields.Add(field.ToString());
-            return fields.ToArray();
         }
 
         #endregion

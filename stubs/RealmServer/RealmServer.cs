@@ -10,6 +10,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using ChatBridge;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -76,7 +77,7 @@ namespace RealmServer
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
-                    string[] f = Split(line);
+                    string[] f = LineProtocol.Split(line);
                     lock (sync)
                     {
                         Console.WriteLine("{0:HH:mm:ss} {1}: {2}", DateTime.Now, me.Name ?? "(new)", string.Join(" | ", f));
@@ -535,8 +536,7 @@ namespace RealmServer
             {
                 foreach (object field in arg is ArrayList ? (IEnumerable)arg : new[] { arg })
                 {
-                    string text = field is bool ? ((bool)field ? "1" : "0") : Convert.ToString(field, CultureInfo.InvariantCulture);
-                    line.Append('\t').Append((text ?? "").Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\r", "\\r").Replace("\n", "\\n"));
+                    line.Append('\t').Append(LineProtocol.Field(field));
                 }
             }
             try
@@ -546,30 +546,6 @@ namespace RealmServer
             }
             catch (IOException) { }
             catch (ObjectDisposedException) { }
-        }
-
-        private static string[] Split(string line)
-        {
-            List<string> fields = new List<string>();
-            StringBuilder field = new StringBuilder();
-            for (int i = 0; i < line.Length; i++)
-            {
-                char c = line[i];
-                if (c == '\t')
-                {
-                    fields.Add(field.ToString());
-                    field.Length = 0;
-                }
-                else if (c == '\\' && i + 1 < line.Length)
-                {
-                    char e = line[++i];
-                    field.Append(e == 't' ? '\t' : e == 'r' ? '\r' : e == 'n' ? '\n' : e);
-                }
-                else
-                    field.Append(c);
-            }
-            fields.Add(field.ToString());
-            return fields.ToArray();
         }
 
         #endregion
