@@ -1,5 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using WelmeTix.Controls;
 using WelmeTix.EventArguments;
@@ -7,7 +9,7 @@ using Xunit;
 
 namespace WelmeTix.Tests
 {
-    /// <summary>The first commit's list and dialog rules: the players list's pages and the purchase totals.</summary>
+    /// <summary>The list and dialog rules: the players list's and the store's pages, item statuses and purchase totals.</summary>
     public class ControlsTests
     {
         [Fact]
@@ -48,6 +50,39 @@ namespace WelmeTix.Tests
 
             Assert.True(enough.btnOK.Enabled);
             Assert.False(tooFew.btnOK.Enabled);
+        }
+
+        [Fact]
+        public void StoreTilesPageByPartAndFollowTheBalanceAndAchievements()
+        {
+            TestEnvironment.Init();
+            List<StoreItemsMeta> items = Utils.GetStoreItems("male");
+            items.AddRange(Utils.GetStoreItems("female"));
+            StoreItemsContainer store = new StoreItemsContainer();
+            store.Init(new List<int> { 1 }, 60, items, new List<int>());
+
+            Assert.Equal(new[] { 1, 2, 3, 4 }, Shown(store).Select(t => t.Id));
+            Assert.Equal(new[] { Const.STORE_STATUS.OWNED, Const.STORE_STATUS.CAN_BUY, Const.STORE_STATUS.CAN_BUY, Const.STORE_STATUS.CANT_BUY }, Shown(store).Select(t => t.Status).ToArray());
+            store.ShowNextItem();
+            Assert.Equal(new[] { 5, 6, 7, 8 }, Shown(store).Select(t => t.Id));
+            store.ShowNextItem();
+            Assert.Equal(5, Shown(store)[0].Id);
+
+            store.SwitchToPartView(Const.CHAR_PARAMS.Glider);
+            store.Crystals = 200;
+            store.UpdateItemsStatus();
+            Assert.Equal(Const.STORE_STATUS.CANT_BUY, Shown(store).Single(t => t.Id == 36).Status);
+            Assert.Equal(Const.STORE_STATUS.CAN_BUY, Shown(store).Single(t => t.Id == 35).Status);
+
+            store.Crystals = 0;
+            store.AddBoughtItemsToInventory(new List<int> { 35 });
+            Assert.Equal(Const.STORE_STATUS.OWNED, Shown(store).Single(t => t.Id == 35).Status);
+            Assert.Equal(Const.STORE_STATUS.CAN_BUY, Shown(store).Single(t => t.Id == 34).Status);
+        }
+
+        private static List<StoreItem> Shown(StoreItemsContainer store)
+        {
+            return (List<StoreItem>)typeof(StoreItemsContainer).GetField("shownTiles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(store);
         }
 
         private static PurchaseConfirmControl Confirm(int balance)
