@@ -207,9 +207,7 @@ namespace WelmeTix.Forms
             header.Location = new Point(8, 13);
             header.Size = new Size(1009, 72);
             header.NameDisplay = characterName;
-            string face = Utils.GetCharacterImage();
-            if (face != "")
-                header.CharacterImage = ImageFromBytes(Convert.FromBase64String(face));
+            header.CharacterImage = CharacterFace;
             header.CrystalBalance = crystals.ToString();
             header.SessionRewardPoints = ((EndGameArgs)endGameArgs).SessionRewardPoints.ToString();
 

@@ -181,11 +181,7 @@ namespace WelmeTix.Forms
         {
             HubControl hub = new HubControl();
             hub.SetPlayerNameDisplay(characterName);
-            string face = Utils.GetCharacterImage();
-            if (face != "")
-            {
-                hub.CharImage = ImageFromBytes(Convert.FromBase64String(face));
-            }
+            hub.CharImage = CharacterFace;
             hub.CrystalCountValue = crystals.ToString();
 
             foreach (KeyValuePair<string, string> friend in friends)
@@ -242,6 +238,18 @@ namespace WelmeTix.Forms
                 {
                     roomsPageSize = RoomsPerPage(hub.GetDisplayedGames().Owner.ClientSize.Height, row.Height + row.Margin.Vertical);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The player's own face image from the user data, null when he has none.
+        /// </summary>
+        private static Image CharacterFace
+        {
+            get
+            {
+                string face = Utils.GetCharacterImage();
+                return face == "" ? null : ImageFromBytes(Convert.FromBase64String(face));
             }
         }
 

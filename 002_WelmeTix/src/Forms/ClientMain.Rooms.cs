@@ -339,9 +339,7 @@ namespace WelmeTix.Forms
             gameRoomControl = new GameRoomControl(arenaNames);
             gameRoomControl.headerPanel.NameDisplay = characterName;
             gameRoomControl.headerPanel.CrystalBalance = crystals.ToString();
-            string face = Utils.GetCharacterImage();
-            if (face != "")
-                gameRoomControl.headerPanel.CharacterImage = ImageFromBytes(Convert.FromBase64String(face));
+            gameRoomControl.headerPanel.CharacterImage = CharacterFace;
 
             gameRoomControl.onLobbyRequest += LeaveRoom;
             gameRoomControl.onExitRequest += CloseApplication;

@@ -237,15 +237,6 @@ namespace WelmeTix.Forms
             get { return (XmlElement)Utils.GetCharInfoNode().ParentNode; }
         }
 
-        private static Image CharacterFace
-        {
-            get
-            {
-                string face = Utils.GetCharacterImage();
-                return face == "" ? null : ImageFromBytes(Convert.FromBase64String(face));
-            }
-        }
-
         #endregion
     }
 }
