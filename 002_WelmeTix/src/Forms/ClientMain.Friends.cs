@@ -194,11 +194,7 @@ namespace WelmeTix.Forms
             byte[] face = webService.GetFaceImageByCharName(name);
             friends[name] = face == null ? "" : Convert.ToBase64String(face);
             if (HubShown)
-            {
-                BuddyControl buddy = new BuddyControl(name, face == null || face.Length == 0 ? null : ImageFromBytes(face));
-                hubControl.friendsContainer.AddFriendControl(buddy);
-                RegisterToBuddyEvents(buddy);
-            }
+                AddFriendRow(hubControl, name);
             RealmClient.AddToFriendsStatusNotification(name);
         }
 

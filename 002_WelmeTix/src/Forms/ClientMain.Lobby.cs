@@ -184,12 +184,10 @@ namespace WelmeTix.Forms
             hub.CharImage = CharacterFace;
             hub.CrystalCountValue = crystals.ToString();
 
-            foreach (KeyValuePair<string, string> friend in friends)
+            foreach (string friend in friends.Keys)
             {
-                BuddyControl buddy = new BuddyControl(friend.Key, friend.Value == "" ? null : ImageFromBytes(Convert.FromBase64String(friend.Value)));
-                hub.friendsContainer.AddFriendControl(buddy);
-                RegisterToBuddyEvents(buddy);
-                RealmClient.AddToFriendsStatusNotification(friend.Key);
+                AddFriendRow(hub, friend);
+                RealmClient.AddToFriendsStatusNotification(friend);
             }
 
             byte[] news = webService.GetNews();
@@ -239,6 +237,17 @@ namespace WelmeTix.Forms
                     roomsPageSize = RoomsPerPage(hub.GetDisplayedGames().Owner.ClientSize.Height, row.Height + row.Margin.Vertical);
                 }
             }
+        }
+
+        /// <summary>
+        /// A friend's row in the hub, with his face image from the friends list.
+        /// </summary>
+        private void AddFriendRow(HubControl hub, string name)
+        {
+            string face = friends[name];
+            BuddyControl buddy = new BuddyControl(name, face == "" ? null : ImageFromBytes(Convert.FromBase64String(face)));
+            hub.friendsContainer.AddFriendControl(buddy);
+            RegisterToBuddyEvents(buddy);
         }
 
         /// <summary>
