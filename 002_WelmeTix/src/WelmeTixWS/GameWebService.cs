@@ -1,7 +1,5 @@
-using System;
-using System.CodeDom.Compiler;
 using System.ComponentModel;
-using System.Diagnostics;
+using System.Threading;
 using System.Web.Services;
 using System.Web.Services.Description;
 using System.Web.Services.Protocols;
@@ -13,10 +11,9 @@ namespace WelmeTix.WelmeTixWS
     /// the blocking call and XxxAsync, which raises XxxCompleted on the caller's synchronization
     /// context (the UI thread when called from it).
     /// </summary>
-    [GeneratedCode("System.Web.Services", "2.0.50727.42")]
-    [DebuggerStepThrough]
     [DesignerCategory("code")]
     [WebServiceBinding(Name = "GameWebServiceSoap", Namespace = Ns)]
+    [SoapDocumentService(SoapBindingUse.Literal, SoapParameterStyle.Wrapped)]
     public partial class GameWebService : SoapHttpClientProtocol
     {
         private const string Ns = "http://tempuri.org/";
@@ -26,374 +23,415 @@ namespace WelmeTix.WelmeTixWS
             this.Url = TalsaTo.Utils.LUNA_WEB_SERVICE_URL;
         }
 
-        #region VersionAuthentication
+        #region Events
         public event VersionAuthenticationCompletedEventHandler VersionAuthenticationCompleted;
+        public event ValidateUserCompletedEventHandler ValidateUserCompleted;
+        public event LoginCompletedEventHandler LoginCompleted;
+        public event GetValidationImageCompletedEventHandler GetValidationImageCompleted;
+        public event SaveNewUserCompletedEventHandler SaveNewUserCompleted;
+        public event SaveNewCharacterCompletedEventHandler SaveNewCharacterCompleted;
+        public event SaveCharacterImagesCompletedEventHandler SaveCharacterImagesCompleted;
+        public event GetUserDataCompletedEventHandler GetUserDataCompleted;
+        public event GetUserDataByCharacterNameCompletedEventHandler GetUserDataByCharacterNameCompleted;
+        public event GetRealmsListCompletedEventHandler GetRealmsListCompleted;
+        public event GetNewsCompletedEventHandler GetNewsCompleted;
+        public event GetFaceImageByCharNameCompletedEventHandler GetFaceImageByCharNameCompleted;
+        public event BuyItemsCompletedEventHandler BuyItemsCompleted;
+        public event UpdateCharLookCompletedEventHandler UpdateCharLookCompleted;
+        public event SaveNewFriendCompletedEventHandler SaveNewFriendCompleted;
+        public event RemoveFriendCompletedEventHandler RemoveFriendCompleted;
+        public event GetIgnoreListCompletedEventHandler GetIgnoreListCompleted;
+        public event AddToIgnoreListCompletedEventHandler AddToIgnoreListCompleted;
+        public event UpdateIgnoreListCompletedEventHandler UpdateIgnoreListCompleted;
+        public event EndGameUpdateCompletedEventHandler EndGameUpdateCompleted;
+        public event UpdateAchivmentsCompletedEventHandler UpdateAchivmentsCompleted;
+        public event UpdateOnlineStatusCompletedEventHandler UpdateOnlineStatusCompleted;
+        public event UpdateUserExperienceCompletedEventHandler UpdateUserExperienceCompleted;
+        public event ReportHardwareCompletedEventHandler ReportHardwareCompleted;
+        #endregion
 
-        [SoapDocumentMethod(Ns + "VersionAuthentication", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        #region Public Methods
+        [SoapDocumentMethod(Ns + "VersionAuthentication", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public bool VersionAuthentication(string clientVersion)
         {
             return (bool)this.Invoke("VersionAuthentication", new object[] { clientVersion })[0];
         }
 
-        public void VersionAuthenticationAsync(string clientVersion, object userState = null)
+        public void VersionAuthenticationAsync(string clientVersion)
         {
-            this.CallAsync("VersionAuthentication", new object[] { clientVersion }, userState, e => this.VersionAuthenticationCompleted?.Invoke(this, new VersionAuthenticationCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("VersionAuthentication", new object[] { clientVersion });
         }
-        #endregion
 
-        #region ValidateUser
-        public event ValidateUserCompletedEventHandler ValidateUserCompleted;
-
-        [SoapDocumentMethod(Ns + "ValidateUser", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "ValidateUser", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public int ValidateUser(string user, string password)
         {
             return (int)this.Invoke("ValidateUser", new object[] { user, password })[0];
         }
 
-        public void ValidateUserAsync(string user, string password, object userState = null)
+        public void ValidateUserAsync(string user, string password)
         {
-            this.CallAsync("ValidateUser", new object[] { user, password }, userState, e => this.ValidateUserCompleted?.Invoke(this, new ValidateUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("ValidateUser", new object[] { user, password });
         }
-        #endregion
 
-        #region Login
-        public event LoginCompletedEventHandler LoginCompleted;
-
-        [SoapDocumentMethod(Ns + "Login", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "Login", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string Login(string user, string password)
         {
             return (string)this.Invoke("Login", new object[] { user, password })[0];
         }
 
-        public void LoginAsync(string user, string password, object userState = null)
+        public void LoginAsync(string user, string password)
         {
-            this.CallAsync("Login", new object[] { user, password }, userState, e => this.LoginCompleted?.Invoke(this, new LoginCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("Login", new object[] { user, password });
         }
-        #endregion
 
-        #region GetValidationImage
-        public event GetValidationImageCompletedEventHandler GetValidationImageCompleted;
-
-        [SoapDocumentMethod(Ns + "GetValidationImage", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "GetValidationImage", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public byte[] GetValidationImage(string user)
         {
             return (byte[])this.Invoke("GetValidationImage", new object[] { user })[0];
         }
 
-        public void GetValidationImageAsync(string user, object userState = null)
+        public void GetValidationImageAsync(string user)
         {
-            this.CallAsync("GetValidationImage", new object[] { user }, userState, e => this.GetValidationImageCompleted?.Invoke(this, new GetValidationImageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("GetValidationImage", new object[] { user });
         }
-        #endregion
 
-        #region SaveNewUser
-        public event SaveNewUserCompletedEventHandler SaveNewUserCompleted;
-
-        [SoapDocumentMethod(Ns + "SaveNewUser", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "SaveNewUser", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string SaveNewUser(string user, string password, string verificationText, int gender, int birthYear)
         {
             return (string)this.Invoke("SaveNewUser", new object[] { user, password, verificationText, gender, birthYear })[0];
         }
 
-        public void SaveNewUserAsync(string user, string password, string verificationText, int gender, int birthYear, object userState = null)
+        public void SaveNewUserAsync(string user, string password, string verificationText, int gender, int birthYear)
         {
-            this.CallAsync("SaveNewUser", new object[] { user, password, verificationText, gender, birthYear }, userState, e => this.SaveNewUserCompleted?.Invoke(this, new SaveNewUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("SaveNewUser", new object[] { user, password, verificationText, gender, birthYear });
         }
-        #endregion
 
-        #region SaveNewCharacter
-        public event SaveNewCharacterCompletedEventHandler SaveNewCharacterCompleted;
-
-        [SoapDocumentMethod(Ns + "SaveNewCharacter", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "SaveNewCharacter", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string SaveNewCharacter(string token, string characterName, string charInfoXml)
         {
             return (string)this.Invoke("SaveNewCharacter", new object[] { token, characterName, charInfoXml })[0];
         }
 
-        public void SaveNewCharacterAsync(string token, string characterName, string charInfoXml, object userState = null)
+        public void SaveNewCharacterAsync(string token, string characterName, string charInfoXml)
         {
-            this.CallAsync("SaveNewCharacter", new object[] { token, characterName, charInfoXml }, userState, e => this.SaveNewCharacterCompleted?.Invoke(this, new SaveNewCharacterCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("SaveNewCharacter", new object[] { token, characterName, charInfoXml });
         }
-        #endregion
 
-        #region SaveCharacterImages
-        public event SaveCharacterImagesCompletedEventHandler SaveCharacterImagesCompleted;
-
-        [SoapDocumentMethod(Ns + "SaveCharacterImages", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "SaveCharacterImages", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public bool SaveCharacterImages(string token, byte[] face, byte[] fullBody)
         {
             return (bool)this.Invoke("SaveCharacterImages", new object[] { token, face, fullBody })[0];
         }
 
-        public void SaveCharacterImagesAsync(string token, byte[] face, byte[] fullBody, object userState = null)
+        public void SaveCharacterImagesAsync(string token, byte[] face, byte[] fullBody)
         {
-            this.CallAsync("SaveCharacterImages", new object[] { token, face, fullBody }, userState, e => this.SaveCharacterImagesCompleted?.Invoke(this, new SaveCharacterImagesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("SaveCharacterImages", new object[] { token, face, fullBody });
         }
-        #endregion
 
-        #region GetUserData
-        public event GetUserDataCompletedEventHandler GetUserDataCompleted;
-
-        [SoapDocumentMethod(Ns + "GetUserData", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "GetUserData", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string GetUserData(string token)
         {
             return (string)this.Invoke("GetUserData", new object[] { token })[0];
         }
 
-        public void GetUserDataAsync(string token, object userState = null)
+        public void GetUserDataAsync(string token)
         {
-            this.CallAsync("GetUserData", new object[] { token }, userState, e => this.GetUserDataCompleted?.Invoke(this, new GetUserDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("GetUserData", new object[] { token });
         }
-        #endregion
 
-        #region GetUserDataByCharacterName
-        public event GetUserDataByCharacterNameCompletedEventHandler GetUserDataByCharacterNameCompleted;
-
-        [SoapDocumentMethod(Ns + "GetUserDataByCharacterName", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "GetUserDataByCharacterName", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string GetUserDataByCharacterName(string characterName)
         {
             return (string)this.Invoke("GetUserDataByCharacterName", new object[] { characterName })[0];
         }
 
-        public void GetUserDataByCharacterNameAsync(string characterName, object userState = null)
+        public void GetUserDataByCharacterNameAsync(string characterName)
         {
-            this.CallAsync("GetUserDataByCharacterName", new object[] { characterName }, userState, e => this.GetUserDataByCharacterNameCompleted?.Invoke(this, new GetUserDataByCharacterNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("GetUserDataByCharacterName", new object[] { characterName });
         }
-        #endregion
 
-        #region GetRealmsList
-        public event GetRealmsListCompletedEventHandler GetRealmsListCompleted;
-
-        [SoapDocumentMethod(Ns + "GetRealmsList", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "GetRealmsList", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string GetRealmsList()
         {
             return (string)this.Invoke("GetRealmsList", new object[0])[0];
         }
 
-        public void GetRealmsListAsync(object userState = null)
+        public void GetRealmsListAsync()
         {
-            this.CallAsync("GetRealmsList", new object[0], userState, e => this.GetRealmsListCompleted?.Invoke(this, new GetRealmsListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("GetRealmsList", new object[0]);
         }
-        #endregion
 
-        #region GetNews
-        public event GetNewsCompletedEventHandler GetNewsCompleted;
-
-        [SoapDocumentMethod(Ns + "GetNews", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "GetNews", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public byte[] GetNews()
         {
             return (byte[])this.Invoke("GetNews", new object[0])[0];
         }
 
-        public void GetNewsAsync(object userState = null)
+        public void GetNewsAsync()
         {
-            this.CallAsync("GetNews", new object[0], userState, e => this.GetNewsCompleted?.Invoke(this, new GetNewsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("GetNews", new object[0]);
         }
-        #endregion
 
-        #region GetFaceImageByCharName
-        public event GetFaceImageByCharNameCompletedEventHandler GetFaceImageByCharNameCompleted;
-
-        [SoapDocumentMethod(Ns + "GetFaceImageByCharName", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "GetFaceImageByCharName", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public byte[] GetFaceImageByCharName(string characterName)
         {
             return (byte[])this.Invoke("GetFaceImageByCharName", new object[] { characterName })[0];
         }
 
-        public void GetFaceImageByCharNameAsync(string characterName, object userState = null)
+        public void GetFaceImageByCharNameAsync(string characterName)
         {
-            this.CallAsync("GetFaceImageByCharName", new object[] { characterName }, userState, e => this.GetFaceImageByCharNameCompleted?.Invoke(this, new GetFaceImageByCharNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("GetFaceImageByCharName", new object[] { characterName });
         }
-        #endregion
 
-        #region BuyItems
-        public event BuyItemsCompletedEventHandler BuyItemsCompleted;
-
-        [SoapDocumentMethod(Ns + "BuyItems", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "BuyItems", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public int BuyItems(string token, int[] itemIds)
         {
             return (int)this.Invoke("BuyItems", new object[] { token, itemIds })[0];
         }
 
-        public void BuyItemsAsync(string token, int[] itemIds, object userState = null)
+        public void BuyItemsAsync(string token, int[] itemIds)
         {
-            this.CallAsync("BuyItems", new object[] { token, itemIds }, userState, e => this.BuyItemsCompleted?.Invoke(this, new BuyItemsCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("BuyItems", new object[] { token, itemIds });
         }
-        #endregion
 
-        #region UpdateCharLook
-        public event UpdateCharLookCompletedEventHandler UpdateCharLookCompleted;
-
-        [SoapDocumentMethod(Ns + "UpdateCharLook", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "UpdateCharLook", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public bool UpdateCharLook(string token, string charInfoXml)
         {
             return (bool)this.Invoke("UpdateCharLook", new object[] { token, charInfoXml })[0];
         }
 
-        public void UpdateCharLookAsync(string token, string charInfoXml, object userState = null)
+        public void UpdateCharLookAsync(string token, string charInfoXml)
         {
-            this.CallAsync("UpdateCharLook", new object[] { token, charInfoXml }, userState, e => this.UpdateCharLookCompleted?.Invoke(this, new UpdateCharLookCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("UpdateCharLook", new object[] { token, charInfoXml });
         }
-        #endregion
 
-        #region SaveNewFriend
-        public event SaveNewFriendCompletedEventHandler SaveNewFriendCompleted;
-
-        [SoapDocumentMethod(Ns + "SaveNewFriend", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "SaveNewFriend", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public bool SaveNewFriend(string token, string friendName)
         {
             return (bool)this.Invoke("SaveNewFriend", new object[] { token, friendName })[0];
         }
 
-        public void SaveNewFriendAsync(string token, string friendName, object userState = null)
+        public void SaveNewFriendAsync(string token, string friendName)
         {
-            this.CallAsync("SaveNewFriend", new object[] { token, friendName }, userState, e => this.SaveNewFriendCompleted?.Invoke(this, new SaveNewFriendCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("SaveNewFriend", new object[] { token, friendName });
         }
-        #endregion
 
-        #region RemoveFriend
-        public event RemoveFriendCompletedEventHandler RemoveFriendCompleted;
-
-        [SoapDocumentMethod(Ns + "RemoveFriend", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "RemoveFriend", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public bool RemoveFriend(string token, string friendName)
         {
             return (bool)this.Invoke("RemoveFriend", new object[] { token, friendName })[0];
         }
 
-        public void RemoveFriendAsync(string token, string friendName, object userState = null)
+        public void RemoveFriendAsync(string token, string friendName)
         {
-            this.CallAsync("RemoveFriend", new object[] { token, friendName }, userState, e => this.RemoveFriendCompleted?.Invoke(this, new RemoveFriendCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("RemoveFriend", new object[] { token, friendName });
         }
-        #endregion
 
-        #region GetIgnoreList
-        public event GetIgnoreListCompletedEventHandler GetIgnoreListCompleted;
-
-        [SoapDocumentMethod(Ns + "GetIgnoreList", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "GetIgnoreList", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public string GetIgnoreList(string token)
         {
             return (string)this.Invoke("GetIgnoreList", new object[] { token })[0];
         }
 
-        public void GetIgnoreListAsync(string token, object userState = null)
+        public void GetIgnoreListAsync(string token)
         {
-            this.CallAsync("GetIgnoreList", new object[] { token }, userState, e => this.GetIgnoreListCompleted?.Invoke(this, new GetIgnoreListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("GetIgnoreList", new object[] { token });
         }
-        #endregion
 
-        #region AddToIgnoreList
-        public event AddToIgnoreListCompletedEventHandler AddToIgnoreListCompleted;
-
-        [SoapDocumentMethod(Ns + "AddToIgnoreList", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "AddToIgnoreList", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public bool AddToIgnoreList(string token, string name)
         {
             return (bool)this.Invoke("AddToIgnoreList", new object[] { token, name })[0];
         }
 
-        public void AddToIgnoreListAsync(string token, string name, object userState = null)
+        public void AddToIgnoreListAsync(string token, string name)
         {
-            this.CallAsync("AddToIgnoreList", new object[] { token, name }, userState, e => this.AddToIgnoreListCompleted?.Invoke(this, new AddToIgnoreListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("AddToIgnoreList", new object[] { token, name });
         }
-        #endregion
 
-        #region UpdateIgnoreList
-        public event UpdateIgnoreListCompletedEventHandler UpdateIgnoreListCompleted;
-
-        [SoapDocumentMethod(Ns + "UpdateIgnoreList", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "UpdateIgnoreList", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public bool UpdateIgnoreList(string token, string ignoreListXml)
         {
             return (bool)this.Invoke("UpdateIgnoreList", new object[] { token, ignoreListXml })[0];
         }
 
-        public void UpdateIgnoreListAsync(string token, string ignoreListXml, object userState = null)
+        public void UpdateIgnoreListAsync(string token, string ignoreListXml)
         {
-            this.CallAsync("UpdateIgnoreList", new object[] { token, ignoreListXml }, userState, e => this.UpdateIgnoreListCompleted?.Invoke(this, new UpdateIgnoreListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("UpdateIgnoreList", new object[] { token, ignoreListXml });
         }
-        #endregion
 
-        #region EndGameUpdate
-        public event EndGameUpdateCompletedEventHandler EndGameUpdateCompleted;
-
-        [SoapDocumentMethod(Ns + "EndGameUpdate", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "EndGameUpdate", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public int EndGameUpdate(string token, string metricsXml)
         {
             return (int)this.Invoke("EndGameUpdate", new object[] { token, metricsXml })[0];
         }
 
-        public void EndGameUpdateAsync(string token, string metricsXml, object userState = null)
+        public void EndGameUpdateAsync(string token, string metricsXml)
         {
-            this.CallAsync("EndGameUpdate", new object[] { token, metricsXml }, userState, e => this.EndGameUpdateCompleted?.Invoke(this, new EndGameUpdateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("EndGameUpdate", new object[] { token, metricsXml });
         }
-        #endregion
 
-        #region UpdateAchivments
-        public event UpdateAchivmentsCompletedEventHandler UpdateAchivmentsCompleted;
-
-        [SoapDocumentMethod(Ns + "UpdateAchivments", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "UpdateAchivments", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public void UpdateAchivments(string token, string achievementsXml)
         {
             this.Invoke("UpdateAchivments", new object[] { token, achievementsXml });
         }
 
-        public void UpdateAchivmentsAsync(string token, string achievementsXml, object userState = null)
+        public void UpdateAchivmentsAsync(string token, string achievementsXml)
         {
-            this.CallAsync("UpdateAchivments", new object[] { token, achievementsXml }, userState, e => this.UpdateAchivmentsCompleted?.Invoke(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("UpdateAchivments", new object[] { token, achievementsXml });
         }
-        #endregion
 
-        #region UpdateOnlineStatus
-        public event UpdateOnlineStatusCompletedEventHandler UpdateOnlineStatusCompleted;
-
-        [SoapDocumentMethod(Ns + "UpdateOnlineStatus", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "UpdateOnlineStatus", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public void UpdateOnlineStatus(string token, bool online)
         {
             this.Invoke("UpdateOnlineStatus", new object[] { token, online });
         }
 
-        public void UpdateOnlineStatusAsync(string token, bool online, object userState = null)
+        public void UpdateOnlineStatusAsync(string token, bool online)
         {
-            this.CallAsync("UpdateOnlineStatus", new object[] { token, online }, userState, e => this.UpdateOnlineStatusCompleted?.Invoke(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("UpdateOnlineStatus", new object[] { token, online });
         }
-        #endregion
 
-        #region UpdateUserExperience
-        public event UpdateUserExperienceCompletedEventHandler UpdateUserExperienceCompleted;
-
-        [SoapDocumentMethod(Ns + "UpdateUserExperience", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "UpdateUserExperience", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public void UpdateUserExperience(string token, string userExperienceXml)
         {
             this.Invoke("UpdateUserExperience", new object[] { token, userExperienceXml });
         }
 
-        public void UpdateUserExperienceAsync(string token, string userExperienceXml, object userState = null)
+        public void UpdateUserExperienceAsync(string token, string userExperienceXml)
         {
-            this.CallAsync("UpdateUserExperience", new object[] { token, userExperienceXml }, userState, e => this.UpdateUserExperienceCompleted?.Invoke(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("UpdateUserExperience", new object[] { token, userExperienceXml });
         }
-        #endregion
 
-        #region ReportHardware
-        public event ReportHardwareCompletedEventHandler ReportHardwareCompleted;
-
-        [SoapDocumentMethod(Ns + "ReportHardware", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        [SoapDocumentMethod(Ns + "ReportHardware", RequestNamespace = Ns, ResponseNamespace = Ns)]
         public void ReportHardware(string token, string hardware)
         {
             this.Invoke("ReportHardware", new object[] { token, hardware });
         }
 
-        public void ReportHardwareAsync(string token, string hardware, object userState = null)
+        public void ReportHardwareAsync(string token, string hardware)
         {
-            this.CallAsync("ReportHardware", new object[] { token, hardware }, userState, e => this.ReportHardwareCompleted?.Invoke(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState)));
+            this.CallAsync("ReportHardware", new object[] { token, hardware });
         }
         #endregion
 
+        #region Private Methods
         /// <summary>
-        /// Starts the call; done gets its results on the synchronization context of the caller.
-        /// A missing userState becomes a fresh object, so calls without one may overlap (the
-        /// base class refuses two outstanding calls with the same state, null included).
+        /// Starts the call; OnCallCompleted gets its results on the caller's synchronization context.
+        /// The call's state, a new array naming the operation, lets calls overlap (the base class
+        /// refuses two outstanding calls with the same state).
         /// </summary>
-        private void CallAsync(string methodName, object[] parameters, object userState, Action<InvokeCompletedEventArgs> done)
+        private void CallAsync(string methodName, object[] parameters)
         {
-            this.InvokeAsync(methodName, parameters, arg => done((InvokeCompletedEventArgs)arg), userState ?? new object());
+            this.InvokeAsync(methodName, parameters, new SendOrPostCallback(this.OnCallCompleted), new object[] { methodName });
         }
+
+        /// <summary>Raises the XxxCompleted event of the operation named in the call's state.</summary>
+        private void OnCallCompleted(object arg)
+        {
+            InvokeCompletedEventArgs e = (InvokeCompletedEventArgs)arg;
+            string methodName = (string)((object[])e.UserState)[0];
+            switch (methodName)
+            {
+                case "VersionAuthentication":
+                    if (this.VersionAuthenticationCompleted != null)
+                        this.VersionAuthenticationCompleted(this, new VersionAuthenticationCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "ValidateUser":
+                    if (this.ValidateUserCompleted != null)
+                        this.ValidateUserCompleted(this, new ValidateUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "Login":
+                    if (this.LoginCompleted != null)
+                        this.LoginCompleted(this, new LoginCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "GetValidationImage":
+                    if (this.GetValidationImageCompleted != null)
+                        this.GetValidationImageCompleted(this, new GetValidationImageCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "SaveNewUser":
+                    if (this.SaveNewUserCompleted != null)
+                        this.SaveNewUserCompleted(this, new SaveNewUserCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "SaveNewCharacter":
+                    if (this.SaveNewCharacterCompleted != null)
+                        this.SaveNewCharacterCompleted(this, new SaveNewCharacterCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "SaveCharacterImages":
+                    if (this.SaveCharacterImagesCompleted != null)
+                        this.SaveCharacterImagesCompleted(this, new SaveCharacterImagesCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "GetUserData":
+                    if (this.GetUserDataCompleted != null)
+                        this.GetUserDataCompleted(this, new GetUserDataCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "GetUserDataByCharacterName":
+                    if (this.GetUserDataByCharacterNameCompleted != null)
+                        this.GetUserDataByCharacterNameCompleted(this, new GetUserDataByCharacterNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "GetRealmsList":
+                    if (this.GetRealmsListCompleted != null)
+                        this.GetRealmsListCompleted(this, new GetRealmsListCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "GetNews":
+                    if (this.GetNewsCompleted != null)
+                        this.GetNewsCompleted(this, new GetNewsCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "GetFaceImageByCharName":
+                    if (this.GetFaceImageByCharNameCompleted != null)
+                        this.GetFaceImageByCharNameCompleted(this, new GetFaceImageByCharNameCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "BuyItems":
+                    if (this.BuyItemsCompleted != null)
+                        this.BuyItemsCompleted(this, new BuyItemsCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "UpdateCharLook":
+                    if (this.UpdateCharLookCompleted != null)
+                        this.UpdateCharLookCompleted(this, new UpdateCharLookCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "SaveNewFriend":
+                    if (this.SaveNewFriendCompleted != null)
+                        this.SaveNewFriendCompleted(this, new SaveNewFriendCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "RemoveFriend":
+                    if (this.RemoveFriendCompleted != null)
+                        this.RemoveFriendCompleted(this, new RemoveFriendCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "GetIgnoreList":
+                    if (this.GetIgnoreListCompleted != null)
+                        this.GetIgnoreListCompleted(this, new GetIgnoreListCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "AddToIgnoreList":
+                    if (this.AddToIgnoreListCompleted != null)
+                        this.AddToIgnoreListCompleted(this, new AddToIgnoreListCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "UpdateIgnoreList":
+                    if (this.UpdateIgnoreListCompleted != null)
+                        this.UpdateIgnoreListCompleted(this, new UpdateIgnoreListCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "EndGameUpdate":
+                    if (this.EndGameUpdateCompleted != null)
+                        this.EndGameUpdateCompleted(this, new EndGameUpdateCompletedEventArgs(e.Results, e.Error, e.Cancelled, null));
+                    break;
+                case "UpdateAchivments":
+                    if (this.UpdateAchivmentsCompleted != null)
+                        this.UpdateAchivmentsCompleted(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, null));
+                    break;
+                case "UpdateOnlineStatus":
+                    if (this.UpdateOnlineStatusCompleted != null)
+                        this.UpdateOnlineStatusCompleted(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, null));
+                    break;
+                case "UpdateUserExperience":
+                    if (this.UpdateUserExperienceCompleted != null)
+                        this.UpdateUserExperienceCompleted(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, null));
+                    break;
+                case "ReportHardware":
+                    if (this.ReportHardwareCompleted != null)
+                        this.ReportHardwareCompleted(this, new AsyncCompletedEventArgs(e.Error, e.Cancelled, null));
+                    break;
+            }
+        }
+        #endregion
     }
 }
