@@ -1,4 +1,6 @@
 using System.IO;
+using WelmeTix.EventArguments;
+using WelmeTix.Forms;
 using Xunit;
 
 namespace WelmeTix.Tests
@@ -37,12 +39,20 @@ namespace WelmeTix.Tests
         [Fact]
         public void UsageLogCountsRepeatedActionsAndIsConsumedWhenRead()
         {
-            TalsaTo.UserExperienceLogger.RegisterOperation("OPENED_ROOM", "1");
-            TalsaTo.UserExperienceLogger.RegisterOperation("OPENED_ROOM", "1");
-            TalsaTo.UserExperienceLogger.RegisterOperation("OPENED_ROOM", "1");
+            File.Delete("../Data/SliderParty.uer");
+            using (ClientMain main = new ClientMain(new string[] { "user", "pw" }))
+            {
+                CreateRoomReplyArgs reply = new CreateRoomReplyArgs();
+                reply.RoomName = "Tom & Jerry";
+                reply.Error = "REPLY_OK";
+                for (int i = 0; i < 3; i++)
+                    TestEnvironment.Call(main, "OnCreateRoomReply", reply);
+            }
             TalsaTo.UserExperienceLogger.RegisterOperation("LOGIN", "ok");
 
             Assert.True(TalsaTo.UserExperienceLogger.CrashRecover);
+            // What a crash leaves is sent as it is at the next start.
+            Assert.Contains("<Action name=\"OPENED_ROOM\" value=\"1\"/>", File.ReadAllText("../Data/SliderParty.uer"));
             string log = TalsaTo.UserExperienceLogger.GetUserExpData();
 
             Assert.Contains("<Action name=\"OPENED_ROOM\" value=\"3\" />", log);

@@ -99,7 +99,7 @@ namespace WelmeTix.Forms
                 this.Bounds = Screen.FromControl(this).Bounds;
                 gameArena.Dock = DockStyle.Fill;
             }
-            UserExperienceLogger.RegisterOperation("START_GAME", args.ArenaName);
+            UserExperienceLogger.RegisterOperation("START_GAME", "1");
             RealmClient.Start(gameArena.Handle, gameArena.Handle, fullScreen);
             gameArena.Focus();
         }
@@ -190,7 +190,7 @@ namespace WelmeTix.Forms
                 crystals = balance;
             }
             webService.UpdateAchivments(token, endGameArgs.Achievements);
-            UserExperienceLogger.RegisterOperation("COMPLETED_GAME", Utils.TranslateRoomType(matchRoomType));
+            UserExperienceLogger.RegisterOperation("COMPLETED_GAME", "1");
             ShowScoreScreen(ReadMetrics(endGameArgs.Metrics));
         }
 

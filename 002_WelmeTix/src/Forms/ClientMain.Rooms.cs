@@ -214,7 +214,7 @@ namespace WelmeTix.Forms
             }
             else
             {
-                UserExperienceLogger.RegisterOperation("OPENED_ROOM", reply.RoomName);
+                UserExperienceLogger.RegisterOperation("OPENED_ROOM", "1");
             }
         }
 
@@ -286,7 +286,7 @@ namespace WelmeTix.Forms
             roomPassword = pendingPassword;
             roomMaster = creatingRoom ? characterName : null;
             if (!creatingRoom)
-                UserExperienceLogger.RegisterOperation("JOINED_ROOM", args.RoomName);
+                UserExperienceLogger.RegisterOperation("JOINED_ROOM", "1");
             creatingRoom = false;
             roomType = 0;
             roomMaxPlayers = roomPlayers.Count;
