@@ -43,6 +43,46 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
+        public void AllPlayersPagesStayRightWhenPlayersComeAndGo()
+        {
+            FriendsContainer friends = new FriendsContainer();
+            using (Form form = TestEnvironment.Host(friends))
+            {
+                ArrayList names = new ArrayList();
+                for (int i = 0; i < 11; i++)
+                    names.Add("Player" + i);
+                friends.PopulateAllUsersList(new PlayerQueryArgs { AvailablePlayers = names, NumOfPlayers = 11 });
+                TestEnvironment.Call(friends, "btnAllPlayersView_Click", null, System.EventArgs.Empty);
+                foreach (string name in new[] { "Bobby", "Alicia", "Oz", "Pat" })
+                    friends.UpdateAllPlayersList(name, Const.FRIENDS_STATUS.STATUS_ONLINE);
+
+                TestEnvironment.Click(friends.btnNextFriend);
+                Assert.Equal(new[] { "Oz", "Pat" }, ShownPlayers(friends));
+                friends.UpdateAllPlayersList("Ron", Const.FRIENDS_STATUS.STATUS_ONLINE);
+                friends.UpdateAllPlayersList("Player0", Const.FRIENDS_STATUS.STATUS_OFFLINE);
+                Assert.Equal(new[] { "Pat", "Ron" }, ShownPlayers(friends));
+
+                TestEnvironment.Click(friends.btnPrevFriend);
+                Assert.Equal(13, ShownPlayers(friends).Length);
+                Assert.Equal("Oz", ShownPlayers(friends)[12]);
+                TestEnvironment.Click(friends.btnNextFriend);
+                friends.UpdateAllPlayersList("Pat", Const.FRIENDS_STATUS.STATUS_OFFLINE);
+                friends.UpdateAllPlayersList("Ron", Const.FRIENDS_STATUS.STATUS_OFFLINE);
+                Assert.Equal("Player1", ShownPlayers(friends)[0]);
+                Assert.False(friends.btnNextFriend.Enabled);
+            }
+        }
+
+        private static string[] ShownPlayers(FriendsContainer friends)
+        {
+            List<string> shown = new List<string>();
+            foreach (Control row in friends.AllPlayersFayoutPanel.Controls)
+                if (row.Visible)
+                    shown.Add(row.Text);
+            return shown.ToArray();
+        }
+
+        [Fact]
         public void PurchaseTotalCountsOnlyTheItemsThePlayerMayHave()
         {
             PurchaseConfirmControl enough = Confirm(100);

@@ -463,11 +463,25 @@ namespace WelmeTix.Controls
             // Name equals the player name, so Controls.Find in PopulateAllUsersList and
             // UpdateAllPlayersList can find the label by key.
             lblPlayerName.Name = playerName;
-
-            //Check how many players already exists in panel array. No more than 13
-            if (allPlayersInListPointer < NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST)
-                allPlayersInListPointer++;
             return lblPlayerName;
+        }
+
+        // Players came or went: the page that starts at the same row is shown again, up to 13
+        // rows (a page left empty gives way to the one before it), and the rows around it hide.
+        private void ShowAllPlayersPage()
+        {
+            int firstRow = allPlayersInListPointer - currentDisplayedPlayersNum;
+            if (firstRow == AllPlayersFayoutPanel.Controls.Count && firstRow > 0)
+                firstRow -= NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST;
+            currentDisplayedPlayersNum = AllPlayersFayoutPanel.Controls.Count - firstRow;
+            if (currentDisplayedPlayersNum > NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST)
+                currentDisplayedPlayersNum = NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST;
+            allPlayersInListPointer = firstRow + currentDisplayedPlayersNum;
+            for (int i = 0; i < AllPlayersFayoutPanel.Controls.Count; i++)
+            {
+                AllPlayersFayoutPanel.Controls[i].Visible = i >= firstRow && i < allPlayersInListPointer;
+            }
+            SetPrevNextArrowsStatus();
         }
 
         private void SetDefaultImages()
@@ -550,7 +564,7 @@ namespace WelmeTix.Controls
         #region Internal Methods
         // Inner variable "friendsInListPointer" which indicate the last BuddyControl added to the friendsflowLayoutPanel.Controls
         int friendsInListPointer = 0;
-        // Inner variable "allPlayersInListPointer" which indicate the last player added to the AllPlayersFayoutPanel.Controls
+        // Inner variable "allPlayersInListPointer" which indicate the row after the last one of the page shown in AllPlayersFayoutPanel.Controls
         int allPlayersInListPointer = 0;
         // Inner variable which indicate how many items we are currently viewing
         int currentDisplayedPlayersNum = 0;
@@ -589,13 +603,7 @@ namespace WelmeTix.Controls
                     AllPlayersFayoutPanel.Controls.Add(lblPlayerName);
                 }
             }
-
-            // The first page size is min(13, count). Next and Prev rely on this value to know
-            // which rows to hide.
-            if (AllPlayersFayoutPanel.Controls.Count >= NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST)
-                currentDisplayedPlayersNum = NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST;
-            else
-                currentDisplayedPlayersNum = AllPlayersFayoutPanel.Controls.Count;
+            ShowAllPlayersPage();
         }
 
         // Get the list of friends to send to server
@@ -647,13 +655,13 @@ namespace WelmeTix.Controls
                 if (status == Const.FRIENDS_STATUS.STATUS_OFFLINE)
                 {
                     AllPlayersFayoutPanel.Controls.Remove(AllPlayersControlArray[0]);
-                    SetPrevNextArrowsStatus();
+                    ShowAllPlayersPage();
                 }
             }
             else if (status == Const.FRIENDS_STATUS.STATUS_ONLINE)
             {
                 AllPlayersFayoutPanel.Controls.Add(SetPlayerNameLabel(name));
-                SetPrevNextArrowsStatus();
+                ShowAllPlayersPage();
             }
         }
         #endregion
