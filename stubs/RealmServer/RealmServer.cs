@@ -209,12 +209,12 @@ namespace RealmServer
             if (whisperTo != "")
             {
                 Player target;
-                if (online.TryGetValue(whisperTo, out target) && target != me && !target.Ignores.Contains(me.Name))
+                if (online.TryGetValue(whisperTo, out target) && target != me && (isMapChange || !target.Ignores.Contains(me.Name)))
                     Send(target, "onChatMessageEvent", 1, me.Name, target.Name, text, type);
                 Send(me, "onChatMessageEvent", 1, me.Name, whisperTo, text, type);
                 return;
             }
-            foreach (Player p in online.Values.Where(p => p.Room == me.Room && !p.Ignores.Contains(me.Name)))
+            foreach (Player p in online.Values.Where(p => p.Room == me.Room && (isMapChange || !p.Ignores.Contains(me.Name))))
                 Send(p, "onChatMessageEvent", 0, me.Name, me.Room == null ? Lobby : me.Room.Name, text, type);
         }
 
