@@ -168,6 +168,20 @@ namespace WelmeTix.Tests
             Assert.False(Utils.IsFullScrren);
         }
 
+        [Fact]
+        public void AButtonWhoseDialogIsOpenOpensNoSecondOneAndANewScreenTakesItAway()
+        {
+            Lobby(delegate(ClientMain main, HubControl hub)
+            {
+                TestEnvironment.Call(hub, "btnSettings_Click", null, System.EventArgs.Empty);
+                TestEnvironment.Call(hub, "btnSettings_Click", null, System.EventArgs.Empty);
+                Assert.Single(FindAll<SettingsDialog>(main));
+
+                main.ShowScreen(new Panel(), false);
+                Assert.Empty(FindAll<SettingsDialog>(main));
+            });
+        }
+
         #region Helpers
 
         private delegate void LobbyTest(ClientMain main, HubControl hub);

@@ -27,6 +27,7 @@ namespace WelmeTix.Controls
 
         internal FlowLayoutPanel friendsflowLayoutPanel;
         internal Button btnAddFriend;
+        internal Button btnIgnoreFriends;
         internal Button btnPrevFriend;
         internal Button btnNextFriend;
         LinkLabel btnAllPlayersView;
@@ -52,6 +53,7 @@ namespace WelmeTix.Controls
         {
             this.friendsflowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.btnAddFriend = new System.Windows.Forms.Button();
+            this.btnIgnoreFriends = new System.Windows.Forms.Button();
             this.btnPrevFriend = new System.Windows.Forms.Button();
             this.btnNextFriend = new System.Windows.Forms.Button();
             this.btnAllPlayersView = new System.Windows.Forms.LinkLabel();
@@ -88,6 +90,19 @@ namespace WelmeTix.Controls
             this.btnAddFriend.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnAddFriend_MouseDown);
             this.btnAddFriend.MouseEnter += new System.EventHandler(this.btnAddFriend_MouseEnter);
             this.btnAddFriend.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnAddFriend_MouseUp);
+
+            this.btnIgnoreFriends.BackColor = System.Drawing.Color.FromArgb(56, 115, 185);
+            this.btnIgnoreFriends.FlatAppearance.BorderSize = 0;
+            this.btnIgnoreFriends.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnIgnoreFriends.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold);
+            this.btnIgnoreFriends.ForeColor = System.Drawing.Color.White;
+            this.btnIgnoreFriends.Location = new System.Drawing.Point(178, 372);
+            this.btnIgnoreFriends.Margin = new System.Windows.Forms.Padding(0);
+            this.btnIgnoreFriends.Name = "btnIgnoreFriends";
+            this.btnIgnoreFriends.Size = new System.Drawing.Size(54, 31);
+            this.btnIgnoreFriends.TabIndex = 59;
+            this.btnIgnoreFriends.Text = "Ignored";
+            this.btnIgnoreFriends.UseVisualStyleBackColor = false;
 
             this.btnPrevFriend.BackColor = System.Drawing.Color.FromArgb(231, 242, 255);
             this.btnPrevFriend.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
@@ -180,6 +195,7 @@ namespace WelmeTix.Controls
             this.Controls.Add(this.btnNextFriend);
             this.Controls.Add(this.friendsflowLayoutPanel);
             this.Controls.Add(this.btnAddFriend);
+            this.Controls.Add(this.btnIgnoreFriends);
             this.DoubleBuffered = true;
             this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "FriendsContainer";

@@ -543,6 +543,7 @@ namespace WelmeTix.Controls
         private void RegisterToFriendsContainerEvents()
         {
             friendsContainer.btnAddFriend.Click += new EventHandler(btnAddFriend_Click);
+            friendsContainer.btnIgnoreFriends.Click += new EventHandler(btnIgnoreFriends_Click);
         }
         #endregion
 

@@ -27,6 +27,7 @@ namespace WelmeTix.Forms
         internal const string ALREADY_FRIEND = "ALREADY_FRIEND";
 
         private const string FRIENDS_CAPTION = "Friends";
+        private const string IGNORE_DIALOG = "IgnoreListDialog";
 
         /// <summary>
         /// The friends by name with their face image (base64, "" for none): the user data's Friends
@@ -64,6 +65,7 @@ namespace WelmeTix.Forms
         partial void RegisterToHubFriendEvents(HubControl hub)
         {
             hub.onAddFriendRequest += ShowAddFriendDialog;
+            hub.onDisplayIgnoreDialog += new HubControl.DisplayIgnoreDialog(ShowIgnoreDialog);
             foreach (IFriendStatusArgs status in friendStatuses.Values)
                 hub.ChangeFriendStatus(status);
         }
@@ -317,6 +319,35 @@ namespace WelmeTix.Forms
                 ignoredPlayers.Remove(playerName);
                 webService.UpdateIgnoreList(token, IgnoreListXml(ignoredPlayers));
             }
+        }
+
+        /// <summary>
+        /// The ignored players listed in a message dialog; Stop ignoring frees the chosen one as
+        /// the player menu does, OK closes.
+        /// </summary>
+        private void ShowIgnoreDialog()
+        {
+            if (this.Controls.ContainsKey(IGNORE_DIALOG))
+                return;
+            ListBox list = new ListBox();
+            list.Bounds = new Rectangle(10, 34, 340, 90);
+            foreach (string name in ignoredPlayers)
+                list.Items.Add(name);
+            MessageDisplayControl1Button dialog = ShowMessage("", "Ignored players");
+            dialog.Name = IGNORE_DIALOG;
+            dialog.Data = list;
+            dialog.Controls.Add(list);
+            list.BringToFront();
+            DialogLayout.AddButton(dialog, "btnStopIgnoring", MENU_STOP_IGNORING, 240).Click += new EventHandler(btnStopIgnoring_Click);
+        }
+
+        private void btnStopIgnoring_Click(object sender, EventArgs e)
+        {
+            ListBox list = (ListBox)((MessageDisplayControl1Button)((Control)sender).Parent).Data;
+            if (list.SelectedItem == null)
+                return;
+            SetIgnored((string)list.SelectedItem, false);
+            list.Items.Remove(list.SelectedItem);
         }
 
         /// <summary>&lt;IgnoreList&gt;&lt;Name value=".."/&gt;..&lt;/IgnoreList&gt;, as Utils.GetIgnoreList reads it.</summary>

@@ -64,8 +64,8 @@ namespace WelmeTix.Forms
         #region Enter the realm
 
         /// <summary>
-        /// Loads the user data, connects to the first realm that is up and registers there; the
-        /// hub follows the realm's reply (OnPlayerRegistered).
+        /// Loads the user data and connects to the first realm that is up; registration follows
+        /// the connection (OnChatClientConnected), the hub the realm's reply (OnPlayerRegistered).
         /// </summary>
         internal void EnterRealm()
         {
@@ -89,9 +89,13 @@ namespace WelmeTix.Forms
             else
             {
                 RegisterToRealmEvents();
-                RealmClient.Regsiter(characterName, token);
-                RealmClient.SetComputerInfo(D3DCaps.Caps.GetAdapterName());
             }
+        }
+
+        private void OnChatClientConnected()
+        {
+            RealmClient.Regsiter(characterName, token);
+            RealmClient.SetComputerInfo(D3DCaps.Caps.GetAdapterName());
         }
 
         /// <summary>
@@ -124,6 +128,7 @@ namespace WelmeTix.Forms
                 return;
             realmEventsRegistered = true;
 
+            MessageParser.onChatClientConnected += OnChatClientConnected;
             MessageParser.playerRegisterd += OnPlayerRegistered;
             MessageParser.onRoomQueryReply += OnRoomQueryReply;
             MessageParser.onRoomCreated += OnRoomCreated;
@@ -134,6 +139,7 @@ namespace WelmeTix.Forms
             MessageParser.onPlayerCountEvent += OnPlayerCount;
             MessageParser.onChatMessage += OnLobbyChatMessage;
             MessageParser.onDisconnect += OnRealmDisconnect;
+            MessageParser.onDestroy += OnDestroy;
 
             RegisterToRoomEvents();
             RegisterToFriendEvents();
@@ -162,6 +168,15 @@ namespace WelmeTix.Forms
             {
                 ShowFatalMessage("The connection to the game server was lost. The game will now close.", "Connection lost");
             }
+        }
+
+        /// <summary>
+        /// The bridge asks to end the program when quitApplication is set.
+        /// </summary>
+        private void OnDestroy(bool quitApplication)
+        {
+            if (quitApplication)
+                CloseApplication();
         }
 
         #endregion
@@ -425,6 +440,8 @@ namespace WelmeTix.Forms
 
         private void ShowSettingsDialog()
         {
+            if (this.Controls.ContainsKey("SettingsDialog"))
+                return;
             SettingsDialog dialog = new SettingsDialog();
             dialog.GraphicsLevel = RealmClient.GetGraphicsLevel();
             dialog.FullScreen = Utils.IsFullScrren;

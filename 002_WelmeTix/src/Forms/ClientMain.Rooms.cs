@@ -191,6 +191,8 @@ namespace WelmeTix.Forms
 
         private void ShowNewGameDialog()
         {
+            if (this.Controls.ContainsKey("NewGameDialogControl"))
+                return;
             NewGameDialogControl dialog = new NewGameDialogControl(characterName);
             dialog.NewGameMode = true;
             dialog.GameMode = Const.GAME_TYPES.CLASH;
@@ -606,6 +608,8 @@ namespace WelmeTix.Forms
         /// <summary>The master changes the room's mode and size (name and password stay).</summary>
         private void ShowRoomOptionsDialog()
         {
+            if (this.Controls.ContainsKey("NewGameDialogControl"))
+                return;
             NewGameDialogControl dialog = new NewGameDialogControl(characterName);
             dialog.NewGameMode = false;
             dialog.txtRoomName.Text = currentRoomName;

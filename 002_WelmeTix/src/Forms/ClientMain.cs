@@ -51,6 +51,7 @@ namespace WelmeTix.Forms
             this.StartPosition = FormStartPosition.CenterScreen;
             this.BackColor = Color.Black;
             this.FormClosing += new FormClosingEventHandler(ClientMain_FormClosing);
+            this.ControlRemoved += new ControlEventHandler(ClientMain_ControlRemoved);
 
             // The realm's replies and pushes are raised from DoUpdate, on this thread.
             updateTimer.Interval = 30;
@@ -87,6 +88,7 @@ namespace WelmeTix.Forms
         {
             UserExperienceLogger.SetStartTime(DateTime.Now);
             updateTimer.Start();
+            RealmClient.InitCharacterView(this.Handle);
 
             if (!webService.VersionAuthentication(typeof(ClientMain).Assembly.GetName().Version.ToString()))
             {
@@ -144,16 +146,15 @@ namespace WelmeTix.Forms
         #region Screens and dialogs
 
         /// <summary>
-        /// Replaces the current screen; with3D keeps DoRender running for the screen's 3D views.
+        /// Replaces the current screen and the dialogs opened over it; with3D keeps DoRender
+        /// running for the screen's 3D views.
         /// </summary>
         internal void ShowScreen(Control screen, bool with3D)
         {
             this.SuspendLayout();
-            if (currentScreen != null)
-            {
-                this.Controls.Remove(currentScreen);
-                currentScreen.Dispose();
-            }
+            currentScreen = null;
+            while (this.Controls.Count > 0)
+                CloseDialog(this.Controls[0]);
             currentScreen = screen;
             render3D = with3D;
             screen.Location = new Point(0, 0);
@@ -175,6 +176,16 @@ namespace WelmeTix.Forms
         {
             this.Controls.Remove(dialog);
             dialog.Dispose();
+        }
+
+        /// <summary>
+        /// A dialog closed (here or by its own button) hands the focus back to the screen, so the
+        /// arena keeps its keys (Escape).
+        /// </summary>
+        private void ClientMain_ControlRemoved(object sender, ControlEventArgs e)
+        {
+            if (currentScreen != null)
+                currentScreen.Focus();
         }
 
         internal MessageDisplayControl1Button ShowMessage(string message, string caption)
@@ -229,6 +240,7 @@ namespace WelmeTix.Forms
             exiting = true;
             updateTimer.Stop();
             RealmClient.Terminate();
+            RealmClient.TerminateCharacterView();
             Utils.StopBackgroundSound();
             if (token != "")
             {
