@@ -40,6 +40,8 @@ namespace WelmeTix.Forms
         private string pendingPassword = "";
         private bool creatingRoom;
         private bool roomOptionsRequested;
+        /// <summary>Told when the kicked player comes back from the arena, not over it.</summary>
+        private string kickedMessage;
         private List<KeyValuePair<string, string>> arenas;
         private readonly Dictionary<string, PlayerCustumizationData> playerLooks = new Dictionary<string, PlayerCustumizationData>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Image> playerFaces = new Dictionary<string, Image>(StringComparer.OrdinalIgnoreCase);
@@ -333,6 +335,9 @@ namespace WelmeTix.Forms
             if (currentRoomName == null)
             {
                 ShowHub();
+                if (kickedMessage != null)
+                    ShowMessage(kickedMessage, "Room");
+                kickedMessage = null;
                 return;
             }
             List<string> arenaNames = new List<string>();
@@ -490,11 +495,11 @@ namespace WelmeTix.Forms
             }
             else if (string.Equals(args.KickedName, characterName, StringComparison.OrdinalIgnoreCase))
             {
+                kickedMessage = string.Format("{0}, the room master, removed you from the room.", args.KickerName);
                 bool shown = RoomShown;
                 ClearRoomState();
                 if (shown)
-                    ShowHub();
-                ShowMessage(string.Format("{0}, the room master, removed you from the room.", args.KickerName), "Room");
+                    ShowRoom();
             }
             else if (currentRoomName != null)
             {
