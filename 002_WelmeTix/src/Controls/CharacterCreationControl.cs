@@ -45,14 +45,16 @@ namespace WelmeTix.Controls
         {
             InitializeComponent();
             this.BackgroundImage = Utils.GetImage("General", "gui_bg.jpg");
-            createCharacterSettings.btnCharValUp.Click += delegate { StepCharacter(); };
-            createCharacterSettings.btnHairValUp.Click += delegate { StepPart(Const.CHAR_PARAMS.Hair); };
-            createCharacterSettings.btnFaceValUp.Click += delegate { StepPart(Const.CHAR_PARAMS.Face); };
-            createCharacterSettings.btnSuiteValUp.Click += delegate { StepPart(Const.CHAR_PARAMS.Torso); };
-            createCharacterSettings.btnPantsValUp.Click += delegate { StepPart(Const.CHAR_PARAMS.Legs); };
-            createCharacterSettings.btnGliderValUp.Click += delegate { StepPart(Const.CHAR_PARAMS.Glider); };
-            createCharacterSettings.btnBackgroundValUp.Click += delegate { StepPart(Const.CHAR_PARAMS.Background); };
-            createCharacterSettings.btnRandomize.Click += delegate { Randomize(); };
+            createCharacterSettings.btnCharValUp.Click += new EventHandler(btnCharValUp_Click);
+            createCharacterSettings.btnRandomize.Click += new EventHandler(btnRandomize_Click);
+            // The part buttons in Parts order; each carries its part in Tag.
+            Control[] partButtons = { createCharacterSettings.btnHairValUp, createCharacterSettings.btnFaceValUp, createCharacterSettings.btnSuiteValUp,
+                createCharacterSettings.btnPantsValUp, createCharacterSettings.btnGliderValUp, createCharacterSettings.btnBackgroundValUp };
+            for (int i = 0; i < Parts.Length; i++)
+            {
+                partButtons[i].Tag = Parts[i];
+                partButtons[i].Click += new EventHandler(btnPartValUp_Click);
+            }
         }
 
         #endregion
@@ -178,6 +180,21 @@ namespace WelmeTix.Controls
             {
                 onSaveCharacterRequest(this, name, CharInfoXml);
             }
+        }
+
+        private void btnCharValUp_Click(object sender, EventArgs e)
+        {
+            StepCharacter();
+        }
+
+        private void btnPartValUp_Click(object sender, EventArgs e)
+        {
+            StepPart((Const.CHAR_PARAMS)((Control)sender).Tag);
+        }
+
+        private void btnRandomize_Click(object sender, EventArgs e)
+        {
+            Randomize();
         }
 
         #endregion

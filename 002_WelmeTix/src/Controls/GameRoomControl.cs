@@ -76,6 +76,13 @@ namespace WelmeTix.Controls
             internal playerTeamReady Player;
             internal bool Upper;
             internal int Team;
+
+            internal Seat(playerTeamReady player, bool upper, int team)
+            {
+                Player = player;
+                Upper = upper;
+                Team = team;
+            }
         }
 
         /// <summary>
@@ -95,18 +102,18 @@ namespace WelmeTix.Controls
                     {
                         if ((p.team == 0 ? 0 : 1) == team)
                         {
-                            seats.Add(new Seat { Player = p, Upper = team == 0, Team = team });
+                            seats.Add(new Seat(p, team == 0, team));
                             count++;
                         }
                     }
                     for (; count < (maxPlayers + 1) / 2; count++)
-                        seats.Add(new Seat { Upper = team == 0, Team = team });
+                        seats.Add(new Seat(null, team == 0, team));
                 }
             }
             else
             {
                 for (int i = 0; i < Math.Max(maxPlayers, players.Count); i++)
-                    seats.Add(new Seat { Player = i < players.Count ? players[i] : null, Upper = i < CLASH_SEATS_PER_BOX });
+                    seats.Add(new Seat(i < players.Count ? players[i] : null, i < CLASH_SEATS_PER_BOX, 0));
             }
             return seats;
         }
@@ -140,24 +147,15 @@ namespace WelmeTix.Controls
             participants.btnSwitchTeam.Top = 582;
             participants.btnGameStart.Top = 582;
             participants.btnSwitchTeam.Text = "Switch Team";
-            // Written after the container's own paint, which may draw an animation frame over it.
-            participants.btnGameStart.Paint += delegate(object sender, PaintEventArgs e)
-            {
-                TextRenderer.DrawText(e.Graphics, participants.btnGameStart.Text, participants.btnGameStart.Font,
-                    participants.btnGameStart.ClientRectangle, participants.btnGameStart.Enabled ? Color.Black : Color.Gray);
-            };
+            participants.btnGameStart.Paint += new PaintEventHandler(btnGameStart_Paint);
 
-            navBar.btnLobby.Click += delegate { Raise(onLobbyRequest); };
-            navBar.btnExit.Click += delegate { Raise(onExitRequest); };
-            participants.btnGameStart.Click += delegate { Raise(onStartReadyRequest); };
+            navBar.btnLobby.Click += new EventHandler(btnLobby_Click);
+            navBar.btnExit.Click += new EventHandler(btnExit_Click);
+            participants.btnGameStart.Click += new EventHandler(btnGameStart_Click);
             participants.btnSwitchTeam.Click += new EventHandler(btnSwitchTeam_Click);
-            btnInvite.Click += delegate { Raise(onInviteRequest); };
-            btnOptions.Click += delegate { Raise(onOptionsRequest); };
-            cmbArena.SelectionChangeCommitted += delegate
-            {
-                if (onArenaChangeRequest != null && cmbArena.SelectedIndex >= 0)
-                    onArenaChangeRequest(cmbArena.SelectedIndex);
-            };
+            btnInvite.Click += new EventHandler(btnInvite_Click);
+            btnOptions.Click += new EventHandler(btnOptions_Click);
+            cmbArena.SelectionChangeCommitted += new EventHandler(cmbArena_SelectionChangeCommitted);
         }
 
         #endregion
@@ -215,12 +213,8 @@ namespace WelmeTix.Controls
                 status.BringToFront();
                 if (tile.PlayerName != "")
                 {
-                    tile.participantKick += delegate(string name) { if (onKickRequest != null) onKickRequest(name); };
-                    tile.onContextMenuNeeded += delegate(object sender, Point location, string name)
-                    {
-                        if (onParticipantMenuRequest != null)
-                            onParticipantMenuRequest((Control)sender, location, name);
-                    };
+                    tile.participantKick += new GameParticipant.ParticipantKick(tile_participantKick);
+                    tile.onContextMenuNeeded += new GameParticipant.ContextMenuNeeded(tile_onContextMenuNeeded);
                     tile.participantClick += new GameParticipant.ParticipantClick(tile_participantClick);
                 }
                 box.Controls.Add(tile);
@@ -285,16 +279,31 @@ namespace WelmeTix.Controls
             }
             else
             {
-                GameParticipant sameTeam = selected.Find(delegate(GameParticipant p) { return p.Team == sender.Team; });
-                if (sameTeam != null)
+                for (int i = 0; i < selected.Count; i++)
                 {
-                    selected.Remove(sameTeam);
-                    sameTeam.Selected = false;
+                    if (selected[i].Team == sender.Team)
+                    {
+                        selected[i].Selected = false;
+                        selected.RemoveAt(i);
+                        break;
+                    }
                 }
                 selected.Add(sender);
                 sender.Selected = true;
             }
             UpdateSwitchButton();
+        }
+
+        private void tile_participantKick(string participantName)
+        {
+            if (onKickRequest != null)
+                onKickRequest(participantName);
+        }
+
+        private void tile_onContextMenuNeeded(object sender, Point location, string name)
+        {
+            if (onParticipantMenuRequest != null)
+                onParticipantMenuRequest((Control)sender, location, name);
         }
 
         private void btnSwitchTeam_Click(object sender, EventArgs e)
@@ -306,6 +315,46 @@ namespace WelmeTix.Controls
                 onSwitchTeamRequest(selected[0].PlayerName, selected[1].PlayerName);
             else
                 onSwitchTeamRequest("", "");
+        }
+
+        /// <summary>
+        /// Written after the container's own paint, which may draw an animation frame over it.
+        /// </summary>
+        private void btnGameStart_Paint(object sender, PaintEventArgs e)
+        {
+            Button button = participants.btnGameStart;
+            TextRenderer.DrawText(e.Graphics, button.Text, button.Font, button.ClientRectangle, button.Enabled ? Color.Black : Color.Gray);
+        }
+
+        private void btnLobby_Click(object sender, EventArgs e)
+        {
+            Raise(onLobbyRequest);
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Raise(onExitRequest);
+        }
+
+        private void btnGameStart_Click(object sender, EventArgs e)
+        {
+            Raise(onStartReadyRequest);
+        }
+
+        private void btnInvite_Click(object sender, EventArgs e)
+        {
+            Raise(onInviteRequest);
+        }
+
+        private void btnOptions_Click(object sender, EventArgs e)
+        {
+            Raise(onOptionsRequest);
+        }
+
+        private void cmbArena_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (onArenaChangeRequest != null && cmbArena.SelectedIndex >= 0)
+                onArenaChangeRequest(cmbArena.SelectedIndex);
         }
 
         private static void Raise(RoomRequest request)

@@ -39,6 +39,11 @@ namespace WelmeTix.Forms
 
         private readonly HashSet<string> ignoredPlayers = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
+        private AddFriend addFriendDialog;
+
+        /// <summary>Runs a player menu's choice once the menu has closed.</summary>
+        private delegate void PlayerMenuChoice(string choice, string playerName);
+
         #endregion
 
         #region Hooks
@@ -54,11 +59,13 @@ namespace WelmeTix.Forms
             MessageParser.OnAddFriendSendConfirm += OnAddFriendSendConfirm;
             MessageParser.onRequestToBeAddedAsFriend += OnRequestToBeAddedAsFriend;
             MessageParser.onReplyToFriendInvite += OnReplyToFriendInvite;
-            MessageParser.playerRegisterd += delegate(IRoomReplyMessages reply)
-            {
-                if (reply.Error == REPLY_OK)
-                    ApplyIgnoreList();
-            };
+            MessageParser.playerRegisterd += new MessageParser.PlayerRegisterd(OnPlayerRegisteredApplyIgnoreList);
+        }
+
+        private void OnPlayerRegisteredApplyIgnoreList(IRoomReplyMessages reply)
+        {
+            if (reply.Error == REPLY_OK)
+                ApplyIgnoreList();
         }
 
         partial void RegisterToHubFriendEvents(HubControl hub)
@@ -70,20 +77,27 @@ namespace WelmeTix.Forms
 
         partial void RegisterToBuddyEvents(BuddyControl buddy)
         {
-            // The row's point is relative to whichever of its parts was clicked: use the cursor.
-            buddy.onContextMenuNeeded += delegate(object sender, Point location, string name)
-            {
-                ShowPlayerMenu(buddy, buddy.PointToClient(Cursor.Position), name);
-            };
+            buddy.onContextMenuNeeded += new BuddyControl.ContextMenuNeeded(OnBuddyContextMenuNeeded);
             buddy.onJoinFrienRoomRequest += JoinRoom;
         }
 
         partial void RegisterToChatControlEvents(ChatControl chat)
         {
-            chat.onChatterRightClick += delegate(object sender, Point location, string name)
-            {
-                ShowPlayerMenu((Control)sender, location, name);
-            };
+            chat.onChatterRightClick += new ChatControl.ChatterRightClicked(OnChatterRightClick);
+        }
+
+        /// <summary>
+        /// sender is the row; its point is relative to whichever of its parts was clicked: use the cursor.
+        /// </summary>
+        private void OnBuddyContextMenuNeeded(object sender, Point location, string name)
+        {
+            BuddyControl buddy = (BuddyControl)sender;
+            ShowPlayerMenu(buddy, buddy.PointToClient(Cursor.Position), name);
+        }
+
+        private void OnChatterRightClick(object sender, Point location, string name)
+        {
+            ShowPlayerMenu((Control)sender, location, name);
         }
 
         #endregion
@@ -108,24 +122,32 @@ namespace WelmeTix.Forms
 
         private void ShowAddFriendDialog()
         {
-            AddFriend dialog = new AddFriend();
-            dialog.onCloseDialog += delegate { CloseDialog(dialog); };
-            dialog.onAddFriend += delegate(string name)
+            addFriendDialog = new AddFriend();
+            addFriendDialog.onCloseDialog += new AddFriend.CloseDialog(CloseAddFriendDialog);
+            addFriendDialog.onAddFriend += new AddFriend.AddFriendClicked(OnAddFriend);
+            ShowDialog(addFriendDialog);
+        }
+
+        private void OnAddFriend(string name)
+        {
+            name = name.Trim();
+            string error = AddFriendError(name, characterName, friends.ContainsKey(name));
+            if (error != null)
             {
-                name = name.Trim();
-                string error = AddFriendError(name, characterName, friends.ContainsKey(name));
-                if (error != null)
-                {
-                    dialog.Reset();
-                    ShowMessage(AddFriendErrorText(error, name), FRIENDS_CAPTION);
-                }
-                else
-                {
-                    CloseDialog(dialog);
-                    RealmClient.AddFriendRequest(name);
-                }
-            };
-            ShowDialog(dialog);
+                addFriendDialog.Reset();
+                ShowMessage(AddFriendErrorText(error, name), FRIENDS_CAPTION);
+            }
+            else
+            {
+                CloseAddFriendDialog();
+                RealmClient.AddFriendRequest(name);
+            }
+        }
+
+        private void CloseAddFriendDialog()
+        {
+            CloseDialog(addFriendDialog);
+            addFriendDialog = null;
         }
 
         /// <summary>
@@ -166,12 +188,14 @@ namespace WelmeTix.Forms
         {
             MessageDisplayControl2Buttons question = AskQuestion(asker + " would like to add you as a friend. Do you accept?", FRIENDS_CAPTION, false, 0);
             question.Data = asker;
-            question.onReply += delegate(MessageDisplayControl2Buttons sender, bool accept)
-            {
-                RealmClient.FriendJoinRequestReply((string)sender.Data, accept);
-                if (accept)
-                    AddNewFriend((string)sender.Data);
-            };
+            question.onReply += new MessageDisplayControl2Buttons.Reply(OnFriendRequestReply);
+        }
+
+        private void OnFriendRequestReply(MessageDisplayControl2Buttons sender, bool accept)
+        {
+            RealmClient.FriendJoinRequestReply((string)sender.Data, accept);
+            if (accept)
+                AddNewFriend((string)sender.Data);
         }
 
         private void OnReplyToFriendInvite(string buddyName, bool accept)
@@ -224,14 +248,23 @@ namespace WelmeTix.Forms
             ContextMenuStrip menu = new ContextMenuStrip();
             foreach (string entry in entries)
                 menu.Items.Add(entry);
-            // The choice may remove the owner (Remove friend): it runs after the menu closed.
-            menu.ItemClicked += delegate(object sender, ToolStripItemClickedEventArgs e)
-            {
-                string choice = e.ClickedItem.Text;
-                BeginInvoke((MethodInvoker)delegate { OnPlayerMenuChoice(choice, playerName); });
-            };
-            menu.Closed += delegate { BeginInvoke((MethodInvoker)menu.Dispose); };
+            menu.Tag = playerName;
+            menu.ItemClicked += new ToolStripItemClickedEventHandler(OnPlayerMenuItemClicked);
+            menu.Closed += new ToolStripDropDownClosedEventHandler(OnPlayerMenuClosed);
             menu.Show(owner, location);
+        }
+
+        /// <summary>
+        /// The choice may remove the owner (Remove friend): it runs after the menu closed.
+        /// </summary>
+        private void OnPlayerMenuItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            BeginInvoke(new PlayerMenuChoice(OnPlayerMenuChoice), e.ClickedItem.Text, (string)((ContextMenuStrip)sender).Tag);
+        }
+
+        private void OnPlayerMenuClosed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            BeginInvoke(new MethodInvoker(((ContextMenuStrip)sender).Dispose));
         }
 
         /// <summary>

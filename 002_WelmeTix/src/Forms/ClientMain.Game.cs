@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using ChatBridge;
@@ -215,17 +214,13 @@ namespace WelmeTix.Forms
             board.Location = new Point((screen.Width - board.Width) / 2, 100);
             FillScoreBoard(board, Utils.ConvertRoomTypeIntToGameDisplayMode(matchRoomType), scores);
             board.btnShowGameRoom.Enabled = true;
-            board.btnShowGameRoom.Click += delegate
-            {
-                RealmClient.RemoveCharacterView(scoreView);
-                scoreView = -1;
-                ShowRoom();
-            };
+            board.btnShowGameRoom.Click += new EventHandler(btnShowGameRoom_Click);
             screen.Controls.Add(header);
             screen.Controls.Add(board);
             ShowScreen(screen, true);
             // Mono stacks the 3D scene above the team totals that lie on it: restack as Controls orders.
-            Control[] children = board.Controls.Cast<Control>().ToArray();
+            Control[] children = new Control[board.Controls.Count];
+            board.Controls.CopyTo(children, 0);
             for (int i = children.Length - 1; i >= 0; i--)
                 children[i].BringToFront();
 
@@ -235,6 +230,16 @@ namespace WelmeTix.Forms
                 looks[i] = GetPlayerLook(top[i].Name);
             scoreView = RealmClient.CreateCharacterView(board.clash3DScene.Handle,
                 LookFile(looks[0]), LookParts(looks[0]), LookFile(looks[1]), LookParts(looks[1]), LookFile(looks[2]), LookParts(looks[2]));
+        }
+
+        /// <summary>
+        /// Continue: back to the room.
+        /// </summary>
+        private void btnShowGameRoom_Click(object sender, EventArgs e)
+        {
+            RealmClient.RemoveCharacterView(scoreView);
+            scoreView = -1;
+            ShowRoom();
         }
 
         private static string LookFile(PlayerCustumizationData look)
@@ -302,7 +307,17 @@ namespace WelmeTix.Forms
         /// </summary>
         internal static List<MatchScore> TopPlayers(List<MatchScore> scores, int count)
         {
-            return scores.OrderByDescending(s => s.Score).ThenByDescending(s => s.Kills).Take(count).ToList();
+            List<MatchScore> top = new List<MatchScore>();
+            foreach (MatchScore s in scores)
+            {
+                int i = top.Count;
+                while (i > 0 && (top[i - 1].Score < s.Score || (top[i - 1].Score == s.Score && top[i - 1].Kills < s.Kills)))
+                    i--;
+                top.Insert(i, s);
+            }
+            if (top.Count > count)
+                top.RemoveRange(count, top.Count - count);
+            return top;
         }
 
         #endregion

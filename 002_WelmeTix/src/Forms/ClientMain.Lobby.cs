@@ -77,7 +77,15 @@ namespace WelmeTix.Forms
             crystals = Convert.ToInt32(doc.DocumentElement.GetAttribute("crystals"));
             ApplySavedGraphicsLevel();
 
-            RealmItem realm = ParseRealmsList(webService.GetRealmsList()).Find(delegate(RealmItem r) { return r.IsUp; });
+            RealmItem realm = null;
+            foreach (RealmItem item in ParseRealmsList(webService.GetRealmsList()))
+            {
+                if (item.IsUp)
+                {
+                    realm = item;
+                    break;
+                }
+            }
             if (realm == null)
             {
                 ShowFatalMessage("No game server is available right now. Please try again later.", "Realm");
@@ -218,10 +226,10 @@ namespace WelmeTix.Forms
             playerCountLabel.Text = playerCountText;
             hub.Controls.Add(playerCountLabel);
 
-            hub.onAllPlayersRequest += delegate { RealmClient.LobbyPlayersQuery(0, MAX_LISTED_PLAYERS, false); };
+            hub.onAllPlayersRequest += new HubControl.PlayersInLobbyRequest(OnAllPlayersRequest);
             hub.onViewGameRoomsRequest += OnViewGameRoomsRequest;
-            hub.onNextGameBatchRequest += delegate { ShowRoomsPage(roomsPageStart + roomsPageSize); };
-            hub.onPrevGameBatchRequest += delegate { ShowRoomsPage(Math.Max(0, roomsPageStart - roomsPageSize)); };
+            hub.onNextGameBatchRequest += new HubControl.NextGameBatchRequest(OnNextGameBatchRequest);
+            hub.onPrevGameBatchRequest += new HubControl.PrevGameBatchRequest(OnPrevGameBatchRequest);
             hub.onExitGameRequest += CloseApplication;
             hub.onOpenSettingDialogRequest += ShowSettingsDialog;
             RegisterToHubRoomEvents(hub);
@@ -273,6 +281,11 @@ namespace WelmeTix.Forms
             {
                 return new Bitmap(image);
             }
+        }
+
+        private void OnAllPlayersRequest()
+        {
+            RealmClient.LobbyPlayersQuery(0, MAX_LISTED_PLAYERS, false);
         }
 
         internal void OnPlayersQuery(IPlayerQueryArgs args)
@@ -332,6 +345,16 @@ namespace WelmeTix.Forms
         {
             roomsTab = tab;
             ShowRoomsPage(0);
+        }
+
+        private void OnNextGameBatchRequest()
+        {
+            ShowRoomsPage(roomsPageStart + roomsPageSize);
+        }
+
+        private void OnPrevGameBatchRequest()
+        {
+            ShowRoomsPage(Math.Max(0, roomsPageStart - roomsPageSize));
         }
 
         /// <summary>

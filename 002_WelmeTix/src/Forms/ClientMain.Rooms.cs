@@ -43,6 +43,10 @@ namespace WelmeTix.Forms
         private List<KeyValuePair<string, string>> arenas;
         private readonly Dictionary<string, PlayerCustumizationData> playerLooks = new Dictionary<string, PlayerCustumizationData>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Image> playerFaces = new Dictionary<string, Image>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The open new-game or room options dialog.</summary>
+        private NewGameDialogControl newGameDialog;
+        private PasswordDlg passwordDialog;
+        private GameInvite inviteDialog;
 
         #endregion
 
@@ -74,7 +78,12 @@ namespace WelmeTix.Forms
 
         partial void RegisterToRoomDisplayEvents(RoomDisplayControl room)
         {
-            room.onJoinRequest += delegate(RoomDisplayControl sender) { JoinRoom(sender.RoomName, sender.Password); };
+            room.onJoinRequest += new RoomDisplayControl.JoinRequest(OnJoinRequest);
+        }
+
+        private void OnJoinRequest(RoomDisplayControl sender)
+        {
+            JoinRoom(sender.RoomName, sender.Password);
         }
 
         #endregion
@@ -108,7 +117,12 @@ namespace WelmeTix.Forms
             playerTeamReady me = players.Find(delegate(playerTeamReady p) { return string.Equals(p.playerName, playerName, StringComparison.OrdinalIgnoreCase); });
             if (!GameRoomControl.IsTeamGame(type) || me == null)
                 return false;
-            int others = players.FindAll(delegate(playerTeamReady p) { return p.team != me.team; }).Count;
+            int others = 0;
+            foreach (playerTeamReady p in players)
+            {
+                if (p.team != me.team)
+                    others++;
+            }
             return others < (maxPlayers + 1) / 2;
         }
 
@@ -191,18 +205,26 @@ namespace WelmeTix.Forms
 
         private void ShowNewGameDialog()
         {
-            NewGameDialogControl dialog = new NewGameDialogControl(characterName);
-            dialog.NewGameMode = true;
-            dialog.GameMode = Const.GAME_TYPES.CLASH;
-            dialog.btnOkClick += delegate
-            {
-                creatingRoom = true;
-                pendingPassword = dialog.Password;
-                RealmClient.CreateRoom(DialogRoomType(dialog), dialog.MaxPlayers, dialog.RoomName.Trim(), dialog.Password);
-                CloseDialog(dialog);
-            };
-            dialog.btnCancelClick += delegate { CloseDialog(dialog); };
-            ShowDialog(dialog);
+            newGameDialog = new NewGameDialogControl(characterName);
+            newGameDialog.NewGameMode = true;
+            newGameDialog.GameMode = Const.GAME_TYPES.CLASH;
+            newGameDialog.btnOkClick += new NewGameDialogControl.BtnOkClick(OnNewGameOk);
+            newGameDialog.btnCancelClick += new NewGameDialogControl.BtnCancelClick(CloseNewGameDialog);
+            ShowDialog(newGameDialog);
+        }
+
+        private void OnNewGameOk()
+        {
+            creatingRoom = true;
+            pendingPassword = newGameDialog.Password;
+            RealmClient.CreateRoom(DialogRoomType(newGameDialog), newGameDialog.MaxPlayers, newGameDialog.RoomName.Trim(), newGameDialog.Password);
+            CloseNewGameDialog();
+        }
+
+        private void CloseNewGameDialog()
+        {
+            CloseDialog(newGameDialog);
+            newGameDialog = null;
         }
 
         private void OnCreateRoomReply(IRoomReplyMessages reply)
@@ -229,16 +251,19 @@ namespace WelmeTix.Forms
                 EnterRoom(roomName, "");
                 return;
             }
-            PasswordDlg dialog = new PasswordDlg();
-            dialog.RoomName = roomName;
-            dialog.onClosePaswordScreenRequest += delegate(string name, bool ok)
-            {
-                string password = dialog.Password;
-                CloseDialog(dialog);
-                if (ok)
-                    EnterRoom(name, password);
-            };
-            ShowDialog(dialog);
+            passwordDialog = new PasswordDlg();
+            passwordDialog.RoomName = roomName;
+            passwordDialog.onClosePaswordScreenRequest += new PasswordDlg.ClosePaswordScreenRequest(OnClosePasswordDialog);
+            ShowDialog(passwordDialog);
+        }
+
+        private void OnClosePasswordDialog(string name, bool ok)
+        {
+            string password = passwordDialog.Password;
+            CloseDialog(passwordDialog);
+            passwordDialog = null;
+            if (ok)
+                EnterRoom(name, password);
         }
 
         private void EnterRoom(string roomName, string password)
@@ -347,16 +372,23 @@ namespace WelmeTix.Forms
             gameRoomControl.onSwitchTeamRequest += RealmClient.SwitchTeams;
             gameRoomControl.onKickRequest += RealmClient.KickPlayer;
             gameRoomControl.onInviteRequest += ShowInviteDialog;
-            gameRoomControl.onOptionsRequest += delegate
-            {
-                roomOptionsRequested = true;
-                RealmClient.QueryRoomInfoRequest(currentRoomName);
-            };
-            gameRoomControl.onArenaChangeRequest += delegate(int index) { RealmClient.ChangeMap(index, ""); };
+            gameRoomControl.onOptionsRequest += new GameRoomControl.RoomRequest(OnRoomOptionsRequest);
+            gameRoomControl.onArenaChangeRequest += new GameRoomControl.ArenaChangeRequest(OnArenaChangeRequest);
             gameRoomControl.onParticipantMenuRequest += ShowPlayerMenu;
             RegisterToChatControlEvents(gameRoomControl.chatControl);
             ShowScreen(gameRoomControl, false);
             RefreshRoom();
+        }
+
+        private void OnRoomOptionsRequest()
+        {
+            roomOptionsRequested = true;
+            RealmClient.QueryRoomInfoRequest(currentRoomName);
+        }
+
+        private void OnArenaChangeRequest(int index)
+        {
+            RealmClient.ChangeMap(index, "");
         }
 
         /// <summary>Redraws the shown room screen from the room's state.</summary>
@@ -421,9 +453,15 @@ namespace WelmeTix.Forms
         {
             Dictionary<string, int> parts = Utils.GetplayerDataDictionary(userData);
             int type = parts[Const.CHAR_PARAMS.Character.ToString()];
-            CharacterMetaData character = Utils.GetCharacters().Find(delegate(CharacterMetaData c) { return c.ID == type; });
             PlayerCustumizationData look = new PlayerCustumizationData();
-            look.CharacterFile = character == null ? null : character.FilePath;
+            foreach (CharacterMetaData character in Utils.GetCharacters())
+            {
+                if (character.ID == type)
+                {
+                    look.CharacterFile = character.FilePath;
+                    break;
+                }
+            }
             look.BodyParts = Utils.GetCurrentParts(parts);
             return look;
         }
@@ -559,15 +597,18 @@ namespace WelmeTix.Forms
         /// </summary>
         private void ShowInviteDialog()
         {
-            GameInvite dialog = new GameInvite();
-            dialog.Friends = FriendsInLobby(friends.Keys, friendStatuses);
-            dialog.onInvite += delegate(string playerName, bool executeInvite)
-            {
-                CloseDialog(dialog);
-                if (executeInvite)
-                    RealmClient.InvitePlayer(playerName);
-            };
-            ShowDialog(dialog);
+            inviteDialog = new GameInvite();
+            inviteDialog.Friends = FriendsInLobby(friends.Keys, friendStatuses);
+            inviteDialog.onInvite += new GameInvite.OnInvite(OnInvite);
+            ShowDialog(inviteDialog);
+        }
+
+        private void OnInvite(string playerName, bool executeInvite)
+        {
+            CloseDialog(inviteDialog);
+            inviteDialog = null;
+            if (executeInvite)
+                RealmClient.InvitePlayer(playerName);
         }
 
         private void OnInvitationRefused(string playerName, string errorCode)
@@ -590,13 +631,17 @@ namespace WelmeTix.Forms
             string text = string.Format("{0} invites you to the {1} room \"{2}\" ({3}/{4} players). Do you want to join?",
                 args.PlayerName, Utils.TranslateRoomType(args.RoomType), args.RoomName, args.NumPlayers, args.MaxPlayers);
             MessageDisplayControl2Buttons question = AskQuestion(text, "Invitation", true, INVITATION_TIMEOUT_MS);
-            question.onReply += delegate(MessageDisplayControl2Buttons sender, bool accept)
-            {
-                // Entering first lets the inviter see the player in the room when the answer comes.
-                if (accept)
-                    EnterRoom(args.RoomName, args.RoomPassword);
-                RealmClient.ReplyToInvite(args.PlayerName, args.RoomName, accept);
-            };
+            question.Data = args;
+            question.onReply += new MessageDisplayControl2Buttons.Reply(OnInvitationReply);
+        }
+
+        private void OnInvitationReply(MessageDisplayControl2Buttons sender, bool accept)
+        {
+            IInviteRecivedArgs args = (IInviteRecivedArgs)sender.Data;
+            // Entering first lets the inviter see the player in the room when the answer comes.
+            if (accept)
+                EnterRoom(args.RoomName, args.RoomPassword);
+            RealmClient.ReplyToInvite(args.PlayerName, args.RoomName, accept);
         }
 
         #endregion
@@ -606,20 +651,22 @@ namespace WelmeTix.Forms
         /// <summary>The master changes the room's mode and size (name and password stay).</summary>
         private void ShowRoomOptionsDialog()
         {
-            NewGameDialogControl dialog = new NewGameDialogControl(characterName);
-            dialog.NewGameMode = false;
-            dialog.txtRoomName.Text = currentRoomName;
-            dialog.txtPassword.Text = roomPassword;
+            newGameDialog = new NewGameDialogControl(characterName);
+            newGameDialog.NewGameMode = false;
+            newGameDialog.txtRoomName.Text = currentRoomName;
+            newGameDialog.txtPassword.Text = roomPassword;
             // The setter takes the realm's type (2, 3, 4) as the mode.
-            dialog.GameMode = (Const.GAME_TYPES)roomType;
-            dialog.MaxPlayers = roomMaxPlayers;
-            dialog.btnOkClick += delegate
-            {
-                RealmClient.ChangeRoomParameters(DialogRoomType(dialog), dialog.MaxPlayers, currentRoomName);
-                CloseDialog(dialog);
-            };
-            dialog.btnCancelClick += delegate { CloseDialog(dialog); };
-            ShowDialog(dialog);
+            newGameDialog.GameMode = (Const.GAME_TYPES)roomType;
+            newGameDialog.MaxPlayers = roomMaxPlayers;
+            newGameDialog.btnOkClick += new NewGameDialogControl.BtnOkClick(OnRoomOptionsOk);
+            newGameDialog.btnCancelClick += new NewGameDialogControl.BtnCancelClick(CloseNewGameDialog);
+            ShowDialog(newGameDialog);
+        }
+
+        private void OnRoomOptionsOk()
+        {
+            RealmClient.ChangeRoomParameters(DialogRoomType(newGameDialog), newGameDialog.MaxPlayers, currentRoomName);
+            CloseNewGameDialog();
         }
 
         private void OnRoomChange(string errorCode, IRoomData room, List<playerTeamReady> players)

@@ -19,7 +19,7 @@ namespace WelmeTix.Forms
         {
             RegistrationControl screen = new RegistrationControl(userName, password);
             screen.onSaveNewUserRequest += new RegistrationControl.SaveNewUserRequest(registration_onSaveNewUserRequest);
-            screen.onInputRefused += delegate(string message) { ShowMessage(message, "Registration"); };
+            screen.onInputRefused += new RegistrationControl.InputRefused(registration_onInputRefused);
             screen.onVerificationImageRequest += new RegistrationControl.VerificationImageRequest(ShowVerificationImage);
             ShowScreen(screen, false);
             ShowVerificationImage(screen, userName);
@@ -50,6 +50,11 @@ namespace WelmeTix.Forms
             ShowCharacterCreation();
         }
 
+        private void registration_onInputRefused(string message)
+        {
+            ShowMessage(message, "Registration");
+        }
+
         #endregion
 
         #region Character creation
@@ -58,7 +63,7 @@ namespace WelmeTix.Forms
         {
             CharacterCreationControl screen = new CharacterCreationControl();
             screen.onSaveCharacterRequest += new CharacterCreationControl.SaveCharacterRequest(characterCreation_onSaveCharacterRequest);
-            screen.onInputRefused += delegate(string message) { ShowMessage(message, "Character"); };
+            screen.onInputRefused += new CharacterCreationControl.InputRefused(characterCreation_onInputRefused);
             ShowScreen(screen, true);
             screen.InitCharacterCreation();
         }
@@ -86,6 +91,11 @@ namespace WelmeTix.Forms
             RealmClient.RemoveCharacterView(sender.ViewId);
             characterName = name;
             EnterRealm();
+        }
+
+        private void characterCreation_onInputRefused(string message)
+        {
+            ShowMessage(message, "Character");
         }
 
         #endregion

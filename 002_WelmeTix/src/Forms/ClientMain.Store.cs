@@ -81,7 +81,9 @@ namespace WelmeTix.Forms
             if (bought.Count == 0)
                 return;
 
-            List<int> ids = bought.ConvertAll(delegate(StoreItemsMeta item) { return item.ItemId; });
+            List<int> ids = new List<int>();
+            foreach (StoreItemsMeta item in bought)
+                ids.Add(item.ItemId);
             int balance = webService.BuyItems(token, ids.ToArray());
             if (balance == -1)
             {
@@ -138,10 +140,21 @@ namespace WelmeTix.Forms
         {
             string gender = Utils.GetCharacters()[Utils.GetplayerDataDictionary()[Const.CHAR_PARAMS.Character.ToString()]].Gender;
             List<StoreItemsMeta> catalogue = Utils.GetStoreItems(gender);
-            return items.ConvertAll(delegate(StoreItemsMeta item)
+            List<StoreItemsMeta> entries = new List<StoreItemsMeta>();
+            foreach (StoreItemsMeta item in items)
             {
-                return catalogue.Find(delegate(StoreItemsMeta entry) { return entry.ItemId == item.ItemId; }) ?? Utils.GetItemById(item.ItemId);
-            });
+                StoreItemsMeta found = null;
+                foreach (StoreItemsMeta entry in catalogue)
+                {
+                    if (entry.ItemId == item.ItemId)
+                    {
+                        found = entry;
+                        break;
+                    }
+                }
+                entries.Add(found != null ? found : Utils.GetItemById(item.ItemId));
+            }
+            return entries;
         }
 
         /// <summary>
@@ -183,9 +196,14 @@ namespace WelmeTix.Forms
             characterPage.CharacterImage = CharacterFace;
             characterPage.onLobbyRequest += OnCharacterPageLobbyRequest;
             characterPage.onExitRequest += CloseApplication;
-            characterPage.onPageReady += delegate { render3D = true; };
+            characterPage.onPageReady += new CharacterPage.PageReady(OnCharacterPageReady);
             ShowScreen(characterPage, false);
             characterPage.InitCharPage();
+        }
+
+        private void OnCharacterPageReady()
+        {
+            render3D = true;
         }
 
         /// <summary>

@@ -71,9 +71,14 @@ namespace WelmeTix.Forms
         {
             if (control.BackgroundImageLayout == ImageLayout.None)
                 control.BackgroundImageLayout = ImageLayout.Tile;
-            control.ControlAdded += delegate(object sender, ControlEventArgs e) { TileBackgrounds(e.Control); };
+            control.ControlAdded += new ControlEventHandler(control_ControlAdded);
             foreach (Control child in control.Controls)
                 TileBackgrounds(child);
+        }
+
+        private static void control_ControlAdded(object sender, ControlEventArgs e)
+        {
+            TileBackgrounds(e.Control);
         }
 
         #endregion
@@ -196,7 +201,12 @@ namespace WelmeTix.Forms
         /// </summary>
         private void ShowFatalMessage(string message, string caption)
         {
-            ShowMessage(message, caption).onOkClick += delegate { CloseApplication(); };
+            ShowMessage(message, caption).onOkClick += new MessageDisplayControl1Button.OkClick(fatalMessage_onOkClick);
+        }
+
+        private void fatalMessage_onOkClick(MessageDisplayControl1Button sender)
+        {
+            CloseApplication();
         }
 
         #endregion
