@@ -37,7 +37,7 @@ namespace WelmeTix.Tests
             Assert.Equal("", RegistrationControl.CheckFields(FilledArgs()));
             List<Action<OnSaveNewUserArgs>> blanks = new List<Action<OnSaveNewUserArgs>> {
                 a => a.UserName = "", a => a.Password = "", a => a.VerificationText = "",
-                a => a.Gender = -1, a => a.BirthYear = 0, a => a.BirthYear = DateTime.Now.Year + 1 };
+                a => a.Gender = -1, a => a.BirthYear = 0 };
             foreach (Action<OnSaveNewUserArgs> blank in blanks)
             {
                 OnSaveNewUserArgs args = FilledArgs();

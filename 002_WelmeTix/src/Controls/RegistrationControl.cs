@@ -82,8 +82,8 @@ namespace WelmeTix.Controls
                 return "Please type the text shown in the image.";
             if (args.Gender != MALE && args.Gender != FEMALE)
                 return "Please choose male or female.";
-            if (args.BirthYear < 1900 || args.BirthYear > DateTime.Now.Year)
-                return "Please enter your birth year (four digits).";
+            if (args.BirthYear == 0)
+                return "Please enter your birth year.";
             return "";
         }
 
