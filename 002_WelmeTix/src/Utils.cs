@@ -390,6 +390,39 @@ namespace WelmeTix
             return (location);
         }
 
+        /// <summary>
+        /// The blue flat button of the nav bar, the dialogs, the room screen, the rooms list and the chat.
+        /// </summary>
+        internal static Button NewFlatButton(string name, string text, int x, int y, int width, int height)
+        {
+            Button button = new Button();
+            button.BackColor = Color.FromArgb(56, 115, 185);
+            button.FlatAppearance.BorderSize = 0;
+            button.FlatStyle = FlatStyle.Flat;
+            button.Font = new Font("Arial", 9.75f, FontStyle.Bold);
+            button.ForeColor = Color.White;
+            button.Name = name;
+            button.SetBounds(x, y, width, height);
+            button.Text = text;
+            button.UseVisualStyleBackColor = false;
+            return button;
+        }
+
+        /// <summary>
+        /// A transparent Arial label that ends in an ellipsis when its text is too long.
+        /// </summary>
+        internal static Label NewLabel(string name, int x, int y, int width, int height, float fontSize, FontStyle style, Color color)
+        {
+            Label label = new Label();
+            label.AutoEllipsis = true;
+            label.BackColor = Color.Transparent;
+            label.Font = new Font("Arial", fontSize, style);
+            label.ForeColor = color;
+            label.Name = name;
+            label.SetBounds(x, y, width, height);
+            return label;
+        }
+
         internal static Image GetImage(string libName, string imageName)
         {
             return TalsaTo.Utils.GetImage(libName, imageName);

@@ -221,6 +221,14 @@ namespace WelmeTix.Controls
         private void SetDisplay(Const.CHAR_PARAMS part, StoreItemsMeta item, Const.STORE_STATUS status)
         {
             this.shownItems[part] = item;
+            SetPending(part, status);
+        }
+
+        /// <summary>
+        /// OWNED takes the slot's item out of the cart; any other status puts it in with that status.
+        /// </summary>
+        private void SetPending(Const.CHAR_PARAMS part, Const.STORE_STATUS status)
+        {
             if (status == Const.STORE_STATUS.OWNED)
             {
                 this.pendingItems.Remove(part);
@@ -299,17 +307,7 @@ namespace WelmeTix.Controls
         internal void ChangeItemStatus(Const.CHAR_PARAMS part, Const.STORE_STATUS status)
         {
             if (this.pendingItems.ContainsKey(part))
-            {
-                if (status == Const.STORE_STATUS.OWNED)
-                {
-                    this.pendingItems.Remove(part);
-                }
-                else
-                {
-                    this.pendingItems[part] = status;
-                }
-                RefreshDisplay();
-            }
+                SetPending(part, status);
         }
 
         /// <summary>

@@ -368,31 +368,6 @@ namespace WelmeTix.Controls
 
         #region Component Designer generated code
 
-        private static Label NewLabel(int x, int y, int width, float fontSize)
-        {
-            Label label = new Label();
-            label.AutoSize = false;
-            label.BackColor = Color.Transparent;
-            label.ForeColor = Color.FromArgb(20, 40, 80);
-            label.Font = new Font("Arial", fontSize, FontStyle.Bold);
-            label.SetBounds(x, y, width, (int)(fontSize * 2));
-            return label;
-        }
-
-        private static Button NewButton(string text, int x, int y)
-        {
-            Button button = new Button();
-            button.BackColor = Color.FromArgb(56, 115, 185);
-            button.FlatStyle = FlatStyle.Flat;
-            button.FlatAppearance.BorderSize = 0;
-            button.Font = new Font("Arial", 9.75F, FontStyle.Bold);
-            button.ForeColor = Color.White;
-            button.SetBounds(x, y, 158, 30);
-            button.Text = text;
-            button.UseVisualStyleBackColor = false;
-            return button;
-        }
-
         /// <summary>
         /// Fixed positions on a 1024x768 surface: the team boxes on the left, room information,
         /// Invite, Options and the chat on the right.
@@ -403,12 +378,13 @@ namespace WelmeTix.Controls
             this.navBar = new NavBar();
             this.participants = new GameParticipantsContainer();
             this.chatControl = new ChatControl();
-            this.lblRoomName = NewLabel(692, 94, 324, 13F);
-            this.lblRoomInfo = NewLabel(692, 122, 324, 9.75F);
-            this.lblArena = NewLabel(692, 152, 60, 9.75F);
+            Color text = Color.FromArgb(20, 40, 80);
+            this.lblRoomName = Utils.NewLabel("lblRoomName", 692, 94, 324, 26, 13F, FontStyle.Bold, text);
+            this.lblRoomInfo = Utils.NewLabel("lblRoomInfo", 692, 122, 324, 19, 9.75F, FontStyle.Bold, text);
+            this.lblArena = Utils.NewLabel("lblArena", 692, 152, 60, 19, 9.75F, FontStyle.Bold, text);
             this.cmbArena = new ComboBox();
-            this.btnInvite = NewButton("Invite", 692, 184);
-            this.btnOptions = NewButton("Options", 858, 184);
+            this.btnInvite = Utils.NewFlatButton("btnInvite", "Invite", 692, 184, 158, 30);
+            this.btnOptions = Utils.NewFlatButton("btnOptions", "Options", 858, 184, 158, 30);
             this.SuspendLayout();
 
             this.headerPanel.BackColor = Color.Transparent;

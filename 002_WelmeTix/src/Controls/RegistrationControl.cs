@@ -131,10 +131,8 @@ namespace WelmeTix.Controls
 
         private Label AddLabel(string text, int top)
         {
-            Label label = new Label();
+            Label label = Utils.NewLabel("", 30, top + 3, 150, 16, 9.75f, FontStyle.Bold, SystemColors.ControlText);
             label.AutoSize = true;
-            label.Font = new Font("Arial", 9.75f, FontStyle.Bold);
-            label.Location = new Point(30, top + 3);
             label.Text = text;
             controlsPanel.Controls.Add(label);
             return label;

@@ -114,7 +114,7 @@ namespace WelmeTix.Forms
         /// <summary>A player may move himself in a team game when the other team has a free seat.</summary>
         internal static bool CanSwitchTeam(int type, int maxPlayers, List<playerTeamReady> players, string playerName)
         {
-            playerTeamReady me = players.Find(delegate(playerTeamReady p) { return string.Equals(p.playerName, playerName, StringComparison.OrdinalIgnoreCase); });
+            playerTeamReady me = FindPlayer(players, playerName);
             if (!GameRoomControl.IsTeamGame(type) || me == null)
                 return false;
             int others = 0;
@@ -124,6 +124,17 @@ namespace WelmeTix.Forms
                     others++;
             }
             return others < (maxPlayers + 1) / 2;
+        }
+
+        /// <summary>The player of that name (in any case), null when he is not in the list.</summary>
+        private static playerTeamReady FindPlayer(List<playerTeamReady> players, string playerName)
+        {
+            foreach (playerTeamReady p in players)
+            {
+                if (string.Equals(p.playerName, playerName, StringComparison.OrdinalIgnoreCase))
+                    return p;
+            }
+            return null;
         }
 
         internal static string ParticipantStatus(playerTeamReady player, string master)
@@ -430,7 +441,7 @@ namespace WelmeTix.Forms
         {
             get
             {
-                playerTeamReady me = roomPlayers.Find(delegate(playerTeamReady p) { return string.Equals(p.playerName, characterName, StringComparison.OrdinalIgnoreCase); });
+                playerTeamReady me = FindPlayer(roomPlayers, characterName);
                 return me != null && me.ready;
             }
         }
@@ -504,7 +515,7 @@ namespace WelmeTix.Forms
 
         private void RemoveRoomPlayer(string playerName)
         {
-            roomPlayers.RemoveAll(delegate(playerTeamReady p) { return string.Equals(p.playerName, playerName, StringComparison.OrdinalIgnoreCase); });
+            roomPlayers.Remove(FindPlayer(roomPlayers, playerName));
         }
 
         /// <summary>Another player left (the realm names the master after him); this player's own leave is done.</summary>
@@ -543,11 +554,9 @@ namespace WelmeTix.Forms
         {
             if (args.ErrorCode != REPLY_OK || args.RoomName != currentRoomName)
                 return;
-            foreach (playerTeamReady p in roomPlayers)
-            {
-                if (string.Equals(p.playerName, args.PlayerName, StringComparison.OrdinalIgnoreCase))
-                    p.ready = args.Ready;
-            }
+            playerTeamReady player = FindPlayer(roomPlayers, args.PlayerName);
+            if (player != null)
+                player.ready = args.Ready;
             RefreshRoom();
         }
 
@@ -622,7 +631,7 @@ namespace WelmeTix.Forms
         /// </summary>
         private void OnReplyToMyInvitation(string playerName)
         {
-            if (roomPlayers.Find(delegate(playerTeamReady p) { return string.Equals(p.playerName, playerName, StringComparison.OrdinalIgnoreCase); }) == null)
+            if (FindPlayer(roomPlayers, playerName) == null)
                 ShowMessage(string.Format("{0} did not accept your invitation.", playerName), "Invite");
         }
 
