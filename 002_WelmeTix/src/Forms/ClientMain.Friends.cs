@@ -39,6 +39,7 @@ namespace WelmeTix.Forms
 
         private readonly HashSet<string> ignoredPlayers = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The open dialog, for its handlers; showing it again closes the open one.</summary>
         private AddFriend addFriendDialog;
 
         /// <summary>Runs a player menu's choice once the menu has closed.</summary>
@@ -122,6 +123,8 @@ namespace WelmeTix.Forms
 
         private void ShowAddFriendDialog()
         {
+            if (addFriendDialog != null)
+                CloseAddFriendDialog();
             addFriendDialog = new AddFriend();
             addFriendDialog.onCloseDialog += new AddFriend.CloseDialog(CloseAddFriendDialog);
             addFriendDialog.onAddFriend += new AddFriend.AddFriendClicked(OnAddFriend);

@@ -43,7 +43,10 @@ namespace WelmeTix.Forms
         private List<KeyValuePair<string, string>> arenas;
         private readonly Dictionary<string, PlayerCustumizationData> playerLooks = new Dictionary<string, PlayerCustumizationData>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Image> playerFaces = new Dictionary<string, Image>(StringComparer.OrdinalIgnoreCase);
-        /// <summary>The open new-game or room options dialog.</summary>
+        /// <summary>
+        /// The open new-game (or room options), password and invite dialogs, for their handlers:
+        /// each is open once at most, showing it again closes the open one.
+        /// </summary>
         private NewGameDialogControl newGameDialog;
         private PasswordDlg passwordDialog;
         private GameInvite inviteDialog;
@@ -216,6 +219,8 @@ namespace WelmeTix.Forms
 
         private void ShowNewGameDialog()
         {
+            if (newGameDialog != null)
+                CloseNewGameDialog();
             newGameDialog = new NewGameDialogControl(characterName);
             newGameDialog.NewGameMode = true;
             newGameDialog.GameMode = Const.GAME_TYPES.CLASH;
@@ -262,6 +267,8 @@ namespace WelmeTix.Forms
                 EnterRoom(roomName, "");
                 return;
             }
+            if (passwordDialog != null)
+                CloseDialog(passwordDialog);
             passwordDialog = new PasswordDlg();
             passwordDialog.RoomName = roomName;
             passwordDialog.onClosePaswordScreenRequest += new PasswordDlg.ClosePaswordScreenRequest(OnClosePasswordDialog);
@@ -606,6 +613,8 @@ namespace WelmeTix.Forms
         /// </summary>
         private void ShowInviteDialog()
         {
+            if (inviteDialog != null)
+                CloseDialog(inviteDialog);
             inviteDialog = new GameInvite();
             inviteDialog.Friends = FriendsInLobby(friends.Keys, friendStatuses);
             inviteDialog.onInvite += new GameInvite.OnInvite(OnInvite);
@@ -660,6 +669,8 @@ namespace WelmeTix.Forms
         /// <summary>The master changes the room's mode and size (name and password stay).</summary>
         private void ShowRoomOptionsDialog()
         {
+            if (newGameDialog != null)
+                CloseNewGameDialog();
             newGameDialog = new NewGameDialogControl(characterName);
             newGameDialog.NewGameMode = false;
             newGameDialog.txtRoomName.Text = currentRoomName;
