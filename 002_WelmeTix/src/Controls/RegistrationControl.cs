@@ -157,11 +157,8 @@ namespace WelmeTix.Controls
             controlsPanel.Size = new Size(440, 430);
             this.Controls.Add(controlsPanel);
 
-            lblCaption = new Label();
+            lblCaption = Utils.NewLabel("lblCaption", 20, 14, 150, 22, 13f, FontStyle.Bold, Color.FromArgb(0x19, 0x6c, 0xe4));
             lblCaption.AutoSize = true;
-            lblCaption.Font = new Font("Arial", 13f, FontStyle.Bold);
-            lblCaption.ForeColor = Color.FromArgb(0x19, 0x6c, 0xe4);
-            lblCaption.Location = new Point(20, 14);
             lblCaption.Text = "NEW PLAYER";
             controlsPanel.Controls.Add(lblCaption);
 
