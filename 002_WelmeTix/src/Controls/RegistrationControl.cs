@@ -82,8 +82,8 @@ namespace WelmeTix.Controls
                 return "Please type the text shown in the image.";
             if (args.Gender != MALE && args.Gender != FEMALE)
                 return "Please choose male or female.";
-            if (args.BirthYear < 1900 || args.BirthYear > DateTime.Now.Year)
-                return "Please enter your birth year (four digits).";
+            if (args.BirthYear == 0)
+                return "Please enter your birth year.";
             return "";
         }
 
@@ -131,10 +131,8 @@ namespace WelmeTix.Controls
 
         private Label AddLabel(string text, int top)
         {
-            Label label = new Label();
+            Label label = Utils.NewLabel("", 30, top + 3, 150, 16, 9.75f, FontStyle.Bold, SystemColors.ControlText);
             label.AutoSize = true;
-            label.Font = new Font("Arial", 9.75f, FontStyle.Bold);
-            label.Location = new Point(30, top + 3);
             label.Text = text;
             controlsPanel.Controls.Add(label);
             return label;
@@ -159,11 +157,8 @@ namespace WelmeTix.Controls
             controlsPanel.Size = new Size(440, 430);
             this.Controls.Add(controlsPanel);
 
-            lblCaption = new Label();
+            lblCaption = Utils.NewLabel("lblCaption", 20, 14, 150, 22, 13f, FontStyle.Bold, Color.FromArgb(0x19, 0x6c, 0xe4));
             lblCaption.AutoSize = true;
-            lblCaption.Font = new Font("Arial", 13f, FontStyle.Bold);
-            lblCaption.ForeColor = Color.FromArgb(0x19, 0x6c, 0xe4);
-            lblCaption.Location = new Point(20, 14);
             lblCaption.Text = "NEW PLAYER";
             controlsPanel.Controls.Add(lblCaption);
 
