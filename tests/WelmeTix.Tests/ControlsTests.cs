@@ -9,7 +9,7 @@ using Xunit;
 
 namespace WelmeTix.Tests
 {
-    /// <summary>The list and dialog rules: the players list's and the store's pages, item statuses and purchase totals.</summary>
+    /// <summary>The lists' rules: the players list's and the store's pages and item statuses.</summary>
     public class ControlsTests
     {
         [Fact]
@@ -22,7 +22,7 @@ namespace WelmeTix.Tests
                 for (int i = 0; i < 20; i++)
                     names.Add("Player" + i);
                 friends.PopulateAllUsersList(new PlayerQueryArgs { AvailablePlayers = names, NumOfPlayers = 20 });
-                TestEnvironment.Call(friends, "btnAllPlayersView_Click", null, System.EventArgs.Empty);
+                TestEnvironment.Click(friends, "btnAllPlayersView");
                 Assert.True(friends.btnNextFriend.Enabled);
                 Assert.False(friends.btnPrevFriend.Enabled);
 
@@ -40,16 +40,6 @@ namespace WelmeTix.Tests
                 Assert.Empty(friends.AllPlayersFayoutPanel.Controls.Find("Player3", true));
                 Assert.Single(friends.AllPlayersFayoutPanel.Controls.Find("Newcomer", true));
             }
-        }
-
-        [Fact]
-        public void PurchaseTotalCountsOnlyTheItemsThePlayerMayHave()
-        {
-            PurchaseConfirmControl enough = Confirm(100);
-            PurchaseConfirmControl tooFew = Confirm(60);
-
-            Assert.True(enough.btnOK.Enabled);
-            Assert.False(tooFew.btnOK.Enabled);
         }
 
         [Fact]
@@ -83,23 +73,6 @@ namespace WelmeTix.Tests
         private static List<StoreItem> Shown(StoreItemsContainer store)
         {
             return (List<StoreItem>)typeof(StoreItemsContainer).GetField("shownTiles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(store);
-        }
-
-        private static PurchaseConfirmControl Confirm(int balance)
-        {
-            TestEnvironment.Init();
-            PurchaseConfirmControl dialog = new PurchaseConfirmControl();
-            dialog.CurrentCrystalCount = balance;
-            dialog.ValidItemsList = new List<StoreItemsMeta> { Item(3, 50), Item(19, 30) };
-            dialog.NotValidItems = new List<StoreItemsMeta> { Item(4, 120) };
-            return dialog;
-        }
-
-        private static StoreItemsMeta Item(int id, int crystals)
-        {
-            StoreItemsMeta item = Utils.GetItemById(id);
-            item.Crystals = crystals;
-            return item;
         }
     }
 }

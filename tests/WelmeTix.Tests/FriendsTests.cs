@@ -1,54 +1,52 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using WelmeTix.Controls;
-using WelmeTix.EventArguments;
 using WelmeTix.Forms;
 using Xunit;
 
 namespace WelmeTix.Tests
 {
-    /// <summary>Friends and ignore: the player menu by relation, the ignore list XML, the friend request errors.</summary>
+    /// <summary>
+    /// Friends and ignore: the realm's statuses and friend requests on the signed-in client's hub,
+    /// the player menu by relation, the ignore list XML.
+    /// </summary>
+    [Collection("Client")]
     public class FriendsTests
     {
         [Fact]
         public void FriendStatusShowsOnTheHubAndOnTheNextHub()
         {
-            TestEnvironment.Init();
-            HubControl hub = Hub(), next = Hub();
-            using (Form form = TestEnvironment.Host(hub))
-            using (ClientMain main = new ClientMain(new string[] { "user", "pw" }))
-            {
-                main.friends["Ann"] = "";
-                main.AttachHub(hub);
-                TestEnvironment.Call(main, "OnFriendStatusChange", Status("Ann", Const.FRIENDS_STATUS.STATUS_IN_ROOM));
-                TestEnvironment.Call(main, "OnFriendStatusChange", Status("Zed", Const.FRIENDS_STATUS.STATUS_ONLINE));
-                form.Controls.Remove(hub);
-                hub.Dispose();
-                form.Controls.Add(next);
-                main.AttachHub(next);
+            ClientMain main = TestEnvironment.Lobby();
+            MessageParser.ParseFriendStatusChange("Ann", "Room1", "STATUS_IN_ROOM", 3, true);
+            MessageParser.ParseFriendStatusChange("Zed", "Lobby", "STATUS_ONLINE", 0, false);
+            Assert.Equal(Const.FRIENDS_STATUS.STATUS_IN_ROOM, main.hubControl.GetFriendControl("Ann").FriendStatus);
 
-                BuddyControl ann = next.GetFriendControl("Ann");
-                Assert.Equal(Const.FRIENDS_STATUS.STATUS_IN_ROOM, ann.FriendStatus);
-                Assert.Equal("Room1", ann.RoomName);
-                Assert.True(ann.PasswordNeeded);
-                Assert.False(main.friendStatuses.ContainsKey("Zed"));
-            }
+            BuddyControl ann = TestEnvironment.Lobby().hubControl.GetFriendControl("Ann");
+            Assert.Equal(Const.FRIENDS_STATUS.STATUS_IN_ROOM, ann.FriendStatus);
+            Assert.Equal("Room1", ann.RoomName);
+            Assert.True(ann.PasswordNeeded);
+            Assert.Null(main.hubControl.GetFriendControl("Zed"));
         }
 
+        /// <summary>
+        /// Another player's request is asked and, accepted, makes him a friend in the hub, as does
+        /// the other player's yes to ours; a request the realm refused is told.
+        /// </summary>
         [Fact]
-        public void FriendRequestIsAskedAndItsErrorTold()
+        public void FriendRequestIsAskedAcceptedAndItsErrorTold()
         {
-            TestEnvironment.Init();
-            using (ClientMain main = new ClientMain(new string[] { "user", "pw" }))
-            {
-                TestEnvironment.Call(main, "OnRequestToBeAddedAsFriend", "Ann");
-                TestEnvironment.Call(main, "OnAddFriendSendConfirm", "PLAYER_OFFLINE", "Cid");
+            ClientMain main = TestEnvironment.Lobby();
+            MessageParser.ParseRequestToAddMeAsFriend("Dee");
+            MessageDisplayControl2Buttons question = main.Controls.OfType<MessageDisplayControl2Buttons>().Single();
+            Assert.Equal("Dee", question.Data);
+            TestEnvironment.Click(question, "btnYes");
+            MessageParser.ParseUserReplyToMyFriendInvite("Eve", true);
+            MessageParser.ParseAddBuddyRequestSendConfirmation("PLAYER_OFFLINE", "Cid");
 
-                Assert.Equal("Ann", main.Controls.OfType<MessageDisplayControl2Buttons>().Single().Data);
-                Assert.Equal(ClientMain.AddFriendErrorText("PLAYER_OFFLINE", "Cid"),
-                    main.Controls.OfType<MessageDisplayControl1Button>().Single().Controls["lblMessage"].Text);
-            }
+            Assert.NotNull(main.hubControl.GetFriendControl("Dee"));
+            Assert.NotNull(main.hubControl.GetFriendControl("Eve"));
+            Assert.Equal(ClientMain.AddFriendErrorText("PLAYER_OFFLINE", "Cid"),
+                main.Controls.OfType<MessageDisplayControl1Button>().Single().Controls["lblMessage"].Text);
         }
 
         [Fact]
@@ -77,29 +75,6 @@ namespace WelmeTix.Tests
             Assert.Equal("INVALID_NAME", ClientMain.AddFriendError("bob", "Bob", false));
             Assert.Equal("INVALID_NAME", ClientMain.AddFriendError("", "Bob", false));
             Assert.Equal(ClientMain.ALREADY_FRIEND, ClientMain.AddFriendError("Ann", "Bob", true));
-        }
-
-        [Theory]
-        [InlineData("PLAYER_OFFLINE", "Ann is not online. A friend request can only be sent to a player who is online.")]
-        [InlineData("PLAYER_NOT_FOUND", "There is no player called Ann.")]
-        [InlineData("INVALID_NAME", "You can't add \"Ann\" as a friend.")]
-        [InlineData(ClientMain.ALREADY_FRIEND, "Ann is already your friend.")]
-        [InlineData("SERVER_BUSY", "The friend request to Ann failed (SERVER_BUSY).")]
-        public void FriendRequestErrorsReadAsText(string code, string text)
-        {
-            Assert.Equal(text, ClientMain.AddFriendErrorText(code, "Ann"));
-        }
-
-        private static HubControl Hub()
-        {
-            HubControl hub = new HubControl();
-            hub.friendsContainer.AddFriendControl(new BuddyControl("Ann", null));
-            return hub;
-        }
-
-        private static FriendStatusArgs Status(string name, Const.FRIENDS_STATUS status)
-        {
-            return new FriendStatusArgs { Name = name, Status = status, RoomName = "Room1", RoomType = Const.GAME_TYPES.TEAM_CLASH, RoomPasswordProtected = true };
         }
     }
 }

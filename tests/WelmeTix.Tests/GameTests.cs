@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using WelmeTix.Controls;
 using WelmeTix.Forms;
@@ -6,7 +8,8 @@ using Xunit;
 
 namespace WelmeTix.Tests
 {
-    /// <summary>The match: its arena's name, and the score screen's rows, layout and team totals.</summary>
+    /// <summary>The match: played from the room, its arena's name, and the score screen's rows, layout and team totals.</summary>
+    [Collection("Client")]
     public class GameTests
     {
         const string Metrics = "<Metrics>" +
@@ -14,6 +17,36 @@ namespace WelmeTix.Tests
             "<Player name=\"Bob\" team=\"1\" score=\"9\" kills=\"4\" deaths=\"0\" crystals=\"3\"/>" +
             "<Player name=\"Cid\" team=\"0\" score=\"9\" kills=\"6\" deaths=\"2\" crystals=\"1\"/>" +
             "<Player name=\"Dan\" team=\"1\"/></Metrics>";
+
+        /// <summary>
+        /// A room made with New Game; its master's Start plays a match on the arena, Escape there
+        /// ends it, the score screen follows and Continue returns to the room, which the realm lets
+        /// start again.
+        /// </summary>
+        [Fact]
+        public void MatchEndsOnEscapeWithTheScoresAndTheRoomStartsAgain()
+        {
+            ClientMain main = TestEnvironment.Lobby();
+            TestEnvironment.Click(main.hubControl, "btnNewGame");
+            NewGameDialogControl dialog = main.Controls.OfType<NewGameDialogControl>().Single();
+            dialog.txtRoomName.Text = "Match";
+            TestEnvironment.Click(dialog.btnCreateGame);
+            Assert.True(TestEnvironment.Pump(delegate { return main.Controls.Contains(main.gameRoomControl); }));
+
+            for (int match = 0; match < 2; match++)
+            {
+                TestEnvironment.Click(main.gameRoomControl.participants.btnGameStart);
+                Assert.True(TestEnvironment.Pump(delegate { return main.Controls.OfType<GameArena>().Any(); }));
+                // Escape pressed in the arena (WM_KEYDOWN, VK_ESCAPE), as its window passes it on.
+                RealmClient.ProcessMessage(0x100, (IntPtr)0x1B, IntPtr.Zero);
+                Assert.True(TestEnvironment.Pump(delegate { return main.Controls.Find("btnShowGameRoom", true).Length > 0; }));
+                ScoreDisplayControl board = (ScoreDisplayControl)main.Controls.Find("btnShowGameRoom", true)[0].Parent;
+                Assert.Single(board.scoreBoardPanel.Controls);
+                TestEnvironment.Click(board.btnShowGameRoom);
+            }
+            TestEnvironment.Click(main.gameRoomControl, "btnLobby");
+            Assert.True(main.Controls.Contains(main.hubControl));
+        }
 
         [Fact]
         public void ArenaIsNamedFromTheRoomsList()

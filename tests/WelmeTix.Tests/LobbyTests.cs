@@ -1,48 +1,44 @@
 using System.Collections;
-using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
+using ChatBridge;
 using WelmeTix.Controls;
-using WelmeTix.EventArguments;
 using WelmeTix.Forms;
-using WelmeTix.Interfaces;
 using Xunit;
 
 namespace WelmeTix.Tests
 {
     /// <summary>
-    /// The lobby of ClientMain on a hub shown in a test form: realm list, rooms pages and tabs,
-    /// live room changes, players and counts, chat, settings and the lost connection.
+    /// The lobby of the signed-in client: the realm entered, rooms pages and tabs, live room changes,
+    /// players and counts, chat, settings and the lost connection, each from the realm's message or
+    /// the hub's own button.
     /// </summary>
+    [Collection("Client")]
     public class LobbyTests
     {
         #region Enter the realm
 
+        /// <summary>
+        /// The tests' web service lists a realm that is down before the realm stand-in: the client
+        /// passes it by, and the stand-in's registration shows the hub with the user data's friends.
+        /// </summary>
         [Fact]
-        public void RealmListIsParsedAndTheFirstRealmUpIsChosen()
+        public void SignInEntersTheFirstRealmUpAndShowsTheHub()
         {
-            List<RealmItem> realms = ClientMain.ParseRealmsList(
-                "<Realms><Realm ip=\"10.0.0.1\" port=\"7001\" text=\"Old\" isUp=\"false\"/>" +
-                "<Realm ip=\"127.0.0.1\" port=\"7000\" text=\"Main\" isUp=\"true\"/><Realm ip=\"x\" port=\"1\" text=\"B\" isUp=\"1\"/></Realms>");
+            HubControl hub = TestEnvironment.Client.hubControl;
 
-            Assert.Equal(3, realms.Count);
-            Assert.False(realms[0].IsUp);
-            Assert.True(realms[2].IsUp);
-            RealmItem chosen = realms.Find(delegate(RealmItem r) { return r.IsUp; });
-            Assert.Equal("127.0.0.1", chosen.Ip);
-            Assert.Equal(7000, chosen.Port);
-            Assert.Equal("Main", chosen.Text);
+            Assert.NotNull(hub.GetFriendControl("Ann"));
+            Assert.NotNull(hub.GetFriendControl("Cid"));
         }
 
         [Fact]
         public void RefusedRegistrationAndLostConnectionShowAMessage()
         {
-            Lobby(delegate(ClientMain main, HubControl hub)
-            {
-                main.OnPlayerRegistered(new RegisterPlayerReplyArgs { Error = "NAME_IN_USE" });
-                main.OnRealmDisconnect(true);
+            ClientMain main = TestEnvironment.Lobby();
+            MessageParser.ParseRegisterPlayerReplyMsg("NAME_IN_USE", "Bob", "Lobby");
+            MessageParser.ParseOnConnectionLost(true);
 
-                Assert.Equal(2, FindAll<MessageDisplayControl1Button>(main).Count);
-            });
+            Assert.Equal(2, main.Controls.OfType<MessageDisplayControl1Button>().Count());
         }
 
         #endregion
@@ -53,17 +49,16 @@ namespace WelmeTix.Tests
         public void RoomsArePagedByWhatTheListShows()
         {
             Assert.Equal(7, ClientMain.RoomsPerPage(453, 62));
-            Lobby(delegate(ClientMain main, HubControl hub)
-            {
-                Assert.Equal(7, main.roomsPageSize);
-                main.OnRoomQueryReply(Rooms(8));
-                Assert.Equal(7, hub.DisplayedGameRooms);
-                Assert.True(main.roomsHasNextPage);
+            ClientMain main = TestEnvironment.Lobby();
+            HubControl hub = main.hubControl;
+            Assert.Equal(7, main.roomsPageSize);
 
-                main.OnRoomQueryReply(Rooms(3));
-                Assert.Equal(3, hub.DisplayedGameRooms);
-                Assert.False(main.roomsHasNextPage);
-            });
+            MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(8));
+            Assert.Equal(7, hub.DisplayedGameRooms);
+            Assert.True(NextPage(hub).Enabled);
+            MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(3));
+            Assert.Equal(3, hub.DisplayedGameRooms);
+            Assert.False(NextPage(hub).Enabled);
         }
 
         [Fact]
@@ -72,42 +67,44 @@ namespace WelmeTix.Tests
             Assert.Equal(ClientMain.ALL_ROOM_TYPES, ClientMain.RealmRoomsFilter(Const.GAME_TYPES.ALL));
             Assert.Equal(2, ClientMain.RealmRoomsFilter(Const.GAME_TYPES.CLASH));
             Assert.Equal(4, ClientMain.RealmRoomsFilter(Const.GAME_TYPES.FLAG_RUN));
-            Lobby(delegate(ClientMain main, HubControl hub)
-            {
-                main.OnViewGameRoomsRequest(Const.GAME_TYPES.TEAM_CLASH);
-                main.OnRoomQueryReply(new List<IRoomData>());
-                main.OnRoomCreated(Room("clash", 2, 1, 4, Const.ROOM_STATUS.ROOM_STATUS_FREE));
-                main.OnRoomCreated(Room("team", 3, 1, 4, Const.ROOM_STATUS.ROOM_STATUS_FREE));
+            HubControl hub = TestEnvironment.Lobby().hubControl;
 
-                Assert.Null(hub.GetRoomByName("clash"));
-                Assert.NotNull(hub.GetRoomByName("team"));
-            });
+            TestEnvironment.Click(hub, "btnTeamClash");
+            MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(0));
+            RoomMessage("ROOM_CREATED", "clash", 2, 1, 0);
+            RoomMessage("ROOM_CREATED", "team", 3, 1, 0);
+            Assert.Null(hub.GetRoomByName("clash"));
+            Assert.NotNull(hub.GetRoomByName("team"));
+
+            TestEnvironment.Click(hub, "btnAllGames");
+            MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(0));
+            for (byte type = 2; type <= 4; type++)
+                RoomMessage("ROOM_CREATED", "Room" + type, type, 1, 0);
+            Assert.Equal(3, hub.DisplayedGameRooms);
         }
 
         [Fact]
         public void LiveRoomsAreAddedUpdatedAndRemovedWithTheJoinRule()
         {
-            Lobby(delegate(ClientMain main, HubControl hub)
-            {
-                main.OnRoomQueryReply(Rooms(6));
-                main.OnRoomCreated(Room("new", 2, 1, 4, Const.ROOM_STATUS.ROOM_STATUS_FREE));
-                Assert.True(hub.GetRoomByName("new").EnableJoin);
+            HubControl hub = TestEnvironment.Lobby().hubControl;
+            MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(6));
+            RoomMessage("ROOM_CREATED", "new", 2, 1, 0);
+            Assert.True(hub.GetRoomByName("new").EnableJoin);
 
-                main.OnRoomCreated(Room("later", 2, 1, 4, Const.ROOM_STATUS.ROOM_STATUS_FREE));
-                Assert.Null(hub.GetRoomByName("later"));
-                Assert.True(main.roomsHasNextPage);
+            RoomMessage("ROOM_CREATED", "later", 2, 1, 0);
+            Assert.Null(hub.GetRoomByName("later"));
+            Assert.True(NextPage(hub).Enabled);
 
-                main.OnRoomModified(Room("new", 2, 4, 4, Const.ROOM_STATUS.ROOM_STATUS_FREE));
-                Assert.False(hub.GetRoomByName("new").EnableJoin);
-                main.OnRoomModified(Room("new", 2, 3, 4, Const.ROOM_STATUS.ROOM_STATUS_GAME_STARTED));
-                Assert.False(hub.GetRoomByName("new").EnableJoin);
-                main.OnRoomModified(Room("new", 2, 3, 4, Const.ROOM_STATUS.ROOM_STATUS_FREE));
-                Assert.True(hub.GetRoomByName("new").EnableJoin);
+            RoomMessage("ROOM_MODIFYED", "new", 2, 4, 0);
+            Assert.False(hub.GetRoomByName("new").EnableJoin);
+            RoomMessage("ROOM_MODIFYED", "new", 2, 3, 2);
+            Assert.False(hub.GetRoomByName("new").EnableJoin);
+            RoomMessage("ROOM_MODIFYED", "new", 2, 3, 0);
+            Assert.True(hub.GetRoomByName("new").EnableJoin);
 
-                main.OnRoomDeleted("new");
-                Assert.Null(hub.GetRoomByName("new"));
-                Assert.Equal(6, hub.DisplayedGameRooms);
-            });
+            RoomMessage("ROOM_DELETED", "new", 2, 0, 0);
+            Assert.Null(hub.GetRoomByName("new"));
+            Assert.Equal(6, hub.DisplayedGameRooms);
         }
 
         #endregion
@@ -117,49 +114,53 @@ namespace WelmeTix.Tests
         [Fact]
         public void PlayersListFollowsQueriesStatusesAndCounts()
         {
-            Lobby(delegate(ClientMain main, HubControl hub)
-            {
-                main.OnPlayersQuery(new PlayerQueryArgs { AvailablePlayers = new ArrayList { "Ann", "Cid" }, NumOfPlayers = 2 });
-                main.OnPlayersListChange("Dan", Const.FRIENDS_STATUS.STATUS_ONLINE);
-                main.OnPlayersListChange("Ann", Const.FRIENDS_STATUS.STATUS_OFFLINE);
-                main.OnPlayerCount(3, 2);
+            ClientMain main = TestEnvironment.Lobby();
+            MessageParser.ParseOnPlayerQuery("REPLY_OK", "Lobby", new ArrayList { "Ann", "Cid" });
+            MessageParser.ParsePlayerStatusChange("Dan", "STATUS_ONLINE");
+            MessageParser.ParsePlayerStatusChange("Ann", "STATUS_OFFLINE");
+            MessageParser.OnPlayerNum(3, 2);
 
-                Control players = hub.friendsContainer.AllPlayersFayoutPanel;
-                Assert.Empty(players.Controls.Find("Ann", true));
-                Assert.Single(players.Controls.Find("Cid", true));
-                Assert.Single(players.Controls.Find("Dan", true));
-                Assert.Contains("3", main.playerCountLabel.Text);
-                Assert.Contains("2", main.playerCountLabel.Text);
-            });
+            Control players = main.hubControl.friendsContainer.AllPlayersFayoutPanel;
+            Assert.Empty(players.Controls.Find("Ann", true));
+            Assert.Single(players.Controls.Find("Cid", true));
+            Assert.Single(players.Controls.Find("Dan", true));
+            Assert.Contains("3", main.playerCountLabel.Text);
+            Assert.Contains("2", main.playerCountLabel.Text);
         }
 
+        /// <summary>The player's line comes back from the realm stand-in; a whisper shows, a map choice not.</summary>
         [Fact]
         public void LobbyChatShowsLinesAndWhispersButNotMapChoices()
         {
-            Lobby(delegate(ClientMain main, HubControl hub)
-            {
-                main.OnLobbyChatMessage(new ChatMessageArgs { Talker = "Ann", Message = "hi", MessageType = "CHAT" });
-                main.OnLobbyChatMessage(new ChatMessageArgs { Talker = "Ann", Whisper = true, WhisperTo = "Bob", Message = "psst", MessageType = "CHAT" });
-                main.OnLobbyChatMessage(new ChatMessageArgs { Talker = "Ann", Message = "3", MessageType = "MAP" });
+            ChatControl chat = TestEnvironment.Lobby().hubControl.chatControl;
+            chat.Controls.Find("txtInput", true)[0].Text = "hi";
+            TestEnvironment.Click(chat, "btnSend");
+            Assert.True(TestEnvironment.Pump(delegate { return Lines(chat) == 1; }));
 
-                Assert.Equal(2, FindAll<ChatMessageLine>(hub.chatControl).Count);
-            });
+            MessageParser.ParseChatTextMsg(1, "Ann", "Bob", "psst", "CHAT");
+            MessageParser.ParseChatTextMsg(0, "Ann", "Lobby", "3", "MAP");
+            Assert.Equal(2, Lines(chat));
         }
 
         #endregion
 
         [Fact]
-        public void SettingsAreAppliedSavedAndReadBack()
+        public void SettingsAreChosenFromTheNavBarSavedAndReadBack()
         {
-            TestEnvironment.Init();
+            ClientMain main = TestEnvironment.Lobby();
             try
             {
-                ClientMain.SaveSettings(2, true);
+                TestEnvironment.Click(main.hubControl, "btnSettings");
+                SettingsDialog dialog = main.Controls.OfType<SettingsDialog>().Single();
+                dialog.GraphicsLevel = 2;
+                dialog.FullScreen = true;
+                TestEnvironment.Click(dialog, "btnOk");
                 RealmClient.SetGraphicsLevel(0);
                 ClientMain.ApplySavedGraphicsLevel();
 
                 Assert.Equal(2, RealmClient.GetGraphicsLevel());
                 Assert.True(Utils.IsFullScrren);
+                Assert.Empty(main.Controls.OfType<SettingsDialog>());
             }
             finally
             {
@@ -170,44 +171,28 @@ namespace WelmeTix.Tests
 
         #region Helpers
 
-        private delegate void LobbyTest(ClientMain main, HubControl hub);
-
-        /// <summary>A ClientMain (not signed in) whose lobby fills a hub shown in a test form.</summary>
-        private static void Lobby(LobbyTest test)
+        /// <summary>A room change as the bridge raises it (status 0 free, 2 started).</summary>
+        private static void RoomMessage(string action, string name, byte type, byte active, byte status)
         {
-            TestEnvironment.Init();
-            HubControl hub = new HubControl();
-            using (Form form = TestEnvironment.Host(hub))
-            using (ClientMain main = new ClientMain(new string[] { "user", "pw" }))
-            {
-                main.AttachHub(hub);
-                test(main, hub);
-            }
+            MessageParser.ParseRoomModifyMsg(name, type, active, 4, action, status, "Ann", false);
         }
 
-        private static IRoomData Room(string name, int type, byte active, byte max, Const.ROOM_STATUS status)
+        private static ArrayList Rooms(int count)
         {
-            return new RoomAddedArgs { RoomName = name, RoomType = type, ActivePlayers = active, MaxPlayers = max, MasterName = "Ann", RoomStatus = status };
-        }
-
-        private static List<IRoomData> Rooms(int count)
-        {
-            List<IRoomData> rooms = new List<IRoomData>();
+            ArrayList rooms = new ArrayList();
             for (int i = 0; i < count; i++)
-                rooms.Add(Room("Room" + i, 2 + i % 3, 1, 4, Const.ROOM_STATUS.ROOM_STATUS_FREE));
+                rooms.Add(new Room { roomName = "Room" + i, roomType = (byte)(2 + i % 3), numPlayers = 1, maxPlayers = 4, roomOwner = "Ann" });
             return rooms;
         }
 
-        private static List<T> FindAll<T>(Control parent) where T : Control
+        private static Control NextPage(HubControl hub)
         {
-            List<T> found = new List<T>();
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T)
-                    found.Add((T)c);
-                found.AddRange(FindAll<T>(c));
-            }
-            return found;
+            return hub.Controls.Find("btnNextGameBatch", true)[0];
+        }
+
+        private static int Lines(ChatControl chat)
+        {
+            return chat.Controls.Find("linesPanel", true)[0].Controls.Count;
         }
 
         #endregion

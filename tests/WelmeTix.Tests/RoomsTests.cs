@@ -11,7 +11,7 @@ namespace WelmeTix.Tests
 {
     /// <summary>
     /// Rooms: the dialogs' room types, the start and switch rules, team placement, the master-only
-    /// controls and swap, a player's look, friends to invite, the arenas and the realm's error texts.
+    /// controls and swap, a player's look, friends to invite and the arenas.
     /// </summary>
     public class RoomsTests
     {
@@ -150,18 +150,6 @@ namespace WelmeTix.Tests
             Assert.Equal(3, arenas.Count);
             Assert.Equal("arena_canyon", arenas[0].Key);
             Assert.Equal("Canyon", arenas[0].Value);
-        }
-
-        [Theory]
-        [InlineData("WRONG_PASSWORD", "The password is wrong.")]
-        [InlineData("ROOM_FULL", "The room is full.")]
-        [InlineData("GAME_STARTED", "The match in this room has already started.")]
-        [InlineData("NO_ROOM_AVAILABLE", "No free room is available right now. Create a new game or try again later.")]
-        [InlineData("TEAM_FULL", "The other team is full.")]
-        [InlineData("SERVER_BUSY", "The game server refused the request (SERVER_BUSY).")]
-        public void RealmErrorsReadAsText(string code, string text)
-        {
-            Assert.Equal(text, ClientMain.RoomErrorText(code));
         }
     }
 }

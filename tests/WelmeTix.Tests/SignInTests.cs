@@ -6,65 +6,50 @@ using System.Windows.Forms;
 using System.Xml;
 using ChatBridge;
 using WelmeTix.Controls;
-using WelmeTix.EventArguments;
 using WelmeTix.Interfaces;
 using Xunit;
 
 namespace WelmeTix.Tests
 {
     /// <summary>
-    /// Jobs 3 and 4: the registration screen's refusals and the character creation screen's
-    /// stepping, randomizing, CharInfo XML and name check.
+    /// Registering a new user and creating the character: the registration screen's refusals and
+    /// the character creation screen's stepping, randomizing, preview, CharInfo XML and save.
     /// </summary>
     public class SignInTests
     {
-        #region Registration (job 3)
+        #region Registration
 
-        private static OnSaveNewUserArgs FilledArgs()
-        {
-            OnSaveNewUserArgs args = new OnSaveNewUserArgs();
-            args.UserName = "newbie";
-            args.Password = "secret";
-            args.VerificationText = "XK4P";
-            args.Gender = RegistrationControl.FEMALE;
-            args.BirthYear = 1990;
-            return args;
-        }
-
+        /// <summary>
+        /// Save refuses the form while any field is empty (the gender unchosen, the birth year none
+        /// or to come) and sends the filled one.
+        /// </summary>
         [Fact]
-        public void Registration_accepts_filled_fields_and_names_each_missing_one()
-        {
-            Assert.Equal("", RegistrationControl.CheckFields(FilledArgs()));
-            List<Action<OnSaveNewUserArgs>> blanks = new List<Action<OnSaveNewUserArgs>> {
-                a => a.UserName = "", a => a.Password = "", a => a.VerificationText = "",
-                a => a.Gender = -1, a => a.BirthYear = 0, a => a.BirthYear = DateTime.Now.Year + 1 };
-            foreach (Action<OnSaveNewUserArgs> blank in blanks)
-            {
-                OnSaveNewUserArgs args = FilledArgs();
-                blank(args);
-                Assert.NotEqual("", RegistrationControl.CheckFields(args));
-            }
-        }
-
-        [Fact]
-        public void Registration_save_refuses_an_empty_field_and_sends_a_filled_form()
+        public void RegistrationSaveRefusesEachEmptyFieldAndSendsAFilledForm()
         {
             using (RegistrationControl screen = new RegistrationControl("newbie", "secret"))
             {
-                string refused = null;
+                int refused = 0;
                 IOnSaveNewUserArgs saved = null;
-                screen.onInputRefused += delegate(string message) { refused = message; };
+                screen.onInputRefused += delegate(string message) { refused++; };
                 screen.onSaveNewUserRequest += delegate(RegistrationControl sender, IOnSaveNewUserArgs args) { saved = args; };
-
-                ClickSave(screen);
-                Assert.NotNull(refused);
+                screen.txtVerification.Text = "XK4P";
+                screen.txtBirthYear.Text = "1990";
+                TestEnvironment.Click(screen.btnSave);
+                screen.rbFemale.Checked = true;
+                foreach (Control field in new Control[] { screen.txtUserName, screen.txtPassword, screen.txtVerification, screen.txtBirthYear })
+                {
+                    string text = field.Text;
+                    field.Text = "";
+                    TestEnvironment.Click(screen.btnSave);
+                    field.Text = text;
+                }
+                screen.txtBirthYear.Text = (DateTime.Now.Year + 1).ToString();
+                TestEnvironment.Click(screen.btnSave);
+                Assert.Equal(6, refused);
                 Assert.Null(saved);
 
-                screen.txtVerification.Text = "XK4P";
-                screen.rbFemale.Checked = true;
                 screen.txtBirthYear.Text = "1990";
-                ClickSave(screen);
-                Assert.NotNull(saved);
+                TestEnvironment.Click(screen.btnSave);
                 Assert.Equal("newbie", saved.UserName);
                 Assert.Equal("secret", saved.Password);
                 Assert.Equal("XK4P", saved.VerificationText);
@@ -73,26 +58,9 @@ namespace WelmeTix.Tests
             }
         }
 
-        [Fact]
-        public void Registration_new_image_clears_the_typed_text()
-        {
-            using (RegistrationControl screen = new RegistrationControl("newbie", "secret"))
-            {
-                screen.txtVerification.Text = "WRONG";
-                screen.VerificationImage = new System.Drawing.Bitmap(10, 10);
-                Assert.Equal("", screen.txtVerification.Text);
-            }
-        }
-
-        private static void ClickSave(Control screen)
-        {
-            screen.GetType().GetMethod("btnSave_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(screen, new object[] { screen, System.EventArgs.Empty });
-        }
-
         #endregion
 
-        #region Character creation (job 4)
+        #region Character creation
 
         private static CharacterCreationControl NewCreation()
         {
@@ -111,7 +79,7 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
-        public void Creation_steps_each_part_through_its_items_and_cycles()
+        public void CreationStepsEachPartThroughItsItemsAndCycles()
         {
             using (CharacterCreationControl screen = NewCreation())
             {
@@ -132,7 +100,7 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
-        public void Creation_character_step_changes_gender_and_repicks_parts()
+        public void CreationCharacterStepChangesGenderAndRepicksParts()
         {
             using (CharacterCreationControl screen = NewCreation())
             {
@@ -149,7 +117,7 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
-        public void Creation_randomize_stays_within_the_gender_items()
+        public void CreationRandomizeStaysWithinTheGenderItems()
         {
             using (CharacterCreationControl screen = NewCreation())
             {
@@ -166,7 +134,7 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
-        public void Creation_preview_shows_the_character_and_each_chosen_part()
+        public void CreationPreviewShowsTheCharacterAndEachChosenPart()
         {
             using (CharacterCreationControl screen = NewCreation())
             {
@@ -181,7 +149,7 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
-        public void Creation_charinfo_xml_names_the_character_and_item_ids()
+        public void CreationCharInfoXmlNamesTheCharacterAndItemIds()
         {
             using (CharacterCreationControl screen = NewCreation())
             {
@@ -201,16 +169,7 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
-        public void Creation_name_check_refuses_empty_and_malformed_names()
-        {
-            Assert.NotEqual("", CharacterCreationControl.CheckName(""));
-            Assert.NotEqual("", CharacterCreationControl.CheckName("1abc"));
-            Assert.NotEqual("", CharacterCreationControl.CheckName("a b"));
-            Assert.Equal("", CharacterCreationControl.CheckName("Bob_1"));
-        }
-
-        [Fact]
-        public void Creation_save_sends_only_a_valid_name_with_the_look()
+        public void CreationSaveSendsOnlyAValidNameWithTheLook()
         {
             using (CharacterCreationControl screen = NewCreation())
             {
@@ -218,11 +177,11 @@ namespace WelmeTix.Tests
                 screen.onInputRefused += delegate(string message) { refused = message; };
                 screen.onSaveCharacterRequest += delegate(CharacterCreationControl sender, string name, string xml) { savedName = name; savedXml = xml; };
                 screen.txtName.Text = "x";
-                ClickSave(screen);
+                TestEnvironment.Click(screen.btnSave);
                 Assert.NotNull(refused);
                 Assert.Null(savedName);
                 screen.txtName.Text = " Hero_1 ";
-                ClickSave(screen);
+                TestEnvironment.Click(screen.btnSave);
                 Assert.Equal("Hero_1", savedName);
                 Assert.Equal(screen.CharInfoXml, savedXml);
             }

@@ -11,9 +11,10 @@ using Xunit;
 namespace WelmeTix.Tests
 {
     /// <summary>
-    /// Jobs 20 and 21: the store's can-have rule and purchase dialog, the worn parts a reset
-    /// returns to, and the CharInfo the character page sends with UpdateCharLook.
+    /// The store and the character page, both from the hub's nav bar: the can-have rule, the
+    /// purchase dialog, the worn parts a reset returns to, and the CharInfo sent with UpdateCharLook.
     /// </summary>
+    [Collection("Client")]
     public class StoreTests
     {
         public StoreTests()
@@ -24,35 +25,26 @@ namespace WelmeTix.Tests
             typeof(Utils).GetField("charInfoNode", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
-        private static T Call<T>(object target, string method, params object[] args)
-        {
-            return (T)target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(target, args);
-        }
-
-        private static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
-        }
-
         private static Dictionary<string, string> View(int viewId)
         {
             ChatClient bridge = (ChatClient)typeof(RealmClient).GetField("chatClient", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            return bridge.CharacterViews.ContainsKey(viewId) ? bridge.CharacterViews[viewId] : null;
+            return bridge.CharacterViews[viewId];
         }
 
-        private static List<StoreItemsMeta> Catalogue(params int[] ids)
+        /// <summary>A click on an item's tile tries it on.</summary>
+        private static void TryOn(Control screen, int itemId)
         {
-            List<StoreItemsMeta> items = Utils.GetStoreItems("male");
-            return ids.Select(id => items.Single(i => i.ItemId == id)).ToList();
+            TestEnvironment.Click(screen.Controls.Find("pnlItems", true)[0].Controls.OfType<StoreItem>().Single(t => t.Id == itemId));
         }
 
-        #region Store (job 20)
+        #region Store
 
         [Fact]
-        public void Store_can_have_rule_needs_the_rank_and_every_prerequisite()
+        public void StoreCanHaveRuleNeedsTheRankAndEveryPrerequisite()
         {
             // 3 and 35: rank 1; 4: rank 2; 36: rank 2 and achievement 1.
-            List<StoreItemsMeta> items = Catalogue(3, 4, 35, 36);
+            List<StoreItemsMeta> catalogue = Utils.GetStoreItems("male");
+            List<StoreItemsMeta> items = new[] { 3, 4, 35, 36 }.Select(id => catalogue.Single(i => i.ItemId == id)).ToList();
             List<StoreItemsMeta> notValid;
 
             List<StoreItemsMeta> valid = ClientMain.SplitPurchase(items, 1, new List<int>(), out notValid);
@@ -67,65 +59,49 @@ namespace WelmeTix.Tests
             Assert.Empty(notValid);
         }
 
+        /// <summary>
+        /// Buy All on a cart of a rank-2 hair and a jacket offers the jacket only, within the balance;
+        /// OK buys it and a reset of all parts keeps it. A cart beyond the new balance (0, as the
+        /// tests' web service answers) has OK off, and Cancel unlocks the store.
+        /// </summary>
         [Fact]
-        public void Store_buy_request_opens_the_dialog_with_the_valid_total_and_cancel_unlocks()
+        public void StoreBuysTheCartsValidItemsWhichAResetThenKeeps()
         {
-            using (ClientMain main = new ClientMain(new[] { "bob", "pw" }))
-            {
-                Call<object>(main, "ShowStore");
-                Store store = main.Controls.OfType<Store>().Single();
-                // A tile gives only id, type, name and price; rank and prerequisites come from Items.xml.
-                List<StoreItemsMeta> request = Catalogue(3, 4, 19).Select(i => new StoreItemsMeta { ItemId = i.ItemId, ItemType = i.ItemType, ItemName = i.ItemName, Crystals = i.Crystals }).ToList();
+            ClientMain main = TestEnvironment.Lobby();
+            TestEnvironment.Click(main.hubControl, "btnStore");
+            Store store = main.Controls.OfType<Store>().Single();
+            TryOn(store, 4);
+            TestEnvironment.Click(store, "btnTorso");
+            TryOn(store, 19);
+            TestEnvironment.Click(store, "btnBuyAll");
 
-                foreach (int balance in new[] { 0, 100 })
-                {
-                    Set(main, "crystals", balance);
-                    store.ActiveDialog = true;
-                    Call<object>(main, "OnBuyItemsRequest", request);
-                    PurchaseConfirmControl dialog = main.Controls.OfType<PurchaseConfirmControl>().Single();
+            PurchaseConfirmControl dialog = main.Controls.OfType<PurchaseConfirmControl>().Single();
+            Assert.Equal(new[] { 19 }, dialog.ValidItemsList.Select(i => i.ItemId));
+            Assert.Equal(new[] { 4 }, dialog.NotValidItems.Select(i => i.ItemId));
+            Assert.Equal("50", dialog.Controls.Find("lblTotalCost", true)[0].Text);
+            Assert.True(dialog.btnOK.Enabled);
+            TestEnvironment.Click(dialog.btnOK);
+            TestEnvironment.Click(store, "btnResetAll");
+            Assert.Equal("torso_male_3.mesh", View(store.CharViewId)["Torso"]);
+            Assert.Equal("hair_male_1.mesh", View(store.CharViewId)["Hair"]);
 
-                    Assert.Equal(new[] { 3, 19 }, dialog.ValidItemsList.Select(i => i.ItemId));
-                    Assert.Equal(new[] { 4 }, dialog.NotValidItems.Select(i => i.ItemId));
-                    Assert.Equal(100, (int)typeof(PurchaseConfirmControl).GetField("total", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
-                    Assert.Equal(balance >= 100, dialog.btnOK.Enabled);
-
-                    TestEnvironment.Call(dialog, "btnCancel_Click", null, System.EventArgs.Empty);
-                    Assert.Empty(main.Controls.OfType<PurchaseConfirmControl>());
-                    Assert.False(store.ActiveDialog);
-                }
-                store.ClearItems();
-            }
-        }
-
-        [Fact]
-        public void Store_bought_items_become_the_parts_a_reset_returns_to()
-        {
-            using (ClientMain main = new ClientMain(new[] { "bob", "pw" }))
-            {
-                Call<object>(main, "ShowStore");
-                Store store = main.Controls.OfType<Store>().Single();
-                Dictionary<string, string> view = View(store.CharViewId);
-                Assert.Equal("hair_male_1.mesh", view["Hair"]);
-
-                // What a granted purchase does locally, as OnPurchaseOk does after BuyItems.
-                Utils.UpdateUserData(new List<int> { 3 });
-                store.SetDefaultItems(Catalogue(3));
-                RealmClient.ReplaceBodyPart(store.CharViewId, "Hair", "hair_male_4.mesh");
-                TestEnvironment.Call(store, "charItemOnDisplayControl_onResetRequest", Const.CHAR_PARAMS.All);
-
-                Assert.Equal("hair_male_3.mesh", view["Hair"]);
-                Assert.Contains(3, Utils.GetInventoryItems());
-                store.ClearItems();
-                Assert.Null(View(store.CharViewId));
-            }
+            TestEnvironment.Click(store, "btnLegs");
+            TryOn(store, 27);
+            TestEnvironment.Click(store, "btnBuyAll");
+            dialog = main.Controls.OfType<PurchaseConfirmControl>().Single();
+            Assert.False(dialog.btnOK.Enabled);
+            TestEnvironment.Click(dialog, "btnCancel");
+            Assert.Empty(main.Controls.OfType<PurchaseConfirmControl>());
+            Assert.False(store.ActiveDialog);
+            store.ClearItems();
         }
 
         #endregion
 
-        #region Character page (job 21)
+        #region Character page
 
         [Fact]
-        public void CharacterPage_charinfo_replaces_the_selected_parts_and_keeps_the_rest()
+        public void CharacterPageCharInfoReplacesTheSelectedPartsAndKeepsTheRest()
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(ClientMain.BuildCharInfoXml(Utils.GetplayerDataDictionary(), new List<string> { "3", "19" }));
@@ -142,22 +118,21 @@ namespace WelmeTix.Tests
         }
 
         [Fact]
-        public void CharacterPage_shows_the_worn_look_and_a_reset_puts_it_back()
+        public void CharacterPageShowsTheWornLookAndAResetPutsItBack()
         {
-            using (ClientMain main = new ClientMain(new[] { "bob", "pw" }))
-            {
-                Utils.UpdateUserData(new List<int> { 3 });
-                Call<object>(main, "ShowCharacterPage");
-                CharacterPage page = main.Controls.OfType<CharacterPage>().Single();
-                Dictionary<string, string> view = View(page.CharViewID);
-                Assert.Equal("hair_male_3.mesh", view["Hair"]);
-                Assert.True((bool)typeof(ClientMain).GetField("render3D", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main));
+            ClientMain main = TestEnvironment.Lobby();
+            Utils.UpdateUserData(new List<int> { 3 });
+            TestEnvironment.Click(main.hubControl, "btnCharacter");
+            CharacterPage page = main.Controls.OfType<CharacterPage>().Single();
+            Dictionary<string, string> view = View(page.CharViewID);
+            Assert.Equal("hair_male_3.mesh", view["Hair"]);
+            Assert.True((bool)typeof(ClientMain).GetField("render3D", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main));
 
-                RealmClient.ReplaceBodyPart(page.CharViewID, "Hair", "hair_male_1.mesh");
-                TestEnvironment.Call(page, "charItemOnDisplayControl_onResetRequest", Const.CHAR_PARAMS.Hair);
-                Assert.Equal("hair_male_3.mesh", view["Hair"]);
-                page.ClearItems();
-            }
+            TryOn(page, 1);
+            Assert.Equal("hair_male_1.mesh", view["Hair"]);
+            TestEnvironment.Click(page, "btnResetAll");
+            Assert.Equal("hair_male_3.mesh", view["Hair"]);
+            page.ClearItems();
         }
 
         #endregion

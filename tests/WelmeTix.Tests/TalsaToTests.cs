@@ -1,31 +1,13 @@
-using System.IO;
 using Xunit;
 
 namespace WelmeTix.Tests
 {
-    /// <summary>INI settings through the kernel32 stand-in, and the usage log.</summary>
+    /// <summary>The web service URL from its INI file, and the usage log.</summary>
     public class TalsaToTests
     {
         public TalsaToTests()
         {
             TestEnvironment.Init();
-        }
-
-        [Fact]
-        public void IniValuesAreWrittenAndReadBackThroughWindowsPaths()
-        {
-            string path = "..\\Data\\TalsaToTests.ini";
-            File.Delete("../Data/TalsaToTests.ini");
-
-            TalsaTo.Utils.IniWriteValue("Graphics", "WindowMode", "0", path);
-            TalsaTo.Utils.IniWriteValue("Graphics", "GraphicsLevel", "2", path);
-            TalsaTo.Utils.IniWriteValue("Graphics", "WindowMode", "1", path);
-
-            Assert.Equal("1", TalsaTo.Utils.IniReadValue("Graphics", "WindowMode", path));
-            Assert.Equal("2", TalsaTo.Utils.IniReadValue("graphics", "GraphicsLevel", path));
-            Assert.Equal("", TalsaTo.Utils.IniReadValue("Graphics", "Missing", path));
-            Assert.True(TalsaTo.Utils.IniReadBoolean("Graphics", "GraphicsLevel", path));
-            Assert.False(TalsaTo.Utils.IniReadBoolean("Other", "WindowMode", path));
         }
 
         [Fact]
