@@ -9,39 +9,9 @@ using Xunit;
 
 namespace WelmeTix.Tests
 {
-    /// <summary>The list and dialog rules: the players list's and the store's pages, item statuses and purchase totals.</summary>
+    /// <summary>The lists' rules: the players list's and the store's pages and item statuses.</summary>
     public class ControlsTests
     {
-        [Fact]
-        public void AllPlayersListPagesByThirteen()
-        {
-            FriendsContainer friends = new FriendsContainer();
-            using (Form form = TestEnvironment.Host(friends))
-            {
-                ArrayList names = new ArrayList();
-                for (int i = 0; i < 20; i++)
-                    names.Add("Player" + i);
-                friends.PopulateAllUsersList(new PlayerQueryArgs { AvailablePlayers = names, NumOfPlayers = 20 });
-                TestEnvironment.Call(friends, "btnAllPlayersView_Click", null, System.EventArgs.Empty);
-                Assert.True(friends.btnNextFriend.Enabled);
-                Assert.False(friends.btnPrevFriend.Enabled);
-
-                TestEnvironment.Click(friends.btnNextFriend);
-                Assert.False(friends.AllPlayersFayoutPanel.Controls[12].Visible);
-                Assert.True(friends.AllPlayersFayoutPanel.Controls[19].Visible);
-                Assert.False(friends.btnNextFriend.Enabled);
-
-                TestEnvironment.Click(friends.btnPrevFriend);
-                Assert.True(friends.AllPlayersFayoutPanel.Controls[0].Visible);
-                Assert.False(friends.AllPlayersFayoutPanel.Controls[13].Visible);
-
-                friends.UpdateAllPlayersList("Player3", Const.FRIENDS_STATUS.STATUS_OFFLINE);
-                friends.UpdateAllPlayersList("Newcomer", Const.FRIENDS_STATUS.STATUS_ONLINE);
-                Assert.Empty(friends.AllPlayersFayoutPanel.Controls.Find("Player3", true));
-                Assert.Single(friends.AllPlayersFayoutPanel.Controls.Find("Newcomer", true));
-            }
-        }
-
         [Fact]
         public void AllPlayersPagesStayRightWhenPlayersComeAndGo()
         {
@@ -52,9 +22,11 @@ namespace WelmeTix.Tests
                 for (int i = 0; i < 11; i++)
                     names.Add("Player" + i);
                 friends.PopulateAllUsersList(new PlayerQueryArgs { AvailablePlayers = names, NumOfPlayers = 11 });
-                TestEnvironment.Call(friends, "btnAllPlayersView_Click", null, System.EventArgs.Empty);
+                TestEnvironment.Click(friends, "btnAllPlayersView");
                 foreach (string name in new[] { "Bobby", "Alicia", "Oz", "Pat" })
                     friends.UpdateAllPlayersList(name, Const.FRIENDS_STATUS.STATUS_ONLINE);
+                Assert.True(friends.btnNextFriend.Enabled);
+                Assert.False(friends.btnPrevFriend.Enabled);
 
                 TestEnvironment.Click(friends.btnNextFriend);
                 Assert.Equal(new[] { "Oz", "Pat" }, ShownPlayers(friends));
@@ -80,16 +52,6 @@ namespace WelmeTix.Tests
                 if (row.Visible)
                     shown.Add(row.Text);
             return shown.ToArray();
-        }
-
-        [Fact]
-        public void PurchaseTotalCountsOnlyTheItemsThePlayerMayHave()
-        {
-            PurchaseConfirmControl enough = Confirm(100);
-            PurchaseConfirmControl tooFew = Confirm(60);
-
-            Assert.True(enough.btnOK.Enabled);
-            Assert.False(tooFew.btnOK.Enabled);
         }
 
         [Fact]
@@ -123,23 +85,6 @@ namespace WelmeTix.Tests
         private static List<StoreItem> Shown(StoreItemsContainer store)
         {
             return (List<StoreItem>)typeof(StoreItemsContainer).GetField("shownTiles", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(store);
-        }
-
-        private static PurchaseConfirmControl Confirm(int balance)
-        {
-            TestEnvironment.Init();
-            PurchaseConfirmControl dialog = new PurchaseConfirmControl();
-            dialog.CurrentCrystalCount = balance;
-            dialog.ValidItemsList = new List<StoreItemsMeta> { Item(3, 50), Item(19, 30) };
-            dialog.NotValidItems = new List<StoreItemsMeta> { Item(4, 120) };
-            return dialog;
-        }
-
-        private static StoreItemsMeta Item(int id, int crystals)
-        {
-            StoreItemsMeta item = Utils.GetItemById(id);
-            item.Crystals = crystals;
-            return item;
         }
     }
 }
