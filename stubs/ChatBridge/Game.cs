@@ -1,7 +1,6 @@
-// Stand-in for the match part of the native ChatBridge's engine: the match keeps its settings and
-// the players it was given, draws nothing, and ends when the player presses Escape in the arena or
-// a terminate request comes; then onGameEnd (zero scores) and onRenderThreadTerminate follow from
-// Update().
+// Stand-in for the match part of the native ChatBridge's engine: the match keeps the players it
+// was given, draws nothing, and ends when the player presses Escape in the arena or a terminate
+// request comes; then onGameEnd (zero scores) and onRenderThreadTerminate follow from Update().
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,16 +19,10 @@ namespace ChatBridge
         {
             public string Name;
             public int Team;
-            public string CharFileName;
-            public Dictionary<string, string> Parts;
         }
 
         private readonly List<GamePlayer> gamePlayers = new List<GamePlayer>();
         private bool gameRunning;
-        private string arenaFile, arenaTitle, arenaSession, tunnelIP, tunnelGameName, localPlayerName;
-        private float arenaDark;
-        private int gameType;
-        private ushort tunnelPort;
 
         /// <summary>Starts setting up a new match: no players yet.</summary>
         public void InitGame()
@@ -38,27 +31,18 @@ namespace ChatBridge
             gameRunning = false;
         }
 
-        public void SetArenaParameters(string arenaFileName, string arenaName, string sessionID, float arenaDarkFactor)
-        {
-            arenaFile = arenaFileName;
-            arenaTitle = arenaName;
-            arenaSession = sessionID;
-            arenaDark = arenaDarkFactor;
-        }
-
-        public void SetGameType(int type) { gameType = type; }
-        public void SetTunnelingServerIP(string ip) { tunnelIP = ip; }
-        public void SetTunnelingServerPort(UInt16 port) { tunnelPort = port; }
-        public void SetTunnelingGameName(string name) { tunnelGameName = name; }
-        public void SetLocalPlayerName(string name) { localPlayerName = name; }
+        public void SetArenaParameters(string arenaFileName, string arenaName, string sessionID, float arenaDarkFactor) { }
+        public void SetGameType(int type) { }
+        public void SetTunnelingServerIP(string ip) { }
+        public void SetTunnelingServerPort(UInt16 port) { }
+        public void SetTunnelingGameName(string name) { }
+        public void SetLocalPlayerName(string name) { }
 
         public void Addplayer(string playerName, int team, string charFileName, Dictionary<string, string> playerData)
         {
             GamePlayer player = new GamePlayer();
             player.Name = playerName;
             player.Team = team;
-            player.CharFileName = charFileName;
-            player.Parts = playerData == null ? new Dictionary<string, string>() : new Dictionary<string, string>(playerData);
             gamePlayers.Add(player);
         }
 

@@ -47,24 +47,23 @@ public interface IGameWebService
 public class GameWebService : IGameWebService
 {
     private static readonly string[] Parts = { "type", "hair", "face", "torso", "legs", "glider", "background" };
-    private readonly string usersPath, dataFolder, itemsPath, realmIp, acceptedVersion;
+    private readonly string usersPath, itemsPath, realmIp;
     private readonly int realmPort;
     private readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
     private readonly Dictionary<string, string> verificationTexts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
     private readonly object sync = new object();
 
-    public GameWebService(string dataFolder, string itemsPath, string realmIp, int realmPort, string acceptedVersion)
+    public GameWebService(string dataFolder, string itemsPath, string realmIp, int realmPort)
     {
-        this.dataFolder = dataFolder;
         this.usersPath = Path.Combine(dataFolder, "users.xml");
         this.itemsPath = itemsPath;
         this.realmIp = realmIp;
         this.realmPort = realmPort;
-        this.acceptedVersion = acceptedVersion;
     }
 
     #region Sign-in and registration
-    public bool VersionAuthentication(string clientVersion) => clientVersion == acceptedVersion;
+    /// <summary>The version of WelmeTix.exe.</summary>
+    public bool VersionAuthentication(string clientVersion) => clientVersion == "1.0.0.0";
 
     public int ValidateUser(string user, string password) => Read(root =>
     {
@@ -138,11 +137,7 @@ public class GameWebService : IGameWebService
     public string GetRealmsList() => new XElement("Realms", new XElement("Realm", new XAttribute("ip", realmIp),
         new XAttribute("port", realmPort), new XAttribute("text", "WelmeTix realm"), new XAttribute("isUp", "true"))).ToString(SaveOptions.DisableFormatting);
 
-    public byte[] GetNews()
-    {
-        string news = Path.Combine(dataFolder, "news.png");
-        return File.Exists(news) ? File.ReadAllBytes(news) : Images.Text("WELMETIX NEWS", 597, 140, 6, false);
-    }
+    public byte[] GetNews() => Images.Text("WELMETIX NEWS", 597, 140, 6, false);
 
     /// <summary>Empty when the character is unknown or has no face image yet.</summary>
     public byte[] GetFaceImageByCharName(string characterName) => Read(root =>

@@ -1,8 +1,7 @@
 // Stands in for the game's web service (GameWebService.asmx), served with SoapCore on 127.0.0.1:8090.
-// dotnet run --project stubs/GameWebService -- <data folder> <Items.xml> [realm ip:port] [client version] [--urls URL]
-//   data folder: holds users.xml (all users; created when missing) and optionally news.png
+// dotnet run --project stubs/GameWebService -- <data folder> <Items.xml> [realm ip:port] [--urls URL]
+//   data folder: holds users.xml (all users; created when missing)
 //   realm ip:port: the one realm GetRealmsList names (default 127.0.0.1:7000)
-//   client version: the version VersionAuthentication accepts (default 1.0.0.0, WelmeTix.exe's)
 using SoapCore;
 
 var options = new List<string>();
@@ -22,13 +21,12 @@ for (int i = 0; i < args.Length; i++)
 }
 if (positional.Count < 2)
 {
-    Console.Error.WriteLine("usage: GameWebService <data folder> <Items.xml> [realm ip:port] [client version] [--urls URL]");
+    Console.Error.WriteLine("usage: GameWebService <data folder> <Items.xml> [realm ip:port] [--urls URL]");
     return 1;
 }
 string[] realm = (positional.Count > 2 ? positional[2] : "127.0.0.1:7000").Split(':');
 Directory.CreateDirectory(positional[0]);
-var service = new GameWebService(Path.GetFullPath(positional[0]), Path.GetFullPath(positional[1]),
-    realm[0], int.Parse(realm[1]), positional.Count > 3 ? positional[3] : "1.0.0.0");
+var service = new GameWebService(Path.GetFullPath(positional[0]), Path.GetFullPath(positional[1]), realm[0], int.Parse(realm[1]));
 
 var builder = WebApplication.CreateBuilder(options.ToArray());
 if (builder.Configuration["urls"] == null)

@@ -20,7 +20,7 @@ namespace RealmServer
     /// <summary>A connected player (Name is null until he registers).</summary>
     internal sealed class Player
     {
-        public string Name, Token;
+        public string Name;
         public StreamWriter Out;
         public Room Room;
         public byte Team;
@@ -103,7 +103,7 @@ namespace RealmServer
             string cmd = f[0];
             if (cmd == "Register")
             {
-                Register(me, f[1], f[2]);
+                Register(me, f[1]);
                 return;
             }
             if (cmd == "SetComputerInfo")
@@ -143,7 +143,7 @@ namespace RealmServer
 
         #region Players
 
-        private static void Register(Player me, string name, string token)
+        private static void Register(Player me, string name)
         {
             string error = me.Name != null ? "ALREADY_REGISTERED"
                 : string.IsNullOrEmpty(name) ? "INVALID_NAME"
@@ -152,7 +152,6 @@ namespace RealmServer
             if (error != OK)
                 return;
             me.Name = name;
-            me.Token = token;
             online[name] = me;
             known.Add(name);
             StatusChanged(me, ONLINE);

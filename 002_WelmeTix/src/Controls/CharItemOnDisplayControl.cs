@@ -48,7 +48,6 @@ namespace WelmeTix.Controls
         /// </summary>
         private static readonly String[] SLOT_ICONS = { "face.png", "body.png", "legs.png", "slider.png" };
 
-        private System.ComponentModel.IContainer components;
         internal Character3DDisplay pnlCharacter;
         private Button btnResetAll;
         private Button btnBuyAll;
@@ -185,15 +184,6 @@ namespace WelmeTix.Controls
             panel.Controls.Add(slot.Reset);
             this.slots.Add(part, slot);
             return panel;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void ReduceFlickering()

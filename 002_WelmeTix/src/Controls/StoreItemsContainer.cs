@@ -44,7 +44,6 @@ namespace WelmeTix.Controls
         private static readonly Const.CHAR_PARAMS[] PARTS = { Const.CHAR_PARAMS.Hair, Const.CHAR_PARAMS.Face, Const.CHAR_PARAMS.Torso, Const.CHAR_PARAMS.Legs, Const.CHAR_PARAMS.Glider };
         private const int TILE_HEIGHT = 145;
 
-        private System.ComponentModel.IContainer components;
         private Panel pnlItems;
         private Button btnPrev;
         private Button btnNext;
@@ -138,15 +137,6 @@ namespace WelmeTix.Controls
             this.Name = "StoreItemsContainer";
             this.Size = new Size(397, 611);
             this.ResumeLayout(false);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void ReduceFlickering()
