@@ -391,20 +391,29 @@ namespace WelmeTix
         }
 
         /// <summary>
-        /// The blue flat button of the nav bar, the dialogs, the room screen, the rooms list and the chat.
+        /// The blue flat button of the nav bar, the dialogs, the room screen, the rooms list, the chat and the friends box.
         /// </summary>
         internal static Button NewFlatButton(string name, string text, int x, int y, int width, int height)
         {
-            Button button = new Button();
+            Button button = NewImageButton(name, x, y, width, height);
             button.BackColor = Color.FromArgb(56, 115, 185);
-            button.FlatAppearance.BorderSize = 0;
-            button.FlatStyle = FlatStyle.Flat;
             button.Font = new Font("Arial", 9.75f, FontStyle.Bold);
             button.ForeColor = Color.White;
-            button.Name = name;
-            button.SetBounds(x, y, width, height);
             button.Text = text;
             button.UseVisualStyleBackColor = false;
+            return button;
+        }
+
+        /// <summary>
+        /// A flat button without a border, drawn by the background image its control gives it.
+        /// </summary>
+        internal static Button NewImageButton(string name, int x, int y, int width, int height)
+        {
+            Button button = new Button();
+            button.FlatAppearance.BorderSize = 0;
+            button.FlatStyle = FlatStyle.Flat;
+            button.Name = name;
+            button.SetBounds(x, y, width, height);
             return button;
         }
 

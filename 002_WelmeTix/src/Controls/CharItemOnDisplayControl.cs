@@ -73,8 +73,8 @@ namespace WelmeTix.Controls
         private void InitializeComponent()
         {
             this.pnlCharacter = new Character3DDisplay();
-            this.btnResetAll = new Button();
-            this.btnBuyAll = new Button();
+            this.btnResetAll = Utils.NewImageButton("btnResetAll", 405, 500, 98, 40);
+            this.btnBuyAll = Utils.NewImageButton("btnBuyAll", 509, 500, 98, 40);
             this.SuspendLayout();
 
             this.pnlCharacter.BackColor = Color.Transparent;
@@ -88,18 +88,7 @@ namespace WelmeTix.Controls
                 this.Controls.Add(CreateSlot(SLOTS[i], new Point(405, i * 124)));
             }
 
-            this.btnResetAll.FlatStyle = FlatStyle.Flat;
-            this.btnResetAll.FlatAppearance.BorderSize = 0;
-            this.btnResetAll.Location = new Point(405, 500);
-            this.btnResetAll.Name = "btnResetAll";
-            this.btnResetAll.Size = new Size(98, 40);
             this.btnResetAll.Click += new EventHandler(this.btnResetAll_Click);
-
-            this.btnBuyAll.FlatStyle = FlatStyle.Flat;
-            this.btnBuyAll.FlatAppearance.BorderSize = 0;
-            this.btnBuyAll.Location = new Point(509, 500);
-            this.btnBuyAll.Name = "btnBuyAll";
-            this.btnBuyAll.Size = new Size(98, 40);
             this.btnBuyAll.Click += new EventHandler(this.btnBuyAll_Click);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
@@ -128,8 +117,8 @@ namespace WelmeTix.Controls
             slot.ItemImage = new PictureBox();
             slot.Status = new Label();
             slot.Price = new Label();
-            slot.Buy = new Button();
-            slot.Reset = new Button();
+            slot.Buy = Utils.NewImageButton("btnBuy", 76, 76, 62, 31);
+            slot.Reset = Utils.NewImageButton("btnReset", 140, 76, 56, 31);
 
             panel.BackColor = Color.FromArgb(227, 239, 255);
             panel.Location = location;
@@ -161,17 +150,8 @@ namespace WelmeTix.Controls
             slot.Price.Location = new Point(76, 54);
             slot.Price.Size = new Size(120, 18);
 
-            slot.Buy.FlatStyle = FlatStyle.Flat;
-            slot.Buy.FlatAppearance.BorderSize = 0;
-            slot.Buy.Location = new Point(76, 76);
-            slot.Buy.Size = new Size(62, 31);
             slot.Buy.Tag = part;
             slot.Buy.Click += new EventHandler(this.btnBuy_Click);
-
-            slot.Reset.FlatStyle = FlatStyle.Flat;
-            slot.Reset.FlatAppearance.BorderSize = 0;
-            slot.Reset.Location = new Point(140, 76);
-            slot.Reset.Size = new Size(56, 31);
             slot.Reset.Tag = part;
             slot.Reset.Click += new EventHandler(this.btnReset_Click);
 

@@ -53,7 +53,7 @@ namespace WelmeTix.Controls
         {
             this.friendsflowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.btnAddFriend = new System.Windows.Forms.Button();
-            this.btnIgnoreFriends = new System.Windows.Forms.Button();
+            this.btnIgnoreFriends = Utils.NewFlatButton("btnIgnoreFriends", "Ignored", 178, 372, 54, 31);
             this.btnPrevFriend = new System.Windows.Forms.Button();
             this.btnNextFriend = new System.Windows.Forms.Button();
             this.btnAllPlayersView = new System.Windows.Forms.LinkLabel();
@@ -91,18 +91,9 @@ namespace WelmeTix.Controls
             this.btnAddFriend.MouseEnter += new System.EventHandler(this.btnAddFriend_MouseEnter);
             this.btnAddFriend.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnAddFriend_MouseUp);
 
-            this.btnIgnoreFriends.BackColor = System.Drawing.Color.FromArgb(56, 115, 185);
-            this.btnIgnoreFriends.FlatAppearance.BorderSize = 0;
-            this.btnIgnoreFriends.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnIgnoreFriends.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold);
-            this.btnIgnoreFriends.ForeColor = System.Drawing.Color.White;
-            this.btnIgnoreFriends.Location = new System.Drawing.Point(178, 372);
             this.btnIgnoreFriends.Margin = new System.Windows.Forms.Padding(0);
-            this.btnIgnoreFriends.Name = "btnIgnoreFriends";
-            this.btnIgnoreFriends.Size = new System.Drawing.Size(54, 31);
             this.btnIgnoreFriends.TabIndex = 59;
-            this.btnIgnoreFriends.Text = "Ignored";
-            this.btnIgnoreFriends.UseVisualStyleBackColor = false;
 
             this.btnPrevFriend.BackColor = System.Drawing.Color.FromArgb(231, 242, 255);
             this.btnPrevFriend.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;

@@ -79,23 +79,18 @@ namespace WelmeTix.Controls
         private void InitializeComponent()
         {
             this.pnlItems = new Panel();
-            this.btnPrev = new Button();
-            this.btnNext = new Button();
+            this.btnPrev = Utils.NewImageButton("btnPrev", 342, 31, 52, 52);
+            this.btnNext = Utils.NewImageButton("btnNext", 342, 559, 52, 52);
             this.SuspendLayout();
 
             int tabWidth = 336 / PARTS.Length;
             for (int i = 0; i < PARTS.Length; i++)
             {
-                Button tab = new Button();
-                tab.FlatStyle = FlatStyle.Flat;
-                tab.FlatAppearance.BorderSize = 0;
+                Button tab = Utils.NewImageButton("btn" + PARTS[i], i * tabWidth, 0, tabWidth, 31);
                 tab.BackgroundImageLayout = ImageLayout.Stretch;
                 tab.Font = new Font("Arial", 9F, FontStyle.Bold);
                 tab.ForeColor = Color.FromArgb(23, 99, 210);
-                tab.Location = new Point(i * tabWidth, 0);
                 tab.Margin = new Padding(0);
-                tab.Name = "btn" + PARTS[i];
-                tab.Size = new Size(tabWidth, 31);
                 tab.Text = PARTS[i].ToString().ToUpper();
                 tab.Tag = PARTS[i];
                 tab.Click += new EventHandler(this.partTab_Click);
@@ -111,19 +106,9 @@ namespace WelmeTix.Controls
             this.pnlItems.Size = new Size(336, 580);
 
             this.btnPrev.BackgroundImageLayout = ImageLayout.Center;
-            this.btnPrev.FlatStyle = FlatStyle.Flat;
-            this.btnPrev.FlatAppearance.BorderSize = 0;
-            this.btnPrev.Location = new Point(342, 31);
-            this.btnPrev.Name = "btnPrev";
-            this.btnPrev.Size = new Size(52, 52);
             this.btnPrev.Click += new EventHandler(this.btnPrev_Click);
 
             this.btnNext.BackgroundImageLayout = ImageLayout.Center;
-            this.btnNext.FlatStyle = FlatStyle.Flat;
-            this.btnNext.FlatAppearance.BorderSize = 0;
-            this.btnNext.Location = new Point(342, 559);
-            this.btnNext.Name = "btnNext";
-            this.btnNext.Size = new Size(52, 52);
             this.btnNext.Click += new EventHandler(this.btnNext_Click);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
