@@ -1,10 +1,9 @@
-// Stand-in for the realm side of the native ChatBridge: one TCP connection to stubs/RealmServer.
-// Line protocol (UTF-8, one line each way per message): fields separated by tabs, a backslash
-// escapes backslash, tab, CR and LF (\\ \t \r \n); bools are 1/0. A request is the ChatClient
-// method name and its arguments. A reply or push is the name of the event to raise and its
-// arguments; a list is its count followed by its elements' fields (Room: name type num max status
-// owner password; playerTeamReady: name team ready; player query: names). A reader thread queues
-// them, Update() raises them on the caller's thread in order.
+// Stand-in for the realm side of the native ChatBridge: one TCP connection to stubs/RealmServer,
+// UTF-8 lines of LineProtocol.cs. A request is the ChatClient method name and its arguments. A
+// reply or push is the name of the event to raise and its arguments; a list is its count followed
+// by its elements' fields (Room: name type num max status owner password; playerTeamReady: name
+// team ready; player query: names). A reader thread queues them, Update() raises them on the
+// caller's thread in order.
 using System;
 using System.Collections;
 using System.Collections.Generic;

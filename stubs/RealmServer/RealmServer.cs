@@ -1,7 +1,7 @@
 // Stand-in for the game's realm (lobby) server: loopback TCP on the port given on the command line
 // (default 7000), state in memory only. Speaks the line protocol of stubs/ChatBridge/Realm.cs:
 // requests are ChatClient method names with their arguments, answers and pushes are ChatClient
-// event names with theirs (tab-separated, \ escapes, bools 1/0, lists as a count then fields).
+// event names with theirs.
 // Usage: mono RealmServer.exe [port]
 using System;
 using System.Collections;

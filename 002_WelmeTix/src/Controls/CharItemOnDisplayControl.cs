@@ -28,9 +28,6 @@ namespace WelmeTix.Controls
 
         #endregion
 
-        /// <summary>
-        /// The controls of one part's slot.
-        /// </summary>
         private sealed class ItemSlot
         {
             internal PictureBox PartIcon;

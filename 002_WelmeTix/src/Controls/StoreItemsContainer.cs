@@ -312,9 +312,6 @@ namespace WelmeTix.Controls
             SwitchToPartView(Const.CHAR_PARAMS.Hair);
         }
 
-        /// <summary>
-        /// Shows the first page of the given part and marks its tab.
-        /// </summary>
         internal void SwitchToPartView(Const.CHAR_PARAMS partType)
         {
             this.currentPart = partType;
@@ -363,9 +360,6 @@ namespace WelmeTix.Controls
             UpdateItemsStatus();
         }
 
-        /// <summary>
-        /// Recomputes every tile's status from the ownership, Crystals and the achievements.
-        /// </summary>
         internal void UpdateItemsStatus()
         {
             foreach (List<StoreItem> partTiles in this.tiles.Values)
@@ -377,9 +371,6 @@ namespace WelmeTix.Controls
             }
         }
 
-        /// <summary>
-        /// Removes the 3D views of the shown tiles.
-        /// </summary>
         internal void Clear3D()
         {
             foreach (StoreItem tile in this.shownTiles)
@@ -390,9 +381,6 @@ namespace WelmeTix.Controls
             this.shownTiles.Clear();
         }
 
-        /// <summary>
-        /// Forgets the items tried on and not owned.
-        /// </summary>
         internal void ClearPandingItems()
         {
             this.pendingTiles.Clear();
@@ -419,9 +407,6 @@ namespace WelmeTix.Controls
             get { return this.pnlItems.Height / TILE_HEIGHT; }
         }
 
-        /// <summary>
-        /// The tiles of the current part; none for a part without a tab.
-        /// </summary>
         private List<StoreItem> CurrentTiles
         {
             get

@@ -232,9 +232,6 @@ namespace WelmeTix.Forms
                 LookFile(looks[0]), LookParts(looks[0]), LookFile(looks[1]), LookParts(looks[1]), LookFile(looks[2]), LookParts(looks[2]));
         }
 
-        /// <summary>
-        /// Continue: back to the room.
-        /// </summary>
         private void btnShowGameRoom_Click(object sender, EventArgs e)
         {
             RealmClient.RemoveCharacterView(scoreView);

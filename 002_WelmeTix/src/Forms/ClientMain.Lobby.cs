@@ -127,9 +127,6 @@ namespace WelmeTix.Forms
             return realms;
         }
 
-        /// <summary>
-        /// Runs once: the lobby's MessageParser subscriptions, then those of the other flows.
-        /// </summary>
         private void RegisterToRealmEvents()
         {
             if (realmEventsRegistered)
@@ -178,9 +175,6 @@ namespace WelmeTix.Forms
             }
         }
 
-        /// <summary>
-        /// The bridge asks to end the program when quitApplication is set.
-        /// </summary>
         private void OnDestroy(bool quitApplication)
         {
             if (quitApplication)

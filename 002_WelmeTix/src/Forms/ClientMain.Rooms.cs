@@ -414,7 +414,6 @@ namespace WelmeTix.Forms
             RealmClient.ChangeMap(index, "");
         }
 
-        /// <summary>Redraws the shown room screen from the room's state.</summary>
         private void RefreshRoom()
         {
             if (!RoomShown)

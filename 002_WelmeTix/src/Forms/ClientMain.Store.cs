@@ -206,9 +206,6 @@ namespace WelmeTix.Forms
             render3D = true;
         }
 
-        /// <summary>
-        /// Saves the chosen look and returns to the hub.
-        /// </summary>
         private void OnCharacterPageLobbyRequest(List<string> selectedItems)
         {
             bool saved = webService.UpdateCharLook(token, BuildCharInfoXml(Utils.GetplayerDataDictionary(), selectedItems));

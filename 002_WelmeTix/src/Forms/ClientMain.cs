@@ -167,9 +167,6 @@ namespace WelmeTix.Forms
             this.ResumeLayout();
         }
 
-        /// <summary>
-        /// Adds a dialog in the middle of the window, above the screen.
-        /// </summary>
         internal void ShowDialog(Control dialog)
         {
             dialog.Location = Utils.GetDialogsCenterLocation(this.ClientSize.Width, this.ClientSize.Height, dialog.Width, dialog.Height);
@@ -207,9 +204,6 @@ namespace WelmeTix.Forms
             return dialog;
         }
 
-        /// <summary>
-        /// A message whose OK ends the program.
-        /// </summary>
         private void ShowFatalMessage(string message, string caption)
         {
             ShowMessage(message, caption).onOkClick += new MessageDisplayControl1Button.OkClick(fatalMessage_onOkClick);

@@ -15,7 +15,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -30,7 +29,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public int Result { get { this.RaiseExceptionIfNecessary(); return (int)this.results[0]; } }
     }
 
@@ -45,7 +43,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public int Result { get { this.RaiseExceptionIfNecessary(); return (int)this.results[0]; } }
     }
 
@@ -60,7 +57,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -75,7 +71,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -90,7 +85,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public byte[] Result { get { this.RaiseExceptionIfNecessary(); return (byte[])this.results[0]; } }
     }
 
@@ -105,7 +99,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -120,7 +113,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -135,7 +127,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public byte[] Result { get { this.RaiseExceptionIfNecessary(); return (byte[])this.results[0]; } }
     }
 
@@ -150,7 +141,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -165,7 +155,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -180,7 +169,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -195,7 +183,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -210,7 +197,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public byte[] Result { get { this.RaiseExceptionIfNecessary(); return (byte[])this.results[0]; } }
     }
 
@@ -225,7 +211,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -240,7 +225,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -255,7 +239,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -270,7 +253,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -285,7 +267,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -300,7 +281,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -315,7 +295,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public string Result { get { this.RaiseExceptionIfNecessary(); return (string)this.results[0]; } }
     }
 
@@ -330,7 +309,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -345,7 +323,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 
@@ -360,7 +337,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public int Result { get { this.RaiseExceptionIfNecessary(); return (int)this.results[0]; } }
     }
 
@@ -375,7 +351,6 @@ namespace WelmeTix.WelmeTixWS
             this.results = results;
         }
 
-        /// <summary>Throws the call's error, if any, instead of giving a result.</summary>
         public bool Result { get { this.RaiseExceptionIfNecessary(); return (bool)this.results[0]; } }
     }
 }
