@@ -1,7 +1,7 @@
 // Stand-in for the game's realm (lobby) server: loopback TCP on the port given on the command line
 // (default 7000), state in memory only. Speaks the line protocol of stubs/ChatBridge/Realm.cs:
 // requests are ChatClient method names with their arguments, answers and pushes are ChatClient
-// event names with theirs (tab-separated, \ escapes, bools 1/0, lists as a count then fields).
+// event names with theirs.
 // Usage: mono RealmServer.exe [port]
 using System;
 using System.Collections;
@@ -20,7 +20,7 @@ namespace RealmServer
     /// <summary>A connected player (Name is null until he registers).</summary>
     internal sealed class Player
     {
-        public string Name, Token;
+        public string Name;
         public StreamWriter Out;
         public Room Room;
         public byte Team;
@@ -103,7 +103,7 @@ namespace RealmServer
             string cmd = f[0];
             if (cmd == "Register")
             {
-                Register(me, f[1], f[2]);
+                Register(me, f[1]);
                 return;
             }
             if (cmd == "SetComputerInfo")
@@ -143,7 +143,7 @@ namespace RealmServer
 
         #region Players
 
-        private static void Register(Player me, string name, string token)
+        private static void Register(Player me, string name)
         {
             string error = me.Name != null ? "ALREADY_REGISTERED"
                 : string.IsNullOrEmpty(name) ? "INVALID_NAME"
@@ -152,7 +152,6 @@ namespace RealmServer
             if (error != OK)
                 return;
             me.Name = name;
-            me.Token = token;
             online[name] = me;
             known.Add(name);
             StatusChanged(me, ONLINE);

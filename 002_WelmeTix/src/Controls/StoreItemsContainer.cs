@@ -44,7 +44,6 @@ namespace WelmeTix.Controls
         private static readonly Const.CHAR_PARAMS[] PARTS = { Const.CHAR_PARAMS.Hair, Const.CHAR_PARAMS.Face, Const.CHAR_PARAMS.Torso, Const.CHAR_PARAMS.Legs, Const.CHAR_PARAMS.Glider };
         private const int TILE_HEIGHT = 145;
 
-        private System.ComponentModel.IContainer components;
         private Panel pnlItems;
         private Button btnPrev;
         private Button btnNext;
@@ -80,23 +79,18 @@ namespace WelmeTix.Controls
         private void InitializeComponent()
         {
             this.pnlItems = new Panel();
-            this.btnPrev = new Button();
-            this.btnNext = new Button();
+            this.btnPrev = Utils.NewImageButton("btnPrev", 342, 31, 52, 52);
+            this.btnNext = Utils.NewImageButton("btnNext", 342, 559, 52, 52);
             this.SuspendLayout();
 
             int tabWidth = 336 / PARTS.Length;
             for (int i = 0; i < PARTS.Length; i++)
             {
-                Button tab = new Button();
-                tab.FlatStyle = FlatStyle.Flat;
-                tab.FlatAppearance.BorderSize = 0;
+                Button tab = Utils.NewImageButton("btn" + PARTS[i], i * tabWidth, 0, tabWidth, 31);
                 tab.BackgroundImageLayout = ImageLayout.Stretch;
                 tab.Font = new Font("Arial", 9F, FontStyle.Bold);
                 tab.ForeColor = Color.FromArgb(23, 99, 210);
-                tab.Location = new Point(i * tabWidth, 0);
                 tab.Margin = new Padding(0);
-                tab.Name = "btn" + PARTS[i];
-                tab.Size = new Size(tabWidth, 31);
                 tab.Text = PARTS[i].ToString().ToUpper();
                 tab.Tag = PARTS[i];
                 tab.Click += new EventHandler(this.partTab_Click);
@@ -112,19 +106,9 @@ namespace WelmeTix.Controls
             this.pnlItems.Size = new Size(336, 580);
 
             this.btnPrev.BackgroundImageLayout = ImageLayout.Center;
-            this.btnPrev.FlatStyle = FlatStyle.Flat;
-            this.btnPrev.FlatAppearance.BorderSize = 0;
-            this.btnPrev.Location = new Point(342, 31);
-            this.btnPrev.Name = "btnPrev";
-            this.btnPrev.Size = new Size(52, 52);
             this.btnPrev.Click += new EventHandler(this.btnPrev_Click);
 
             this.btnNext.BackgroundImageLayout = ImageLayout.Center;
-            this.btnNext.FlatStyle = FlatStyle.Flat;
-            this.btnNext.FlatAppearance.BorderSize = 0;
-            this.btnNext.Location = new Point(342, 559);
-            this.btnNext.Name = "btnNext";
-            this.btnNext.Size = new Size(52, 52);
             this.btnNext.Click += new EventHandler(this.btnNext_Click);
 
             this.AutoScaleDimensions = new SizeF(96F, 96F);
@@ -138,15 +122,6 @@ namespace WelmeTix.Controls
             this.Name = "StoreItemsContainer";
             this.Size = new Size(397, 611);
             this.ResumeLayout(false);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void ReduceFlickering()
@@ -337,9 +312,6 @@ namespace WelmeTix.Controls
             SwitchToPartView(Const.CHAR_PARAMS.Hair);
         }
 
-        /// <summary>
-        /// Shows the first page of the given part and marks its tab.
-        /// </summary>
         internal void SwitchToPartView(Const.CHAR_PARAMS partType)
         {
             this.currentPart = partType;
@@ -388,9 +360,6 @@ namespace WelmeTix.Controls
             UpdateItemsStatus();
         }
 
-        /// <summary>
-        /// Recomputes every tile's status from the ownership, Crystals and the achievements.
-        /// </summary>
         internal void UpdateItemsStatus()
         {
             foreach (List<StoreItem> partTiles in this.tiles.Values)
@@ -402,9 +371,6 @@ namespace WelmeTix.Controls
             }
         }
 
-        /// <summary>
-        /// Removes the 3D views of the shown tiles.
-        /// </summary>
         internal void Clear3D()
         {
             foreach (StoreItem tile in this.shownTiles)
@@ -415,9 +381,6 @@ namespace WelmeTix.Controls
             this.shownTiles.Clear();
         }
 
-        /// <summary>
-        /// Forgets the items tried on and not owned.
-        /// </summary>
         internal void ClearPandingItems()
         {
             this.pendingTiles.Clear();
@@ -444,9 +407,6 @@ namespace WelmeTix.Controls
             get { return this.pnlItems.Height / TILE_HEIGHT; }
         }
 
-        /// <summary>
-        /// The tiles of the current part; none for a part without a tab.
-        /// </summary>
         private List<StoreItem> CurrentTiles
         {
             get
