@@ -5,5 +5,12 @@
 set -eu
 source "$(dirname "$0")/stubs/standins.sh"
 [ $# -gt 0 ] && start_standins
-cd "$root/002_WelmeTix/Bin"
+# Each user's client runs from a folder of its own under $data/clients, linked to the built Bin
+# and to Data's files, so that two users' clients on this machine keep their usage logs
+# (Data/SliderParty.uer) apart, as two players' installations do.
+client="$data/clients/${1:-launcher}"
+mkdir -p "$client/Data"
+cp -rs --remove-destination "$root/002_WelmeTix/Bin" "$client/"
+ln -sf "$root"/002_WelmeTix/Data/*.xml "$root"/002_WelmeTix/Data/*.ini "$client/Data/"
+cd "$client/Bin"
 MONO_IOMAP=all mono WelmeTix.exe "$@"
