@@ -68,14 +68,19 @@ namespace WelmeTix.Tests
             Assert.Equal(ClientMain.ALL_ROOM_TYPES, ClientMain.RealmRoomsFilter(Const.GAME_TYPES.ALL));
             Assert.Equal(2, ClientMain.RealmRoomsFilter(Const.GAME_TYPES.CLASH));
             Assert.Equal(4, ClientMain.RealmRoomsFilter(Const.GAME_TYPES.FLAG_RUN));
-            HubControl hub = TestEnvironment.Lobby().hubControl;
+            HubControl hub = null;
 
-            TestEnvironment.Click(hub, "btnTeamClash");
-            MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(0));
-            RoomMessage("ROOM_CREATED", "clash", 2, 1, 0);
-            RoomMessage("ROOM_CREATED", "team", 3, 1, 0);
-            Assert.Null(hub.GetRoomByName("clash"));
-            Assert.NotNull(hub.GetRoomByName("team"));
+            // A new hub shows all rooms, so the first click on any typed tab is not lost.
+            foreach (string tab in new string[] { "btnClash", "btnTeamClash" })
+            {
+                hub = TestEnvironment.Lobby().hubControl;
+                TestEnvironment.Click(hub, tab);
+                MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(0));
+                RoomMessage("ROOM_CREATED", "clash", 2, 1, 0);
+                RoomMessage("ROOM_CREATED", "team", 3, 1, 0);
+                Assert.Equal(tab == "btnClash", hub.GetRoomByName("clash") != null);
+                Assert.Equal(tab == "btnTeamClash", hub.GetRoomByName("team") != null);
+            }
 
             TestEnvironment.Click(hub, "btnAllGames");
             MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(0));
