@@ -16,6 +16,7 @@ namespace WelmeTix
     internal static class RealmClient
     {
         private static readonly ChatClient chatClient = new ChatClient();
+        private static bool chatBridgeEventsRegistered = false;
 
         #region Character View
 
@@ -206,9 +207,12 @@ namespace WelmeTix
         internal static bool Connect(string realmIP, int realmPort)
         {
             // Handlers are attached before Init so replies raised during connection are not
-            // missed. Each call adds them again, so calling Connect twice delivers every event
-            // twice.
-            RegisterToChatBridgeEvents();
+            // missed. They are attached once, so a second Connect delivers every event once.
+            if (!chatBridgeEventsRegistered)
+            {
+                RegisterToChatBridgeEvents();
+                chatBridgeEventsRegistered = true;
+            }
 
             bool result = chatClient.Init(realmIP, realmPort);
 

@@ -200,13 +200,13 @@ namespace WelmeTix
         }
 
         /// <summary>
-        /// Replaces the user document, but charInfoNode keeps the CharInfo node found in the
-        /// previous document once it has been read.
+        /// Replaces the user document; charInfoNode is found again in the new one on its next read.
         /// </summary>
         internal static void LoadDataUserXML(string userData)
         {
             userDataXml = new XmlDocument();
             userDataXml.LoadXml(userData);
+            charInfoNode = null;
         }
 
         /// <summary>
@@ -615,7 +615,7 @@ namespace WelmeTix
         }
 
         /// <summary>
-        /// Cached after the first read; see the note on LoadDataUserXML about staleness.
+        /// Cached after the first read of each user document that LoadDataUserXML loads.
         /// </summary>
         private static XmlNode CharacterInfoXmlNode
         {
@@ -631,8 +631,8 @@ namespace WelmeTix
         }
 
         /// <summary>
-        /// A load failure leaves the field null, so the next access tries again and callers get
-        /// null in the meantime.
+        /// A load failure leaves the field null, so the next access tries again, and is thrown on
+        /// to the caller.
         /// </summary>
         private static XmlDocument CharacterTypesXML
         {
@@ -649,6 +649,7 @@ namespace WelmeTix
                     catch (Exception exp)
                     {
                         characterTypesXML = null;
+                        throw;
                     }
                 }
 
@@ -657,8 +658,8 @@ namespace WelmeTix
         }
 
         /// <summary>
-        /// Same retry-on-failure caching as the character file; item lookups then fail on the null
-        /// document.
+        /// Same retry-on-failure caching as the character file; the load failure reaches the item
+        /// lookup.
         /// </summary>
         private static XmlDocument StorItemsXML
         {
@@ -675,6 +676,7 @@ namespace WelmeTix
                     catch(Exception exp)
                     {
                         storItemsXML = null;
+                        throw;
                     }
                 }
                 return storItemsXML;            

@@ -86,7 +86,8 @@ namespace TalsaTo
             }
             catch (Exception ex)
             {
-                text = ex.Message;
+                // No log to read gives an empty one.
+                text = "<UserExperience></UserExperience>";
             }
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -109,6 +110,10 @@ namespace TalsaTo
             {
                 doc.SelectSingleNode("UserExperience/Action[@name='COMPLETED_GAME']").Attributes["value"].Value = complete_game_counter.ToString();
             }
+            // What was read is consumed: each name is written again at its next action, and the
+            // counts start over.
+            oneTimeRegOnly.Clear();
+            opend_room_counter = joined_room_counter = start_game_counter = complete_game_counter = 0;
             return doc.OuterXml;
         }
 

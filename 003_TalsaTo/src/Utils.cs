@@ -20,9 +20,9 @@ namespace TalsaTo
         [DllImport("kernel32", CharSet=CharSet.Ansi)]
         private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
         [DllImport("kernel32", CharSet=CharSet.Ansi)]
-        public static extern bool TerminateProcess(long hProcess, long exitCode);
+        public static extern bool TerminateProcess(IntPtr hProcess, uint exitCode);
         [DllImport("kernel32", CharSet=CharSet.Ansi)]
-        public static extern long GetCurrentProcess();
+        public static extern IntPtr GetCurrentProcess();
         [DllImport("kernel32", CharSet=CharSet.Ansi)]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
         [DllImport("winmm.dll")]
@@ -129,18 +129,19 @@ namespace TalsaTo
 
         public static Image GetImage(string libName, string name)
         {
-            // The cache is keyed by file name only, so the same name in two libraries returns
-            // whichever was loaded first. Callers share the cached instance.
-            if (imageBank.ContainsKey(name))
+            // The cache is keyed by library and file name, so the same name in two libraries gives
+            // each its own image. Callers share the cached instance.
+            string key = string.Format(@"{0}\{1}", libName, name);
+            if (imageBank.ContainsKey(key))
             {
-                return imageBank[name];
+                return imageBank[key];
             }
             string imageDir = string.Format(@"{0}\Images\{1}", ExePath, libName);
             string imagePath = string.Format(@"{0}\{1}", imageDir, name);
             if (File.Exists(imagePath))
             {
                 Image image = Image.FromFile(imagePath.Replace('\\', Path.DirectorySeparatorChar));
-                imageBank.Add(name, image);
+                imageBank.Add(key, image);
                 return image;
             }
             return Image.FromFile(string.Format(@"{0}\{1}", imageDir, null));

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace WelmeTix.Tests
 {
-    /// <summary>The lists' rules: the players list's and the store's pages and item statuses.</summary>
+    /// <summary>The lists' rules: the friends' and players' lists' and the store's pages and item statuses.</summary>
     public class ControlsTests
     {
         [Fact]
@@ -41,6 +41,33 @@ namespace WelmeTix.Tests
                 friends.UpdateAllPlayersList("Pat", Const.FRIENDS_STATUS.STATUS_OFFLINE);
                 friends.UpdateAllPlayersList("Ron", Const.FRIENDS_STATUS.STATUS_OFFLINE);
                 Assert.Equal("Player1", ShownPlayers(friends)[0]);
+                Assert.False(friends.btnNextFriend.Enabled);
+            }
+        }
+
+        /// <summary>
+        /// Removed friends take the window with them: a row scrolled off the top comes back with
+        /// Prev, and when fewer friends are left than the window shows, all show and Next is off.
+        /// </summary>
+        [Fact]
+        public void FriendsWindowStaysRightWhenFriendsAreRemoved()
+        {
+            FriendsContainer friends = new FriendsContainer();
+            using (Form form = TestEnvironment.Host(friends))
+            {
+                for (int i = 0; i < 8; i++)
+                    friends.AddFriendControl(new BuddyControl("F" + i, null));
+                TestEnvironment.Click(friends.btnNextFriend);
+                TestEnvironment.Click(friends.btnNextFriend);
+                friends.RemoveFriend("F0");
+                TestEnvironment.Click(friends.btnPrevFriend);
+                Assert.True(friends.GetFriendControlByName("F1").Visible);
+                Assert.False(friends.btnPrevFriend.Enabled);
+
+                TestEnvironment.Click(friends.btnNextFriend);
+                foreach (string name in new[] { "F3", "F4", "F5", "F6", "F7" })
+                    friends.RemoveFriend(name);
+                Assert.True(friends.GetFriendControlByName("F1").Visible);
                 Assert.False(friends.btnNextFriend.Enabled);
             }
         }

@@ -57,9 +57,24 @@ namespace WelmeTix.Tests
             MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(8));
             Assert.Equal(7, hub.DisplayedGameRooms);
             Assert.True(NextPage(hub).Enabled);
+            Control oldRow = hub.GetRoomByName("Room0");
             MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(3));
             Assert.Equal(3, hub.DisplayedGameRooms);
             Assert.False(NextPage(hub).Enabled);
+            Assert.True(oldRow.IsDisposed);
+        }
+
+        /// <summary>Join on a room with a password asks for it in a box that hides what is typed.</summary>
+        [Fact]
+        public void JoinAsksForAPasswordRoomsPasswordHidden()
+        {
+            ClientMain main = TestEnvironment.Lobby();
+            MessageParser.ParseRoomsQuery("REPLY_OK", "Lobby", Rooms(0));
+            MessageParser.ParseRoomModifyMsg("locked", 2, 1, 4, "ROOM_CREATED", 0, "Ann", true);
+            TestEnvironment.Click(main.hubControl.GetRoomByName("locked"), "btnJoin");
+
+            PasswordDlg dialog = main.Controls.OfType<PasswordDlg>().Single();
+            Assert.Equal('*', ((TextBox)dialog.Controls.Find("txtPassword", true)[0]).PasswordChar);
         }
 
         [Fact]
@@ -186,7 +201,8 @@ namespace WelmeTix.Tests
 
         /// <summary>
         /// Rooms opened are counted whatever their names: a crash leaves a log that reads as XML
-        /// with a count, and the one sent at exit counts them all.
+        /// with a count, and the one sent at exit counts them all. A read consumes the log: the
+        /// next one counts what came after it, and one with nothing new is empty.
         /// </summary>
         [Fact]
         public void UsageLogCountsOpenedRoomsAndIsConsumedWhenRead()
@@ -201,6 +217,10 @@ namespace WelmeTix.Tests
 
             Assert.Matches("<Action name=\"OPENED_ROOM\" value=\"([3-9]|[1-9][0-9]+)\" />", log);
             Assert.False(TalsaTo.UserExperienceLogger.CrashRecover);
+
+            MessageParser.ParseCreateRoomReplyMsg("REPLY_OK", "Tom & Jerry");
+            Assert.Contains("<Action name=\"OPENED_ROOM\" value=\"1\" />", TalsaTo.UserExperienceLogger.GetUserExpData());
+            Assert.Equal("<UserExperience></UserExperience>", TalsaTo.UserExperienceLogger.GetUserExpData());
         }
 
         #endregion

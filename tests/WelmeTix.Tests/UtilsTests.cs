@@ -58,9 +58,12 @@ namespace WelmeTix.Tests
             Assert.Equal(new[] { "Ann", "Cid" }, Utils.GetCharFriendsNode().Keys);
             Assert.Equal(new[] { 1, 9 }, Utils.GetInventoryItems());
             Assert.Empty(Utils.GetCharAchievements());
+            Assert.Equal("1", Utils.GetCharInfo("hair"));
 
-            Utils.LoadDataUserXML(TestEnvironment.UserData.Replace("<Achievement id=\"noData\"/>", "<Achievement id=\"1\"/><Achievement id=\"4\"/>"));
+            // The user data loaded again (another sign-in) is read, look included.
+            Utils.LoadDataUserXML(TestEnvironment.UserData.Replace("<Achievement id=\"noData\"/>", "<Achievement id=\"1\"/><Achievement id=\"4\"/>").Replace("hair=\"1\"", "hair=\"2\""));
             Assert.Equal(new[] { 1, 4 }, Utils.GetCharAchievements());
+            Assert.Equal("2", Utils.GetCharInfo("hair"));
         }
 
         [Fact]

@@ -83,6 +83,7 @@ namespace WelmeTix.Controls
             this.txtFriendName.Name = "txtFriendName";
             this.txtFriendName.Size = new System.Drawing.Size(153, 22);
             this.txtFriendName.TabIndex = 0;
+            this.txtFriendName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.AddFriend_KeyPress);
             // 
             // label1
             // 

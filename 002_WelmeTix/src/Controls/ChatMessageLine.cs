@@ -102,6 +102,7 @@ namespace WelmeTix.Controls
             // one, so it settles.
             this.Height = this.MessageHeight;
             g.DrawString(this.messageText, this.messageFont, brush, this.ClientRectangle);
+            brush.Dispose();
         }
 
         void ReduceFlickering()

@@ -637,10 +637,22 @@ namespace WelmeTix.Controls
             return friendsList;
         }
 
-        // Remove Friend from friendsflowLayoutPanel.Controls
+        // Remove Friend from friendsflowLayoutPanel.Controls. The window keeps its top row, and moves
+        // up when fewer rows than it shows are left from there; the pointer and arrows follow.
         internal void RemoveFriend(string friendToRemove)
         {
+            int removedRow = friendsflowLayoutPanel.Controls.IndexOf(GetFriendControlByName(friendToRemove));
+            int firstRow = friendsInListPointer - NUMBER_OF_DISPLAYED_FRIENDS_IN_LIST;
             friendsflowLayoutPanel.Controls.Remove(GetFriendControlByName(friendToRemove));
+            if (removedRow >= 0 && removedRow < firstRow)
+                firstRow--;
+            firstRow = Math.Max(0, Math.Min(firstRow, friendsflowLayoutPanel.Controls.Count - NUMBER_OF_DISPLAYED_FRIENDS_IN_LIST));
+            friendsInListPointer = firstRow + Math.Min(friendsflowLayoutPanel.Controls.Count, NUMBER_OF_DISPLAYED_FRIENDS_IN_LIST);
+            for (int i = 0; i < friendsflowLayoutPanel.Controls.Count; i++)
+            {
+                friendsflowLayoutPanel.Controls[i].Visible = i >= firstRow;
+            }
+            SetPrevNextArrowsStatus();
         }
 
         // Get friend name from friendsflowLayoutPanel.Controls (using friendName as unique idetification)
@@ -662,6 +674,8 @@ namespace WelmeTix.Controls
                 if (status == Const.FRIENDS_STATUS.STATUS_OFFLINE)
                 {
                     AllPlayersFayoutPanel.Controls.Remove(AllPlayersControlArray[0]);
+                    AllPlayersControlArray[0].Font.Dispose();
+                    AllPlayersControlArray[0].Dispose();
                     ShowAllPlayersPage();
                 }
             }

@@ -13,6 +13,11 @@ namespace WelmeTix.Controls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                System.Drawing.ImageAnimator.StopAnimate(Utils.GetImage("SessionRoom", "start_btn_animation.gif"), new System.EventHandler(this.Animate));
+                System.Drawing.ImageAnimator.StopAnimate(Utils.GetImage("SessionRoom", "ready_btn_animation.gif"), new System.EventHandler(this.Animate));
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -333,6 +333,7 @@ namespace WelmeTix.Controls
                 // The frame is drawn after the Clear, so transparent pixels show BackColor rather
                 // than the previous frame.
                 e.Graphics.DrawImage(bitmap, new Point(0, 0));
+                bitmap.Dispose();
             }
         }
         #endregion

@@ -58,11 +58,13 @@ namespace WelmeTix.Controls
             set { rewardPoints = value; }
         }
         /// <summary>
-        /// Removes the avatar and both labels from the panel. Nothing here adds them back, so later
+        /// Removes and disposes the avatar and both labels. Nothing here adds them back, so later
         /// name or balance updates change labels that are no longer shown.
         /// </summary>
         internal void HideuserInfo()
         {
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+                this.Controls[i].Dispose();
             this.Controls.Clear();
             
         }

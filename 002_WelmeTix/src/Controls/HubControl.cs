@@ -276,11 +276,14 @@ namespace WelmeTix.Controls
         #region (RemoveRoomControlFromDisplay Method)
         /// <summary>
         /// The control is looked up by room name through GetRoomByName, which yields null for a
-        /// name that is not listed.
+        /// name that is not listed; a removed control is disposed.
         /// </summary>
         internal void RemoveRoomControlFromDisplay(string roomName)
         {
-            openGames.openGameRoomsContainer.Controls.Remove(GetRoomByName(roomName));
+            RoomDisplayControl roomControl = GetRoomByName(roomName);
+            openGames.openGameRoomsContainer.Controls.Remove(roomControl);
+            if (roomControl != null)
+                roomControl.Dispose();
         }
         #endregion
 
@@ -339,6 +342,8 @@ namespace WelmeTix.Controls
         #region (ClearGameRoomDisplay Method)
         internal void ClearGameRoomDisplay()
         {
+            for (int i = openGames.openGameRoomsContainer.Controls.Count - 1; i >= 0; i--)
+                openGames.openGameRoomsContainer.Controls[i].Dispose();
             openGames.openGameRoomsContainer.Controls.Clear();
         }
         #endregion

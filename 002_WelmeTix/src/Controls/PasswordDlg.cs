@@ -143,6 +143,7 @@ namespace WelmeTix.Controls
             base.SuspendLayout();
             this.txtPassword.Location = new Point(0x71, 0x4b);
             this.txtPassword.Name = "txtPassword";
+            this.txtPassword.PasswordChar = '*';
             this.txtPassword.Size = new Size(0xa5, 20);
             this.txtPassword.TabIndex = 6;
             this.label1.AutoSize = true;

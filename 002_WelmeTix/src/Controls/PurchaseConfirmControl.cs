@@ -365,9 +365,10 @@ namespace WelmeTix.Controls
 			{
 				black = Color.Red;
 			}
-			// num is the column and totalCrystals the row. Both start at 0 on every call.
+			// num is the column and totalCrystals the row. The rows start below those of a list
+			// assigned before, three cells each.
 			int num = 0;
-			int totalCrystals = 0;
+			int totalCrystals = this.itemsDetailTable.Controls.Count / 3;
 			foreach (StoreItemsMeta item in items)
 			{
 				label = new Label()

@@ -147,7 +147,9 @@ namespace WelmeTix.Controls
 
         internal void ClearScoreBoard()
         {
-            // Removes the rows from the panel without disposing them.
+            // Removes the rows from the panel and disposes them.
+            for (int i = scoreBoardPanel.Controls.Count - 1; i >= 0; i--)
+                scoreBoardPanel.Controls[i].Dispose();
             scoreBoardPanel.Controls.Clear();
         }
         #endregion
