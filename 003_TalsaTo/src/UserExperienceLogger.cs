@@ -72,13 +72,13 @@ namespace TalsaTo
 
         public static string GetUserExpData()
         {
-            string text;
+            string xml;
             try
             {
                 TextReader tr = new StreamReader(SharedConst.userExpFilePath);
                 // The file holds only sibling elements, so a root is added to make it parse as one
                 // document.
-                text = string.Format("<UserExperience>{0}</UserExperience>", tr.ReadToEnd());
+                xml = string.Format("<UserExperience>{0}</UserExperience>", tr.ReadToEnd());
                 tr.Close();
                 // Reading consumes the log, and CrashRecover stays true only while unread actions
                 // remain.
@@ -87,11 +87,11 @@ namespace TalsaTo
             catch (Exception ex)
             {
                 // No log to read gives an empty one.
-                text = "<UserExperience></UserExperience>";
+                xml = "<UserExperience></UserExperience>";
             }
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            doc.LoadXml(text);
+            doc.LoadXml(xml);
             // The stored value is replaced by the live count, e.g. three OPENED_ROOM calls give
             // value="3".
             if (oneTimeRegOnly.Contains("OPENED_ROOM"))
@@ -122,8 +122,7 @@ namespace TalsaTo
             RegisterOperation("END_SESSION_TIME", time.Ticks.ToString());
             // If SetStartTime was never called, startSession is DateTime.MinValue and the length
             // spans from year 1.
-            TimeSpan lengthTime = time.Subtract(startSession);
-            RegisterOperation("SESSION_LENGTH", lengthTime.ToString());
+            RegisterOperation("SESSION_LENGTH", time.Subtract(startSession).ToString());
         }
 
         public static bool CrashRecover

@@ -72,24 +72,24 @@ namespace TalsaTo
         {
             // The buffer holds 255 characters, so longer values come back cut short. A missing key
             // or file gives "".
-            StringBuilder temp = new StringBuilder(0xff);
-            GetPrivateProfileString(Section, Key, "", temp, 0xff, IniPath);
+            StringBuilder temp = new StringBuilder(255);
+            GetPrivateProfileString(Section, Key, "", temp, 255, IniPath);
             return temp.ToString();
         }
 
         public static bool IniReadBoolean(string Section, string Key, string IniPath)
         {
-            StringBuilder temp = new StringBuilder(0xff);
-            GetPrivateProfileString(Section, Key, "", temp, 0xff, IniPath);
+            StringBuilder temp = new StringBuilder(255);
+            GetPrivateProfileString(Section, Key, "", temp, 255, IniPath);
             // A missing or empty value and exactly "0" give false. Any other text, even "false",
             // gives true.
             if (temp.ToString() != "")
             {
                 if (temp.ToString() == "0")
                 {
-                    return Convert.ToBoolean(0);
+                    return false;
                 }
-                return Convert.ToBoolean(1);
+                return true;
             }
             return false;
         }
@@ -98,33 +98,30 @@ namespace TalsaTo
         {
             // Data sits beside the ExePath folder, e.g. C:\Game\Bin gives C:\Game\Data\. The
             // trailing backslash lets callers append a file name directly.
-            DirectoryInfo info = Directory.GetParent(ExePath);
-            return (info + @"\Data\");
+            return (Directory.GetParent(ExePath) + @"\Data\");
         }
 
         private static string GetWSIniPath()
         {
-            DirectoryInfo parent = Directory.GetParent(ExePath);
-            return (parent.FullName + @"\Data\WebService.ini");
+            return (Directory.GetParent(ExePath).FullName + @"\Data\WebService.ini");
         }
 
         private static string GetWSURL()
         {
             string defaultUrl = "http://203.0.113.10/GameWebService.asmx";
-            string path = IniReadValue("WEBSERVICE", "URL", GetWSIniPath());
+            string url = IniReadValue("WEBSERVICE", "URL", GetWSIniPath());
             // An empty result means the key or file is absent, so the built-in address is used.
-            if (path.Length == 0)
+            if (url.Length == 0)
             {
                 return defaultUrl;
             }
-            return path;
+            return url;
         }
 
         public static string GetImageFilePath(string libName, string name)
         {
             string imageDir = string.Format(@"{0}\Images\{1}", ExePath, libName);
-            string imagePath = string.Format(@"{0}\{1}", imageDir, name);
-            return imagePath;
+            return string.Format(@"{0}\{1}", imageDir, name);
         }
 
         public static Image GetImage(string libName, string name)
