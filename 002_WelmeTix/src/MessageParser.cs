@@ -34,8 +34,8 @@ namespace WelmeTix
         internal delegate void AddFriendSendConfirm(string error, string friendName);
         internal delegate void ReplyToFriendInvite(string buddyName, bool accept);
         internal delegate void FriendStatusChange(IFriendStatusArgs args);
-        internal delegate void RequestToAddMeAsFriend(string args);
-        internal delegate void QuickJoinReply(string args);
+        internal delegate void RequestToAddMeAsFriend(string friendName);
+        internal delegate void QuickJoinReply(string errorCode);
         internal delegate void RoomQueryReply(List<IRoomData> args);
         internal delegate void OnInviteRecived(IInviteRecivedArgs args);
         internal delegate void OnPlayerQuery(IPlayerQueryArgs args);
@@ -211,26 +211,26 @@ namespace WelmeTix
             }
         }
 
-        static void RaiseConnectionLost(bool disconnect)
+        static void RaiseConnectionLost(bool isServerDisconnect)
         {
             if (onDisconnect != null)
             {
-                onDisconnect(disconnect);
+                onDisconnect(isServerDisconnect);
             }
         }
 
-        static void FillPlayersList(IGameRoomEventArgs onRoomEnterArgs, ArrayList playersInRoom)
+        static void FillPlayersList(IGameRoomEventArgs roomArgs, ArrayList playersInRoom)
         {
             // A fresh list is assigned on every call, replacing anything the args object held.
             // Subscribers therefore own the list, and it is not shared with the ArrayList passed
             // in.
-            onRoomEnterArgs.PlayesrInRoom = new List<playerTeamReady>();
+            roomArgs.PlayesrInRoom = new List<playerTeamReady>();
             // Each element is cast to playerTeamReady, and a mismatch throws InvalidCastException.
             // A null ArrayList throws NullReferenceException, so callers must pass an empty list
             // rather than null.
             foreach (playerTeamReady item in playersInRoom)
             {
-                onRoomEnterArgs.PlayesrInRoom.Add(item);
+                roomArgs.PlayesrInRoom.Add(item);
             }
         }
 
@@ -567,7 +567,6 @@ namespace WelmeTix
             args.MaxPlayers = maxPlayers;
             args.ActivePlayers = activePlayers;
             args.MasterName = masterName;
-            // The byte room type widens to int here, so any value from 0 to 255 is kept unchanged.
             args.RoomType = roomType;
             // The raw status byte is mapped through Utils, so subscribers see the converted room
             // status rather than the wire value.
@@ -681,8 +680,7 @@ namespace WelmeTix
             // Utils is never called for this message.
             if (onPlayersListChange!=null)
             { 
-                Const.FRIENDS_STATUS stat = Utils.ConvertToFriendStatus(status);
-                onPlayersListChange(playerName, stat);
+                onPlayersListChange(playerName, Utils.ConvertToFriendStatus(status));
             }
         }
 

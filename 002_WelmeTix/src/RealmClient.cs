@@ -355,7 +355,7 @@ namespace WelmeTix
 
         /// <summary>
         /// Subscribes every chat and lobby event to MessageParser. Most are never removed here, so
-        /// the method must run only once per connection to avoid duplicate handling.
+        /// the method must run only once; Connect calls it the first time only.
         /// </summary>
         private static void RegisterToChatBridgeEvents()
         {
@@ -406,18 +406,18 @@ namespace WelmeTix
         /// Passes a window message to the bridge; the returned value tells the caller whether the
         /// bridge handled it.
         /// </summary>
-        public static bool ProcessMessage(int msg, IntPtr param, IntPtr lParam)
+        public static bool ProcessMessage(int msg, IntPtr wParam, IntPtr lParam)
         {
-            return chatClient.HandleMessage(msg, param, lParam);
+            return chatClient.HandleMessage(msg, wParam, lParam);
         }
 
         #endregion
 
         #region Friends
 
-        public static bool RemoveFriendRequest(string newFriend)
+        public static bool RemoveFriendRequest(string friendName)
         {
-            return chatClient.RemoveBuddy(newFriend);
+            return chatClient.RemoveBuddy(friendName);
         }
 
         public static bool AddFriendRequest(string newFriend)

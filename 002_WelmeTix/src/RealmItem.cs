@@ -8,15 +8,12 @@ namespace WelmeTix
     /// </summary>
     class RealmItem : IRealmItem
     {
-        string id;
+        string ip;
         int port;
         string text;
         bool isUp;
 
-        /// <summary>
-        /// The Ip property is backed by the field named id.
-        /// </summary>
-        public string Ip { get { return id; } set { id = value; } }
+        public string Ip { get { return ip; } set { ip = value; } }
         public string Text { get { return text; } set { text = value; } }
         public int Port { get { return port; } set { port = value; } }
         public bool IsUp { get { return isUp; } set { isUp = value; } }

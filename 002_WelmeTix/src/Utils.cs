@@ -47,11 +47,11 @@ namespace WelmeTix
                 // bought or passed twice.
                 if (userDataXml.SelectSingleNode("//UserData/Inventory/Item[@id='" + currentItem + "']") == null)
                 {
-                    XmlElement AchievementElement = userDataXml.CreateElement("Item");
-                    XmlAttribute AchievementAttribute = userDataXml.CreateAttribute("id");
-                    AchievementAttribute.Value = currentItem.ToString();
-                    AchievementElement.Attributes.Append(AchievementAttribute);
-                    userDataXml.SelectSingleNode("//UserData/Inventory").AppendChild(AchievementElement);
+                    XmlElement itemElement = userDataXml.CreateElement("Item");
+                    XmlAttribute idAttribute = userDataXml.CreateAttribute("id");
+                    idAttribute.Value = currentItem.ToString();
+                    itemElement.Attributes.Append(idAttribute);
+                    userDataXml.SelectSingleNode("//UserData/Inventory").AppendChild(itemElement);
                 }
             }
         }
@@ -279,12 +279,12 @@ namespace WelmeTix
         /// Expects a root element IgnoreList with Name children carrying a value attribute; a Name
         /// without value throws.
         /// </summary>
-        internal static List<string> GetIgnoreList(string igonreList)
+        internal static List<string> GetIgnoreList(string ignoreListXml)
         {
             List<String> ignoreList = new List<string>();
 
             XmlDocument doc = new XmlDocument();
-            doc.LoadXml(igonreList);
+            doc.LoadXml(ignoreListXml);
 
             XmlNodeList ignoreListNodes = doc.SelectNodes("IgnoreList/Name");
 
@@ -319,7 +319,7 @@ namespace WelmeTix
         /// <summary>
         /// Keyed by friend name, so two Friend entries with the same name throw.
         /// </summary>
-        internal static Dictionary<String, String> GetCharFriendsNode()
+        internal static Dictionary<String, String> GetCharFriends()
         {
             Dictionary<String, String> friendsList = new Dictionary<String, String>();
             XmlNodeList charFriends = userDataXml.SelectNodes("//UserData/Friends/Friend");
@@ -365,15 +365,12 @@ namespace WelmeTix
 
         internal static MessageDisplayControl1Button DisplayMessageDialog(string message, string caption)
         {
-            MessageDisplayControl1Button tempDialog = new MessageDisplayControl1Button(message, caption);
-            return tempDialog;
+            return new MessageDisplayControl1Button(message, caption);
         }
 
-        internal static MessageDisplayControl2Buttons DisplayMessageDialog(string message, string caption, bool useTimer, int timerInterval)
+        internal static MessageDisplayControl2Buttons DisplayMessageDialog(string message, string caption, bool useTimer, int timeoutMs)
         {
-            MessageDisplayControl2Buttons tempDialog = new MessageDisplayControl2Buttons(message, caption, useTimer, timerInterval);
-
-            return tempDialog;
+            return new MessageDisplayControl2Buttons(message, caption, useTimer, timeoutMs);
         }
 
         /// <summary>
@@ -386,8 +383,7 @@ namespace WelmeTix
             int top;
             left = parentWidth / 2 - ControlWidth / 2;
             top = ParentHeight / 2 - ControlHeight / 2;
-            Point location = new Point(left, top);
-            return (location);
+            return new Point(left, top);
         }
 
         /// <summary>
@@ -502,20 +498,19 @@ namespace WelmeTix
         {
             XmlDataDocument doc = new XmlDataDocument();
             doc.LoadXml(userdata);
-            XmlNode charInfoNode = doc.SelectSingleNode("//CharInfo");
-            return SetData(charInfoNode);
+            return ReadPlayerData(doc.SelectSingleNode("//CharInfo"));
         }
 
         internal static Dictionary<String, Int32> GetplayerDataDictionary()
         {
-            return SetData(CharacterInfoXmlNode);
+            return ReadPlayerData(CharacterInfoXmlNode);
         }
 
         /// <summary>
         /// Keys are the CHAR_PARAMS names; the Character key holds the 'type' attribute. All seven
         /// attributes must be present and numeric.
         /// </summary>
-        internal static Dictionary<String, Int32> SetData(XmlNode userDataNode)
+        internal static Dictionary<String, Int32> ReadPlayerData(XmlNode userDataNode)
         {
             Dictionary<String, Int32> playerData = new Dictionary<string, int>();
             playerData.Add(Const.CHAR_PARAMS.Character.ToString(), Convert.ToInt32(userDataNode.Attributes["type"].Value));
@@ -530,8 +525,7 @@ namespace WelmeTix
 
         internal static ArrayList ConvertPlayerDataToArryList()
         {
-            ArrayList playerData = SetPlayerDataAsArray(CharacterInfoXmlNode);
-            return playerData;
+            return ReadPlayerDataAsArray(CharacterInfoXmlNode);
         }
 
         /// <summary>
@@ -558,9 +552,7 @@ namespace WelmeTix
         {
             XmlDataDocument doc = new XmlDataDocument();
             doc.LoadXml(userdata);
-            XmlNode charInfoNode = doc.SelectSingleNode("//CharInfo");
-            ArrayList ArryNode = SetPlayerDataAsArray(charInfoNode);
-            return ArryNode;
+            return ReadPlayerDataAsArray(doc.SelectSingleNode("//CharInfo"));
         }
 
         internal static String GetCharInfo(String attributeName)
@@ -687,7 +679,7 @@ namespace WelmeTix
         /// Order is fixed: type, hair, face, torso, legs, glider, background. Readers of the list
         /// depend on these positions.
         /// </summary>
-        private static ArrayList SetPlayerDataAsArray(XmlNode userDataNode)
+        private static ArrayList ReadPlayerDataAsArray(XmlNode userDataNode)
         {
             ArrayList playerData = new ArrayList(7);
             playerData.Add(Convert.ToInt32(userDataNode.Attributes["type"].Value));

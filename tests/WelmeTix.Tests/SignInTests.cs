@@ -161,7 +161,7 @@ namespace WelmeTix.Tests
                     Assert.Equal(screen.GetItem(part).ItemId.ToString(), info.GetAttribute(part.ToString().ToLower()));
                 Assert.Equal(7, info.Attributes.Count);
                 // The client reads it back the way it reads the user data.
-                Assert.Equal(7, Utils.SetData(info).Count);
+                Assert.Equal(7, Utils.ReadPlayerData(info).Count);
             }
         }
 

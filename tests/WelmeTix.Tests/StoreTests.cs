@@ -114,7 +114,7 @@ namespace WelmeTix.Tests
             Assert.Equal("19", info.GetAttribute("torso"));
             Assert.Equal("25", info.GetAttribute("legs"));
             Assert.Equal("41", info.GetAttribute("background"));
-            Assert.Equal(3, Utils.SetData(info)[Const.CHAR_PARAMS.Hair.ToString()]);
+            Assert.Equal(3, Utils.ReadPlayerData(info)[Const.CHAR_PARAMS.Hair.ToString()]);
         }
 
         [Fact]

@@ -55,7 +55,7 @@ namespace WelmeTix.Tests
         [Fact]
         public void UserDataGivesFriendsInventoryAndNoAchievements()
         {
-            Assert.Equal(new[] { "Ann", "Cid" }, Utils.GetCharFriendsNode().Keys);
+            Assert.Equal(new[] { "Ann", "Cid" }, Utils.GetCharFriends().Keys);
             Assert.Equal(new[] { 1, 9 }, Utils.GetInventoryItems());
             Assert.Empty(Utils.GetCharAchievements());
             Assert.Equal("1", Utils.GetCharInfo("hair"));

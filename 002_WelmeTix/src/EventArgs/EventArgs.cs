@@ -15,9 +15,6 @@ namespace WelmeTix.EventArguments
 		private string sessionUniqueID;
 		private ArrayList activePlayers;
 		private string errorCode;
-		/// <summary>
-		/// Unlike the other fields this has no modifier, so it is private by default in C#.
-		/// </summary>
 		int maxPlayers;
 		private string tunnel;
 		private ushort tunnelPort;
@@ -33,9 +30,6 @@ namespace WelmeTix.EventArguments
 		/// </summary>
 		public ArrayList ActivePlayers{get{return activePlayers;}set{activePlayers=value;}}
 		public string TunnelName{get{return tunnel;}set{tunnel = value;}}
-		/// <summary>
-		/// ushort limits the port to 0 through 65535; negative or larger values cannot be stored.
-		/// </summary>
 		public ushort TunnelPort{get{return tunnelPort;}set{tunnelPort = value;}}
 		public string GameName{get{return gameName;}set{gameName = value;}}
 		public string ArenaName{get{return arenaName;}set{arenaName = value;}}

@@ -4,7 +4,8 @@ using WelmeTix.Interfaces;
 namespace WelmeTix.EventArguments
 {
     /// <summary>
-    /// Reply to a room join request; Error carries the failure text and RoomName the room involved.
+    /// Reply to the player's registration with the realm; Error carries the failure text and
+    /// RoomName the lobby.
     /// </summary>
     internal class RegisterPlayerReplyArgs : IRoomReplyMessages
     {

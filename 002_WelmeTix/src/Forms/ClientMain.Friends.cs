@@ -56,7 +56,7 @@ namespace WelmeTix.Forms
         /// </summary>
         partial void RegisterToFriendEvents()
         {
-            friends = new Dictionary<string, string>(Utils.GetCharFriendsNode(), StringComparer.OrdinalIgnoreCase);
+            friends = new Dictionary<string, string>(Utils.GetCharFriends(), StringComparer.OrdinalIgnoreCase);
             MessageParser.onFriendStatusChange += OnFriendStatusChange;
             MessageParser.OnAddFriendSendConfirm += OnAddFriendSendConfirm;
             MessageParser.onRequestToBeAddedAsFriend += OnRequestToBeAddedAsFriend;

@@ -197,9 +197,9 @@ namespace WelmeTix.Forms
             return dialog;
         }
 
-        internal MessageDisplayControl2Buttons AskQuestion(string message, string caption, bool useTimer, int timerInterval)
+        internal MessageDisplayControl2Buttons AskQuestion(string message, string caption, bool useTimer, int timeoutMs)
         {
-            MessageDisplayControl2Buttons dialog = Utils.DisplayMessageDialog(message, caption, useTimer, timerInterval);
+            MessageDisplayControl2Buttons dialog = Utils.DisplayMessageDialog(message, caption, useTimer, timeoutMs);
             ShowDialog(dialog);
             return dialog;
         }

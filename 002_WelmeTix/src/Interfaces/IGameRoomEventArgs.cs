@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace WelmeTix.Interfaces
 {
     /// <summary>
-    /// Room event with its player list; the property name PlayesrInRoom must stay as spelled for
-    /// implementers.
+    /// Room event with its player list.
     /// </summary>
     internal interface IGameRoomEventArgs
     {

@@ -3,7 +3,7 @@ using System.Collections;
 namespace WelmeTix.Interfaces
 {
     /// <summary>
-    /// Game start data; TunnelPort is a ushort, so ports above 65535 cannot be held.
+    /// Game start data.
     /// </summary>
     internal interface IStartGameArgs
     {
