@@ -346,12 +346,12 @@ namespace WelmeTix.Controls
             {
                 // Start index of the page now shown. Pages are counted back from
                 // allPlayersInListPointer, not forward from zero.
-                int tmpAllPlayersInListPointer = allPlayersInListPointer - currentDisplayedPlayersNum;
-                for (int i = tmpAllPlayersInListPointer; i < allPlayersInListPointer; i++)
+                int shownPageStart = allPlayersInListPointer - currentDisplayedPlayersNum;
+                for (int i = shownPageStart; i < allPlayersInListPointer; i++)
                 {
                     AllPlayersFayoutPanel.Controls[i].Visible = false;
                 }
-                allPlayersInListPointer = tmpAllPlayersInListPointer;
+                allPlayersInListPointer = shownPageStart;
                 // Every page before the last holds a full 13 rows, so the previous page is min(13,
                 // pointer) rows. For example, with the pointer at 30 and 4 shown, this hides
                 // 26..29, sets the pointer to 26 and shows 13..25.
@@ -404,17 +404,17 @@ namespace WelmeTix.Controls
                 // Rows after the current page. If fewer than 13 are left, the last page is short.
                 // For example, with 30 players and the pointer at 26, 4 are left, so rows 26..29
                 // show.
-                int tmpNumberOfPlayers = totalNumberOfPlayers - allPlayersInListPointer;
+                int playersLeft = totalNumberOfPlayers - allPlayersInListPointer;
 
-                if (tmpNumberOfPlayers >= NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST)
+                if (playersLeft >= NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST)
                 {
                     allPlayersInListPointer += NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST;
                     currentDisplayedPlayersNum = NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST;
                 }
                 else
                 {
-                    allPlayersInListPointer += tmpNumberOfPlayers;
-                    currentDisplayedPlayersNum = tmpNumberOfPlayers;
+                    allPlayersInListPointer += playersLeft;
+                    currentDisplayedPlayersNum = playersLeft;
                 }
 
                 // The old page is hidden before the new one is shown, using the old pointer and
@@ -459,7 +459,7 @@ namespace WelmeTix.Controls
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
         }
         
-        private System.Windows.Forms.Label SetPlayerNameLabel(string playerName)
+        private System.Windows.Forms.Label CreatePlayerNameLabel(string playerName)
         {
 
             System.Windows.Forms.Label lblPlayerName = new System.Windows.Forms.Label();
@@ -509,14 +509,14 @@ namespace WelmeTix.Controls
 
         private void SetPrevNextArrowsStatus()
         {
-            int totalControlsinListPointer;
+            int rowCount;
             // Set Prev and  Next arrows for ViewFriends tab
             if (tabViewed == tabs.ViewFriends)
             {
-                totalControlsinListPointer = friendsflowLayoutPanel.Controls.Count;
+                rowCount = friendsflowLayoutPanel.Controls.Count;
                 // Next is enabled only when the list is longer than the window and rows remain
                 // below the pointer.
-                if (totalControlsinListPointer > NUMBER_OF_DISPLAYED_FRIENDS_IN_LIST && friendsInListPointer < totalControlsinListPointer)
+                if (rowCount > NUMBER_OF_DISPLAYED_FRIENDS_IN_LIST && friendsInListPointer < rowCount)
                 {
                     btnNextFriend.Enabled = true;
                     btnNextFriend.BackgroundImage = Utils.GetImage("General", "arrow_down_up.png");
@@ -541,8 +541,8 @@ namespace WelmeTix.Controls
             // Set Prev and Next arrows for ViewAll tab
             else
             {
-                totalControlsinListPointer = AllPlayersFayoutPanel.Controls.Count;
-                if (totalControlsinListPointer > NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST && allPlayersInListPointer < totalControlsinListPointer)
+                rowCount = AllPlayersFayoutPanel.Controls.Count;
+                if (rowCount > NUMBER_OF_DISPLAYED_PLAYERS_IN_LIST && allPlayersInListPointer < rowCount)
                 {
                     btnNextFriend.Enabled = true;
                     btnNextFriend.BackgroundImage = Utils.GetImage("General", "arrow_down_up.png");
@@ -569,7 +569,7 @@ namespace WelmeTix.Controls
         #endregion
 
         #region Internal Methods
-        // Inner variable "friendsInListPointer" which indicate the last BuddyControl added to the friendsflowLayoutPanel.Controls
+        // Inner variable "friendsInListPointer" which indicate the row after the last one of the window shown in friendsflowLayoutPanel.Controls
         int friendsInListPointer = 0;
         // Inner variable "allPlayersInListPointer" which indicate the row after the last one of the page shown in AllPlayersFayoutPanel.Controls
         int allPlayersInListPointer = 0;
@@ -585,7 +585,7 @@ namespace WelmeTix.Controls
             SetDefaultImages();
         }
 
-        // Add new friend if not exists
+        // Add new friend row
         internal void AddFriendControl(BuddyControl newFriendControl)
         {
             friendsflowLayoutPanel.Controls.Add(newFriendControl);
@@ -599,15 +599,13 @@ namespace WelmeTix.Controls
         // Populate All players list from server
         internal void PopulateAllUsersList(WelmeTix.Interfaces.IPlayerQueryArgs args)
         {
-            Label lblPlayerName;
             foreach (String playerName in args.AvailablePlayers)
             {
                 // Check if player already exists in panel array
                 if (AllPlayersFayoutPanel.Controls.Find(playerName, true).Length == 0)
                 {
                     // Create new label with player name and player status
-                    lblPlayerName = SetPlayerNameLabel(playerName);
-                    AllPlayersFayoutPanel.Controls.Add(lblPlayerName);
+                    AllPlayersFayoutPanel.Controls.Add(CreatePlayerNameLabel(playerName));
                 }
             }
             ShowAllPlayersPage();
@@ -655,7 +653,7 @@ namespace WelmeTix.Controls
             SetPrevNextArrowsStatus();
         }
 
-        // Get friend name from friendsflowLayoutPanel.Controls (using friendName as unique idetification)
+        // Get friend's BuddyControl from friendsflowLayoutPanel.Controls (using friendName as unique idetification)
         internal BuddyControl GetFriendControlByName(string friendName)
         {
             // The string indexer looks up a child by Name, so friend names act as unique keys.
@@ -681,7 +679,7 @@ namespace WelmeTix.Controls
             }
             else if (status == Const.FRIENDS_STATUS.STATUS_ONLINE)
             {
-                AllPlayersFayoutPanel.Controls.Add(SetPlayerNameLabel(name));
+                AllPlayersFayoutPanel.Controls.Add(CreatePlayerNameLabel(name));
                 ShowAllPlayersPage();
             }
         }

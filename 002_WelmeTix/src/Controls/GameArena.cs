@@ -23,9 +23,7 @@ namespace WelmeTix.Controls
         {
             if (!closingApp)
                 {
-                    bool passMessage = RealmClient.ProcessMessage(m.Msg, m.WParam, m.LParam);
-
-                    if (passMessage == true) { return; }
+                    if (RealmClient.ProcessMessage(m.Msg, m.WParam, m.LParam)) { return; }
                 
                 }
             base.WndProc(ref m);

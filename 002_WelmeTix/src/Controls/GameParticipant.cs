@@ -12,7 +12,7 @@ namespace WelmeTix.Controls
         /// The sender is the control that was clicked (charImage), and the point is in that
         /// control's coordinates, not this tile's.
         /// </summary>
-        internal delegate void ContextMenuNeeded(Object sender, Point args ,string name);
+        internal delegate void ContextMenuNeeded(Object sender, Point mouseLocation ,string name);
         internal event  ContextMenuNeeded onContextMenuNeeded;
         internal delegate void ParticipantClick(GameParticipant sender);
         internal event ParticipantClick participantClick;

@@ -85,12 +85,12 @@ namespace WelmeTix.Controls
 
                 if (switchTeamButtonStatus == Const.SWITCH_TEAM_BUTTON.SWITCH_TEAM)
                 {
-                    this.btnSwitchTeam.BackgroundImage = (!value ? this.btnSwitchTeam.BackgroundImage = Utils.GetImage("SessionRoom", "switch_btn_disabled.png") : this.btnSwitchTeam.BackgroundImage = Utils.GetImage("SessionRoom", "switch_btn_up.png"));
+                    this.btnSwitchTeam.BackgroundImage = (!value ? Utils.GetImage("SessionRoom", "switch_btn_disabled.png") : Utils.GetImage("SessionRoom", "switch_btn_up.png"));
                 }
 
                 if (switchTeamButtonStatus == Const.SWITCH_TEAM_BUTTON.SWITCH_MEMBERS)
                 {
-                    this.btnSwitchTeam.BackgroundImage = (!value ? this.btnSwitchTeam.BackgroundImage = Utils.GetImage("SessionRoom", "switchmember_btn_disabled.png") : this.btnSwitchTeam.BackgroundImage = Utils.GetImage("SessionRoom", "switchmember_btn_up.png"));;
+                    this.btnSwitchTeam.BackgroundImage = (!value ? Utils.GetImage("SessionRoom", "switchmember_btn_disabled.png") : Utils.GetImage("SessionRoom", "switchmember_btn_up.png"));
                 }
 
             }
@@ -154,7 +154,7 @@ namespace WelmeTix.Controls
         /// <summary>
         /// Forces a repaint so btnGameStart_Paint draws the next frame.
         /// </summary>
-        private void Animate(object sender, EventArgs x)
+        private void Animate(object sender, EventArgs e)
         {
             this.btnGameStart.Invalidate();
         }

@@ -378,10 +378,10 @@ namespace WelmeTix.Controls
             this.navBar = new NavBar();
             this.participants = new GameParticipantsContainer();
             this.chatControl = new ChatControl();
-            Color text = Color.FromArgb(20, 40, 80);
-            this.lblRoomName = Utils.NewLabel("lblRoomName", 692, 94, 324, 26, 13F, FontStyle.Bold, text);
-            this.lblRoomInfo = Utils.NewLabel("lblRoomInfo", 692, 122, 324, 19, 9.75F, FontStyle.Bold, text);
-            this.lblArena = Utils.NewLabel("lblArena", 692, 152, 60, 19, 9.75F, FontStyle.Bold, text);
+            Color textColor = Color.FromArgb(20, 40, 80);
+            this.lblRoomName = Utils.NewLabel("lblRoomName", 692, 94, 324, 26, 13F, FontStyle.Bold, textColor);
+            this.lblRoomInfo = Utils.NewLabel("lblRoomInfo", 692, 122, 324, 19, 9.75F, FontStyle.Bold, textColor);
+            this.lblArena = Utils.NewLabel("lblArena", 692, 152, 60, 19, 9.75F, FontStyle.Bold, textColor);
             this.cmbArena = new ComboBox();
             this.btnInvite = Utils.NewFlatButton("btnInvite", "Invite", 692, 184, 158, 30);
             this.btnOptions = Utils.NewFlatButton("btnOptions", "Options", 858, 184, 158, 30);

@@ -237,7 +237,7 @@ namespace WelmeTix.Controls
         {
             set
             {
-                openGames.DisableRoomViewTabs = value;
+                openGames.EnableRoomViewTabs = value;
             }
         }
         #endregion

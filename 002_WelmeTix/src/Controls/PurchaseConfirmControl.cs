@@ -322,25 +322,24 @@ namespace WelmeTix.Controls
 		private static Image GetTypeImage(string type)
 		{
 			Image typeImage = null;
-			string str = type;
-			if (str != null)
+			if (type != null)
 			{
-				if (str == "Hair")
+				if (type == "Hair")
 				{
 					typeImage = Utils.GetImage("Store", "face.png");
 					return typeImage;
 				}
-				if (str == "Torso")
+				if (type == "Torso")
 				{
 					typeImage = Utils.GetImage("Store", "body.png");
 					return typeImage;
 				}
-				if (str == "Legs")
+				if (type == "Legs")
 				{
 					typeImage = Utils.GetImage("Store", "legs.png");
 					return typeImage;
 				}
-				if (str == "Glider")
+				if (type == "Glider")
 				{
 					typeImage = Utils.GetImage("Store", "slider.png");
 					return typeImage;
@@ -356,22 +355,21 @@ namespace WelmeTix.Controls
 		/// </summary>
 		private void SetItemsDisplay(bool isValidForUser, List<StoreItemsMeta> items)
 		{
-			Label label;
-			Label label1;
-			Label label2;
+			Label iconLabel;
+			Label nameLabel;
+			Label priceLabel;
 			Font font = new Font("Arial", 9f);
-			Color black = Color.Black;
+			Color textColor = Color.Black;
 			if (!isValidForUser)
 			{
-				black = Color.Red;
+				textColor = Color.Red;
 			}
-			// num is the column and totalCrystals the row. The rows start below those of a list
-			// assigned before, three cells each.
-			int num = 0;
-			int totalCrystals = this.itemsDetailTable.Controls.Count / 3;
+			// The rows start below those of a list assigned before, three cells each.
+			int column = 0;
+			int row = this.itemsDetailTable.Controls.Count / 3;
 			foreach (StoreItemsMeta item in items)
 			{
-				label = new Label()
+				iconLabel = new Label()
 				{
 					BackgroundImage = PurchaseConfirmControl.GetTypeImage(item.ItemType),
 					AutoSize = false,
@@ -379,30 +377,30 @@ namespace WelmeTix.Controls
 					Size = new System.Drawing.Size(22, 22),
 					Dock = DockStyle.Fill
 				};
-				this.itemsDetailTable.Controls.Add(label, num, totalCrystals);
-				num++;
-				label1 = new Label()
+				this.itemsDetailTable.Controls.Add(iconLabel, column, row);
+				column++;
+				nameLabel = new Label()
 				{
-					ForeColor = black,
+					ForeColor = textColor,
 					Font = font,
 					Text = item.ItemName,
 					Dock = DockStyle.Fill
 				};
-				this.itemsDetailTable.Controls.Add(label1, num, totalCrystals);
-				num++;
-				label2 = new Label();
+				this.itemsDetailTable.Controls.Add(nameLabel, column, row);
+				column++;
+				priceLabel = new Label();
 				if (isValidForUser)
 				{
 					this.total = this.total + item.Crystals;
 				}
-				label2.ForeColor = black;
-				label2.Font = font;
-				label2.Text = item.Crystals.ToString();
-				label2.Dock = DockStyle.Fill;
-				this.itemsDetailTable.Controls.Add(label2, num, totalCrystals);
+				priceLabel.ForeColor = textColor;
+				priceLabel.Font = font;
+				priceLabel.Text = item.Crystals.ToString();
+				priceLabel.Dock = DockStyle.Fill;
+				this.itemsDetailTable.Controls.Add(priceLabel, column, row);
 				// Return to the first column for the next row.
-				num = 0;
-				totalCrystals++;
+				column = 0;
+				row++;
 			}
 			// The shortfall check uses the balance at this moment, so CurrentCrystalCount must be
 			// set before either list. With an unset balance of 0, any positive total shows as not

@@ -279,14 +279,14 @@ namespace WelmeTix.Controls
             this.btnNextGameBatch.BackgroundImage = Utils.GetImage("General", "arrow_down_disabled.png");
         }
 
-        private void SetActiveGameType() {
+        private void ShowActiveTabPressed() {
             if (activeButton == 0) { this.btnAllGames.BackgroundImage = Utils.GetImage("HUB", "all_tab_pressed.png"); }
             if (activeButton == 1) { this.btnClash.BackgroundImage = Utils.GetImage("HUB", "clash_tab_pressed.png"); }
             if (activeButton == 2) { this.btnTeamClash.BackgroundImage = Utils.GetImage("HUB", "team_clash_tab_pressed.png"); }
             if (activeButton == 3) { this.btnFlagRun.BackgroundImage = Utils.GetImage("HUB", "flag_tab_pressed.png"); }
         }
 
-        private void DisableInactiveBtns() {
+        private void ShowInactiveTabsUp() {
             if (activeButton != 0) { this.btnAllGames.BackgroundImage = Utils.GetImage("HUB", "all_tab_up.png"); }
             if (activeButton != 1) { this.btnClash.BackgroundImage = Utils.GetImage("HUB", "clash_tab_up.png"); }
             if (activeButton != 2) { this.btnTeamClash.BackgroundImage = Utils.GetImage("HUB", "team_clash_tab_up.png"); }
@@ -344,15 +344,15 @@ namespace WelmeTix.Controls
 
         private void btnAllGames_MouseUp(object sender, MouseEventArgs e)
         {
-            DisableInactiveBtns();
-            this.SetActiveGameType();
+            ShowInactiveTabsUp();
+            this.ShowActiveTabPressed();
 
         }
 
         private void btnAllGames_MouseLeave(object sender, System.EventArgs e)
         {     
-            DisableInactiveBtns();
-            this.SetActiveGameType();
+            ShowInactiveTabsUp();
+            this.ShowActiveTabPressed();
         }
 
         private void btnAllGames_Click(object sender, System.EventArgs e)
@@ -373,14 +373,14 @@ namespace WelmeTix.Controls
         }
         private void btnClash_MouseUp(object sender, MouseEventArgs e)
         {
-            SetActiveGameType();
-            DisableInactiveBtns();
+            ShowActiveTabPressed();
+            ShowInactiveTabsUp();
         }
 
         private void btnClash_MouseLeave(object sender, System.EventArgs e)
         {
-            DisableInactiveBtns();
-            SetActiveGameType();
+            ShowInactiveTabsUp();
+            ShowActiveTabPressed();
         }
         private void btnClash_Click(object sender, System.EventArgs e)
         {
@@ -401,14 +401,14 @@ namespace WelmeTix.Controls
 
         private void btnTeamClash_MouseUp(object sender, MouseEventArgs e)
         {
-            SetActiveGameType();
-            DisableInactiveBtns();
+            ShowActiveTabPressed();
+            ShowInactiveTabsUp();
         }
 
         private void btnTeamClash_MouseLeave(object sender, System.EventArgs e)
         {
-            DisableInactiveBtns();
-            SetActiveGameType();
+            ShowInactiveTabsUp();
+            ShowActiveTabPressed();
         }
         private void btnTeamClash_Click(object sender, System.EventArgs e)
         {
@@ -429,13 +429,13 @@ namespace WelmeTix.Controls
 
         private void btnFlagRun_MouseUp(object sender, MouseEventArgs e)
         {
-            SetActiveGameType();
-            DisableInactiveBtns();
+            ShowActiveTabPressed();
+            ShowInactiveTabsUp();
         }
         private void btnFlagRun_MouseLeave(object sender, System.EventArgs e)
         {
-            DisableInactiveBtns();
-            SetActiveGameType();
+            ShowInactiveTabsUp();
+            ShowActiveTabPressed();
         }
         private void btnFlagRun_Click(object sender, System.EventArgs e)
         {
@@ -519,7 +519,7 @@ namespace WelmeTix.Controls
         }
 
         // Set button State for controls outside this user control to manage
-        internal bool DisableRoomViewTabs
+        internal bool EnableRoomViewTabs
         {
             set
             {
