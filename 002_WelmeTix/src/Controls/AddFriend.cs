@@ -65,9 +65,8 @@ namespace WelmeTix.Controls
         private void AddFriend_KeyPress(object sender, KeyPressEventArgs e)
         {
 
-            // Character code 27 is Escape, which closes the dialog. Enter submits the same way as
-            // the OK button.
-            if (e.KeyChar == 27)
+            // Escape closes the dialog. Enter submits the same way as the OK button.
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.RaiseCloseDialog();
             }

@@ -214,7 +214,7 @@ namespace WelmeTix.Controls
             createCharacterSettings.Location = new Point(120, 90);
             character3DDisplay.Location = new Point(400, 90);
 
-            namePanel.BackColor = Color.FromArgb(0xde, 0xec, 0xff);
+            namePanel.BackColor = Color.FromArgb(222, 236, 255);
             namePanel.Location = new Point(400, 590);
             namePanel.Size = new Size(381, 56);
             lblName.AutoSize = true;

@@ -65,7 +65,7 @@ namespace WelmeTix.Controls
             {
                 if (numberOfLinesToDisplay == 0)
                 {
-                    numberOfLinesToDisplay = (int)Math.Ceiling((double)(messageLength.Width / this.Width));
+                    numberOfLinesToDisplay = (int)Math.Ceiling(messageLength.Width / this.Width);
                 }
                 if (messageHeight == 0)
                 {

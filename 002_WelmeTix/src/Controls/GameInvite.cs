@@ -136,20 +136,20 @@ namespace WelmeTix.Controls
             this.lblCaption = new Label();
             this.btnCancel = new Button();
             base.SuspendLayout();
-            this.playersTree.BackColor = Color.FromArgb(0xe7, 0xf2, 0xff);
+            this.playersTree.BackColor = Color.FromArgb(231, 242, 255);
             this.playersTree.BorderStyle = BorderStyle.None;
             this.playersTree.Location = new Point(12, 40);
             this.playersTree.Name = "playersTree";
-            this.playersTree.Size = new Size(0x11f, 0xf5);
+            this.playersTree.Size = new Size(287, 245);
             this.playersTree.TabIndex = 1;
             this.playersTree.AfterSelect += new TreeViewEventHandler(this.playersTree_AfterSelect);
             this.btnCloseDialog.BackColor = Color.Transparent;
             this.btnCloseDialog.BorderStyle = BorderStyle.FixedSingle;
-            this.btnCloseDialog.Location = new Point(0x115, 2);
+            this.btnCloseDialog.Location = new Point(277, 2);
             this.btnCloseDialog.Margin = new Padding(0);
             this.btnCloseDialog.Name = "btnCloseDialog";
-            this.btnCloseDialog.Size = new Size(0x17, 0x17);
-            this.btnCloseDialog.TabIndex = 0x18;
+            this.btnCloseDialog.Size = new Size(23, 23);
+            this.btnCloseDialog.TabIndex = 24;
             this.btnCloseDialog.MouseLeave += new EventHandler(this.btnCloseDialog_MouseLeave);
             this.btnCloseDialog.Click += new EventHandler(this.btnCloseDialog_Click);
             this.btnCloseDialog.MouseDown += new MouseEventHandler(this.btnCloseDialog_MouseDown);
@@ -162,10 +162,10 @@ namespace WelmeTix.Controls
             this.btnInvite.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnInvite.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnInvite.FlatStyle = FlatStyle.Flat;
-            this.btnInvite.Location = new Point(0x31, 0x12e);
+            this.btnInvite.Location = new Point(49, 302);
             this.btnInvite.Name = "btnInvite";
-            this.btnInvite.Size = new Size(0x68, 40);
-            this.btnInvite.TabIndex = 0x19;
+            this.btnInvite.Size = new Size(104, 40);
+            this.btnInvite.TabIndex = 25;
             this.btnInvite.UseVisualStyleBackColor = false;
             this.btnInvite.MouseLeave += new EventHandler(this.btnInvite_MouseLeave);
             this.btnInvite.Click += new EventHandler(this.btnInvite_Click);
@@ -173,13 +173,13 @@ namespace WelmeTix.Controls
             this.btnInvite.MouseEnter += new EventHandler(this.btnInvite_MouseEnter);
             this.btnInvite.MouseUp += new MouseEventHandler(this.btnInvite_MouseUp);
             this.lblCaption.AutoSize = true;
-            this.lblCaption.BackColor = Color.FromArgb(0xe9, 0xe9, 0xe9);
+            this.lblCaption.BackColor = Color.FromArgb(233, 233, 233);
             this.lblCaption.Font = new Font("Arial", 13f, FontStyle.Bold);
-            this.lblCaption.ForeColor = Color.FromArgb(0x19, 0x6c, 0xe4);
+            this.lblCaption.ForeColor = Color.FromArgb(25, 108, 228);
             this.lblCaption.Location = new Point(11, 3);
             this.lblCaption.Name = "lblCaption";
-            this.lblCaption.Size = new Size(0xa0, 0x15);
-            this.lblCaption.TabIndex = 0x1a;
+            this.lblCaption.Size = new Size(160, 21);
+            this.lblCaption.TabIndex = 26;
             this.lblCaption.Text = "INVITE PLAYERS";
             this.btnCancel.BackColor = Color.Transparent;
             this.btnCancel.BackgroundImageLayout = ImageLayout.None;
@@ -188,10 +188,10 @@ namespace WelmeTix.Controls
             this.btnCancel.FlatAppearance.MouseDownBackColor = Color.Transparent;
             this.btnCancel.FlatAppearance.MouseOverBackColor = Color.Transparent;
             this.btnCancel.FlatStyle = FlatStyle.Flat;
-            this.btnCancel.Location = new Point(0x9e, 0x12e);
+            this.btnCancel.Location = new Point(158, 302);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(0x68, 40);
-            this.btnCancel.TabIndex = 0x1b;
+            this.btnCancel.Size = new Size(104, 40);
+            this.btnCancel.TabIndex = 27;
             this.btnCancel.UseVisualStyleBackColor = false;
             this.btnCancel.MouseLeave += new EventHandler(this.btnCancel_MouseLeave);
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
@@ -210,7 +210,7 @@ namespace WelmeTix.Controls
             base.DoubleBuffered = true;
             base.Margin = new Padding(0);
             base.Name = "GameInvite";
-            base.Size = new Size(0x137, 0x162);
+            base.Size = new Size(311, 354);
             base.Load += new EventHandler(this.InviteDialog_Load);
             base.ResumeLayout(false);
             base.PerformLayout();
@@ -221,7 +221,7 @@ namespace WelmeTix.Controls
             // Subscribe before sending the query so the reply cannot arrive before the handler is
             // attached.
             MessageParser.OnPlayersQuery += new MessageParser.OnPlayerQuery(this.MessageParser_onPlayerQuery);
-            RealmClient.LobbyPlayersQuery(0, 0x19, true);
+            RealmClient.LobbyPlayersQuery(0, 25, true);
             // Friends must be set before the control loads. The friends group is added first so
             // the reply handler finds it under "GroupNode".
             this.PopulateTree("Friends in Lobby", this.Friends.Count, this.Friends);
@@ -267,12 +267,11 @@ namespace WelmeTix.Controls
         /// </summary>
         private void PopulateTree(string groupCaption, int numberOfPlayers, ArrayList players)
         {
-            string text = string.Format("{0}({1})", groupCaption, numberOfPlayers);
-            TreeNode node = new TreeNode(text);
+            TreeNode node = new TreeNode(string.Format("{0}({1})", groupCaption, numberOfPlayers));
             node.Name = "GroupNode";
-            foreach (string str2 in players)
+            foreach (string playerName in players)
             {
-                node.Nodes.Add(new TreeNode(str2));
+                node.Nodes.Add(new TreeNode(playerName));
             }
             node.Expand();
             this.playersTree.Nodes.Add(node);
@@ -289,12 +288,12 @@ namespace WelmeTix.Controls
 
         private void ReduceFlickering()
         {
-            base.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
         }
 
         private void SetDefaultImages()
         {
-            base.BackgroundImage = Utils.GetImage("General", "dialog_bg_320x360.png");
+            this.BackgroundImage = Utils.GetImage("General", "dialog_bg_320x360.png");
             this.btnCloseDialog.BackgroundImage = Utils.GetImage("General", "close_up.png");
             this.btnInvite.BackgroundImage = Utils.GetImage("General", "ok_up.png");
             this.btnCancel.BackgroundImage = Utils.GetImage("General", "cancel_up.png");

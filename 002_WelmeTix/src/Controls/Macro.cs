@@ -5,10 +5,6 @@ namespace WelmeTix.Controls
 	/// </summary>
 	public class Macro
 	{
-		/// <summary>
-		/// Plain data holder: a new instance has a null text and TeamOnly false, and nothing
-		/// validates either value.
-		/// </summary>
 		private string macroString;
 		private bool teamOnly;
 		internal string MacroString

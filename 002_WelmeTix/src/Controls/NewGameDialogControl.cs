@@ -6,32 +6,10 @@ namespace WelmeTix.Controls
     public class NewGameDialogControl : UserControl
     {
         private bool newGameMode;
-        private BtnCancelClick btnCancelClickEvent;
-        private BtnOkClick btnOkClickEvent;
 
-        internal event BtnCancelClick btnCancelClick
-        {
-            add
-            {
-                btnCancelClickEvent += value;
-            }
-            remove
-            {
-                btnCancelClickEvent -= value;
-            }
-        }
+        internal event BtnCancelClick btnCancelClick;
 
-        internal event BtnOkClick btnOkClick
-        {
-            add
-            {
-                btnOkClickEvent += value;
-            }
-            remove
-            {
-                btnOkClickEvent -= value;
-            }
-        }
+        internal event BtnOkClick btnOkClick;
 
         //end events definition
         internal delegate void BtnCancelClick();
@@ -98,8 +76,8 @@ namespace WelmeTix.Controls
         /// </summary>
         private void RaiseCloseDialog()
         {
-            if (btnCancelClickEvent != null)
-                btnCancelClickEvent();
+            if (btnCancelClick != null)
+                btnCancelClick();
         }
 
 
@@ -137,8 +115,8 @@ namespace WelmeTix.Controls
         /// </summary>
         private void btnCreateGame_Click(object sender, EventArgs e)
         {
-            if (btnOkClickEvent != null)
-                btnOkClickEvent();
+            if (btnOkClick != null)
+                btnOkClick();
         }
 
         private void btnCreateGame_MouseDown(object sender, MouseEventArgs e)
@@ -213,8 +191,7 @@ namespace WelmeTix.Controls
             {
                 // The raw index goes through two conversions, so the order of the listGameMode
                 // items must match what Utils.ConvertToRealmGameType expects.
-                int gameType = Utils.ConvertToRealmGameType(this.listGameMode.SelectedIndex);
-                return Utils.ConvertRoomTypeIntToGameDisplayMode(gameType);
+                return Utils.ConvertRoomTypeIntToGameDisplayMode(Utils.ConvertToRealmGameType(this.listGameMode.SelectedIndex));
             }
             set
             {

@@ -25,7 +25,6 @@ namespace WelmeTix.Controls
         /// both outcomes.
         /// </summary>
         private string roomName;
-        private ClosePaswordScreenRequest closeRequestHandler;
 
         public PasswordDlg()
         {
@@ -93,11 +92,11 @@ namespace WelmeTix.Controls
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (this.closeRequestHandler != null)
+            if (this.onClosePaswordScreenRequest != null)
             {
                 // Only the room name travels with the event. The handler reads Password from this
                 // control itself.
-                this.closeRequestHandler(this.roomName, true);
+                this.onClosePaswordScreenRequest(this.roomName, true);
             }
         }
 
@@ -141,25 +140,25 @@ namespace WelmeTix.Controls
             this.controlsPanel = new Panel();
             this.controlsPanel.SuspendLayout();
             base.SuspendLayout();
-            this.txtPassword.Location = new Point(0x71, 0x4b);
+            this.txtPassword.Location = new Point(113, 75);
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.PasswordChar = '*';
-            this.txtPassword.Size = new Size(0xa5, 20);
+            this.txtPassword.Size = new Size(165, 20);
             this.txtPassword.TabIndex = 6;
             this.label1.AutoSize = true;
             this.label1.Font = new Font("Arial", 9.75f, FontStyle.Bold);
-            this.label1.Location = new Point(0x55, 0x2f);
+            this.label1.Location = new Point(85, 47);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0xe1, 0x10);
+            this.label1.Size = new Size(225, 16);
             this.label1.TabIndex = 5;
             this.label1.Text = "Enter password to join this session";
             this.btnCloseDialog.BackColor = Color.Transparent;
             this.btnCloseDialog.BorderStyle = BorderStyle.FixedSingle;
-            this.btnCloseDialog.Location = new Point(0x17f, 2);
+            this.btnCloseDialog.Location = new Point(383, 2);
             this.btnCloseDialog.Margin = new Padding(0);
             this.btnCloseDialog.Name = "btnCloseDialog";
-            this.btnCloseDialog.Size = new Size(0x17, 0x17);
-            this.btnCloseDialog.TabIndex = 0x1a;
+            this.btnCloseDialog.Size = new Size(23, 23);
+            this.btnCloseDialog.TabIndex = 26;
             this.btnCloseDialog.MouseLeave += new EventHandler(this.btnCloseDialog_MouseLeave);
             this.btnCloseDialog.Click += new EventHandler(this.btnCloseDialog_Click);
             this.btnCloseDialog.MouseDown += new MouseEventHandler(this.btnCloseDialog_MouseDown);
@@ -167,10 +166,10 @@ namespace WelmeTix.Controls
             this.btnCloseDialog.MouseUp += new MouseEventHandler(this.btnCloseDialog_MouseUp);
             this.btnCancel.BackgroundImageLayout = ImageLayout.None;
             this.btnCancel.FlatStyle = FlatStyle.Flat;
-            this.btnCancel.Location = new Point(0xd4, 0xc4);
+            this.btnCancel.Location = new Point(212, 196);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(0x68, 40);
-            this.btnCancel.TabIndex = 0x19;
+            this.btnCancel.Size = new Size(104, 40);
+            this.btnCancel.TabIndex = 25;
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.MouseLeave += new EventHandler(this.btnCancel_MouseLeave);
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
@@ -179,10 +178,10 @@ namespace WelmeTix.Controls
             this.btnCancel.MouseUp += new MouseEventHandler(this.btnCancel_MouseUp);
             this.btnOk.BackgroundImageLayout = ImageLayout.None;
             this.btnOk.FlatStyle = FlatStyle.Flat;
-            this.btnOk.Location = new Point(0x67, 0xc4);
+            this.btnOk.Location = new Point(103, 196);
             this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new Size(0x68, 40);
-            this.btnOk.TabIndex = 0x18;
+            this.btnOk.Size = new Size(104, 40);
+            this.btnOk.TabIndex = 24;
             this.btnOk.UseVisualStyleBackColor = true;
             this.btnOk.MouseLeave += new EventHandler(this.btnOk_MouseLeave);
             this.btnOk.Click += new EventHandler(this.btnOk_Click);
@@ -192,19 +191,19 @@ namespace WelmeTix.Controls
             this.lblCaption.AutoSize = true;
             this.lblCaption.BackColor = Color.Transparent;
             this.lblCaption.Font = new Font("Arial", 13f, FontStyle.Bold);
-            this.lblCaption.ForeColor = Color.FromArgb(0x19, 0x6c, 0xe4);
+            this.lblCaption.ForeColor = Color.FromArgb(25, 108, 228);
             this.lblCaption.Location = new Point(8, 4);
             this.lblCaption.Name = "lblCaption";
-            this.lblCaption.Size = new Size(0xc4, 0x15);
-            this.lblCaption.TabIndex = 0x17;
+            this.lblCaption.Size = new Size(196, 21);
+            this.lblCaption.TabIndex = 23;
             this.lblCaption.Text = "PASSWORD NEEDED";
-            this.controlsPanel.BackColor = Color.FromArgb(0xde, 0xec, 0xff);
+            this.controlsPanel.BackColor = Color.FromArgb(222, 236, 255);
             this.controlsPanel.Controls.Add(this.txtPassword);
             this.controlsPanel.Controls.Add(this.label1);
             this.controlsPanel.Location = new Point(11, 40);
             this.controlsPanel.Name = "controlsPanel";
-            this.controlsPanel.Size = new Size(0x18a, 0x8e);
-            this.controlsPanel.TabIndex = 0x1b;
+            this.controlsPanel.Size = new Size(394, 142);
+            this.controlsPanel.TabIndex = 27;
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             this.BackColor = Color.White;
@@ -216,7 +215,7 @@ namespace WelmeTix.Controls
             base.DoubleBuffered = true;
             base.Margin = new Padding(0);
             base.Name = "PasswordDlg";
-            base.Size = new Size(0x1a0, 0xf6);
+            base.Size = new Size(416, 246);
             this.controlsPanel.ResumeLayout(false);
             this.controlsPanel.PerformLayout();
             base.ResumeLayout(false);
@@ -225,21 +224,21 @@ namespace WelmeTix.Controls
 
         private void ReduceFlickering()
         {
-            base.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
         }
 
         private void RaiseOnCancel()
         {
-            if (this.closeRequestHandler != null)
+            if (this.onClosePaswordScreenRequest != null)
             {
                 // The Cancel button and the close link both report false here.
-                this.closeRequestHandler(this.roomName, false);
+                this.onClosePaswordScreenRequest(this.roomName, false);
             }
         }
 
         private void setDefaultImages()
         {
-            base.BackgroundImage = Utils.GetImage("General", "dialog_bg_420x250.png");
+            this.BackgroundImage = Utils.GetImage("General", "dialog_bg_420x250.png");
             this.btnOk.BackgroundImage = Utils.GetImage("General", "ok_up.png");
             this.btnCancel.BackgroundImage = Utils.GetImage("General", "cancel_up.png");
             this.btnCloseDialog.BackgroundImage = Utils.GetImage("General", "close_up.png");
@@ -268,18 +267,7 @@ namespace WelmeTix.Controls
             }
         }
 
-        internal event ClosePaswordScreenRequest onClosePaswordScreenRequest
-        {
-
-            add
-            {
-                this.closeRequestHandler += value;
-            }
-            remove
-            {
-                this.closeRequestHandler -= value;
-            }
-        }
+        internal event ClosePaswordScreenRequest onClosePaswordScreenRequest;
 
         /// <summary>
         /// ok is true only when the OK button was clicked.

@@ -152,12 +152,12 @@ namespace WelmeTix.Controls
         {
             this.SuspendLayout();
             controlsPanel = new Panel();
-            controlsPanel.BackColor = Color.FromArgb(0xde, 0xec, 0xff);
+            controlsPanel.BackColor = Color.FromArgb(222, 236, 255);
             controlsPanel.Location = new Point(292, 154);
             controlsPanel.Size = new Size(440, 430);
             this.Controls.Add(controlsPanel);
 
-            lblCaption = Utils.NewLabel("lblCaption", 20, 14, 150, 22, 13f, FontStyle.Bold, Color.FromArgb(0x19, 0x6c, 0xe4));
+            lblCaption = Utils.NewLabel("lblCaption", 20, 14, 150, 22, 13f, FontStyle.Bold, Color.FromArgb(25, 108, 228));
             lblCaption.AutoSize = true;
             lblCaption.Text = "NEW PLAYER";
             controlsPanel.Controls.Add(lblCaption);

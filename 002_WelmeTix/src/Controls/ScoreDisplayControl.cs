@@ -64,8 +64,7 @@ namespace WelmeTix.Controls
             set
             {
                 // A null score shows as "0".
-                var s = (value != null) ? value : "0";
-                lblBlueTeamScore.Text = s;
+                lblBlueTeamScore.Text = (value != null) ? value : "0";
             }
         }
 
@@ -73,8 +72,7 @@ namespace WelmeTix.Controls
         {
             set
             {
-                var s = (value != null) ? value : "0";
-                lblRedTeamScore.Text = s;
+                lblRedTeamScore.Text = (value != null) ? value : "0";
             }
         }
         #endregion

@@ -147,14 +147,14 @@ namespace WelmeTix.Controls
             charData = Utils.GetplayerDataDictionary();
             // The saved "Character" value is used as an index into the character list. A missing
             // key or an out-of-range index throws here.
-            gender = (charDataFromXml[(int)charData[Const.CHAR_PARAMS.Character.ToString()]].Gender);
+            gender = (charDataFromXml[charData[Const.CHAR_PARAMS.Character.ToString()]].Gender);
 
             Dictionary<String, String> charParts = Utils.GetCurrentParts(charData);
 
             storeItemsContainer.Init(OwnedItems, Crystals, StoreItems, Achievements);
             // The same view id is stored on the display panel and in charViewId. Every later
             // ReplaceBodyPart and RemoveCharacterView call targets it.
-            charViewId = this.charItemOnDisplayControl.pnlCharacter.CharacterViewID = RealmClient.CreateCharacterView(this.charItemOnDisplayControl.pnlCharacter.displayCharacterPanel.Handle, charDataFromXml[(int)charData[Const.CHAR_PARAMS.Character.ToString()]].FilePath, charParts);
+            charViewId = this.charItemOnDisplayControl.pnlCharacter.CharacterViewID = RealmClient.CreateCharacterView(this.charItemOnDisplayControl.pnlCharacter.displayCharacterPanel.Handle, charDataFromXml[charData[Const.CHAR_PARAMS.Character.ToString()]].FilePath, charParts);
         }
 
 
