@@ -77,11 +77,11 @@ namespace RealmServer
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
-                    string[] f = LineProtocol.Split(line);
+                    string[] fields = LineProtocol.Split(line);
                     lock (sync)
                     {
-                        Console.WriteLine("{0:HH:mm:ss} {1}: {2}", DateTime.Now, me.Name ?? "(new)", string.Join(" | ", f));
-                        try { Handle(me, f); }
+                        Console.WriteLine("{0:HH:mm:ss} {1}: {2}", DateTime.Now, me.Name ?? "(new)", string.Join(" | ", fields));
+                        try { Handle(me, fields); }
                         catch (Exception e) when (e is FormatException || e is OverflowException || e is IndexOutOfRangeException)
                         {
                             Console.WriteLine("  malformed request: " + e.Message);
@@ -98,12 +98,12 @@ namespace RealmServer
             tcp.Close();
         }
 
-        private static void Handle(Player me, string[] f)
+        private static void Handle(Player me, string[] fields)
         {
-            string cmd = f[0];
+            string cmd = fields[0];
             if (cmd == "Register")
             {
-                Register(me, f[1]);
+                Register(me, fields[1]);
                 return;
             }
             if (cmd == "SetComputerInfo")
@@ -115,28 +115,28 @@ namespace RealmServer
             }
             switch (cmd)
             {
-                case "CreateRoom": CreateRoom(me, Int(f[1]), Int(f[2]), f[3], f[4]); break;
-                case "EnterRoom": EnterRoom(me, f[1], f[2]); break;
-                case "RoomsQuery": RoomsQuery(me, Int(f[1]), Int(f[2]), Int(f[4])); break;
-                case "LobbyPlayersQuery": PlayersQuery(me, Int(f[1]), Int(f[2]), f[3] == "1"); break;
-                case "SendMessage": Chat(me, f[1], f[2], f[3] == "1"); break;
+                case "CreateRoom": CreateRoom(me, Int(fields[1]), Int(fields[2]), fields[3], fields[4]); break;
+                case "EnterRoom": EnterRoom(me, fields[1], fields[2]); break;
+                case "RoomsQuery": RoomsQuery(me, Int(fields[1]), Int(fields[2]), Int(fields[4])); break;
+                case "LobbyPlayersQuery": PlayersQuery(me, Int(fields[1]), Int(fields[2]), fields[3] == "1"); break;
+                case "SendMessage": Chat(me, fields[1], fields[2], fields[3] == "1"); break;
                 case "LeaveRoom": if (me.Room != null) RemoveFromRoom(me, null, true); break;
-                case "IgnorePlayer": me.Ignores.Add(f[1]); break;
-                case "UnignorePlayer": me.Ignores.Remove(f[1]); break;
-                case "KickPlayer": Kick(me, f[1]); break;
-                case "Ready": SetReady(me, f[1] == "1"); break;
-                case "SendInvite": Invite(me, f[1]); break;
-                case "ReplyToInvite": InviteReply(me, f[1], f[2], f[3] == "1"); break;
-                case "StartGame": StartGame(me, f[1]); break;
+                case "IgnorePlayer": me.Ignores.Add(fields[1]); break;
+                case "UnignorePlayer": me.Ignores.Remove(fields[1]); break;
+                case "KickPlayer": Kick(me, fields[1]); break;
+                case "Ready": SetReady(me, fields[1] == "1"); break;
+                case "SendInvite": Invite(me, fields[1]); break;
+                case "ReplyToInvite": InviteReply(me, fields[1], fields[2], fields[3] == "1"); break;
+                case "StartGame": StartGame(me, fields[1]); break;
                 case "EndGame": EndGame(me); break;
-                case "SwitchTeam": SwitchTeam(me, f[1], f[2]); break;
-                case "QuickJoin": QuickJoin(me, Int(f[1])); break;
-                case "AddBuddy": AddBuddy(me, f[1]); break;
-                case "ReplyToAddBuddy": BuddyReply(me, f[1], f[2] == "1"); break;
-                case "ReportBuddy": me.Watching.Add(f[1]); SendBuddyStatus(me, f[1]); break;
-                case "RemoveBuddy": me.Watching.Remove(f[1]); break;
-                case "QueryRoomInfo": RoomInfo(me, f[1]); break;
-                case "ChangeRoomParams": ChangeParams(me, Int(f[1]), Int(f[2]), f[3]); break;
+                case "SwitchTeam": SwitchTeam(me, fields[1], fields[2]); break;
+                case "QuickJoin": QuickJoin(me, Int(fields[1])); break;
+                case "AddBuddy": AddBuddy(me, fields[1]); break;
+                case "ReplyToAddBuddy": BuddyReply(me, fields[1], fields[2] == "1"); break;
+                case "ReportBuddy": me.Watching.Add(fields[1]); SendBuddyStatus(me, fields[1]); break;
+                case "RemoveBuddy": me.Watching.Remove(fields[1]); break;
+                case "QueryRoomInfo": RoomInfo(me, fields[1]); break;
+                case "ChangeRoomParams": ChangeParams(me, Int(fields[1]), Int(fields[2]), fields[3]); break;
                 default: Console.WriteLine("  unknown request"); break;
             }
         }

@@ -420,7 +420,7 @@ namespace WelmeTix.Forms
                 return;
             List<GameParticipant> upper = new List<GameParticipant>();
             List<GameParticipant> lower = new List<GameParticipant>();
-            bool master = IsRoomMaster;
+            bool isMaster = IsRoomMaster;
             foreach (GameRoomControl.Seat seat in GameRoomControl.PlaceParticipants(roomType, roomMaxPlayers, roomPlayers))
             {
                 GameParticipant tile = new GameParticipant(seat.Player == null);
@@ -437,13 +437,13 @@ namespace WelmeTix.Forms
                     tile.PlayerData = GetPlayerLook(name);
                     tile.charImage.BackgroundImage = GetPlayerFace(name);
                     tile.charImage.BackgroundImageLayout = ImageLayout.Zoom;
-                    tile.IsKickEnabled = master && !string.Equals(name, characterName, StringComparison.OrdinalIgnoreCase);
+                    tile.IsKickEnabled = isMaster && !string.Equals(name, characterName, StringComparison.OrdinalIgnoreCase);
                 }
                 (seat.Upper ? upper : lower).Add(tile);
             }
             gameRoomControl.ShowParticipants(upper, lower);
             gameRoomControl.SetRoomInfo(currentRoomName, roomType, roomPlayers.Count, roomMaxPlayers);
-            gameRoomControl.SetControls(master, GameRoomControl.IsTeamGame(roomType), CanStart(roomPlayers, roomMaster), MyReadyState,
+            gameRoomControl.SetControls(isMaster, GameRoomControl.IsTeamGame(roomType), CanStart(roomPlayers, roomMaster), MyReadyState,
                 CanSwitchTeam(roomType, roomMaxPlayers, roomPlayers, characterName), roomPlayers.Count < roomMaxPlayers);
             gameRoomControl.ArenaIndex = arenaIndex;
         }
