@@ -21,7 +21,7 @@ start_standins() {
   fi
   if ! listening "$ws_port"; then
     dotnet "$root/stubs/GameWebService/bin/Debug/net10.0/GameWebService.dll" "$data" \
-      "$root/002_WelmeTix/Data/Items.xml" "127.0.0.1:$realm_port" --urls "http://127.0.0.1:$ws_port" >>"$data/webservice.log" 2>&1 &
+      "$root/WelmeTix/Data/Items.xml" "127.0.0.1:$realm_port" --urls "http://127.0.0.1:$ws_port" >>"$data/webservice.log" 2>&1 &
     started+=($!)
     wait_for "$ws_port"
   fi
